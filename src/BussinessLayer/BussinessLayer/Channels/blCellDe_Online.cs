@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Web;
+using CacheManager.Core;
+using CellDe_ModelLayer;
+using CellDe_ModelLayer.Enums;
+using CryptoLib;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using FileLogger;
+using IntegrationService.MsServices;
+using ModelsLayer;
+using ModelLayer_Transaction;
+using Newtonsoft.Json;
+using Renci.SshNet;
+using Document = iTextSharp.text.Document;
+using Font = iTextSharp.text.Font;
+using Paragraph = DocumentFormat.OpenXml.Wordprocessing.Paragraph;
+using Path = System.IO.Path;
+using Run = DocumentFormat.OpenXml.Wordprocessing.Run;
+using Text = DocumentFormat.OpenXml.Wordprocessing.Text;
+
+namespace BussinessLayer.Channels
+{
+    public partial class blCellDe_Online : IChannel.ICellDe_Online
+    {
+        public object GetWarehouseDetail(object _Enterprise)
+        {
+            return new msEnterprisesConfiguration().GetWarehouseDetail((dynamic)_Enterprise);
+        }
+        public object AddCustomer(OnlineCustomerRequestModal obj)
+        {
+            return new msTransaction_MS().AddCustomer(obj);
+        }
+        public object WarehouseQuoteAcceptReject(WarehouseQuoteRequestModel obj, int EnterPrisePartnerID)
+        {
+            dynamic response = new msEnterprisesConfiguration().WarehouseQuoteAcceptReject(obj);
+            WarehouseQuoteReponseModel jsonResponse = JsonConvert.DeserializeObject<WarehouseQuoteReponseModel>(response);
+            string failedTestNames = jsonResponse.FailedTestNames;
+            blCellDe_Common common = new blCellDe_Common();
+            EnterpriseChannelMappingDetails channelmapping = new EnterpriseChannelMappingDetails();
+            channelmapping.EnterprisePartnerID = obj.EnterprisePartnerID;
+            channelmapping = common.GetEnterpriseChannelMappingDetails(channelmapping);
+            msTransaction_MS ms = new msTransaction_MS();
+            OrderDetails orderDetails = new OrderDetails();
+            orderDetails.CustomerID = obj.CustomerID;
+            orderDetails.EnterprisePartnerID = EnterPrisePartnerID;
+            dynamic customer = ms.GetCustomerName(orderDetails);
+            dynamic deserializecustomer = JsonConvert.DeserializeObject<List<CustomerModel>>(customer);
+            if (obj.SKUID > 0)
+            {
+                blCellDe_Common blcom = new blCellDe_Common();
+                List<CellDe_ModelLayer.PhoneModel> devices = blcom.GetDeviceModel();
+                devices = devices.Where(x => x.SKUID == obj.SKUID).ToList();
+                obj.DeviceQuoted = blcom.ReturnDeviceInfo(devices[0]);
+            }
+            blCellDe_Common blcomm = new blCellDe_Common();
+            WarehouseQuoteConfirmModel cm = new WarehouseQuoteConfirmModel();
+            {
+                cm.EnterprisePartnerID = EnterPrisePartnerID;
+                cm.EmailAddress = deserializecustomer[0].EmailAddress;
+                cm.ClientName = deserializecustomer[0].FirstName;
+                cm.OrderDetailID = obj.OrderDetailID;
+                cm.LanguageID = jsonResponse.LanguageID;
+                cm.Status = obj.StatusType;
+                cm.FailedTest = failedTestNames;
+                cm.CurrencySymbol = obj.CurrencySymbol;
+                cm.DeviceQuoted = obj.DeviceQuoted;
+                cm.QuotedPrice = obj.QuotedPrice;
+                cm.InspectedPrice = obj.InspectedPrice;
+                cm.PaymentWithinDays = channelmapping?.PaymentWithinDays;
+                cm.DeviceCategoryID = obj.DeviceCategoryID;
+            };
+            SendQuoteAcceptRejectMail(cm);
+            loger.LogMessage(@"********************** API:blCellDe_Online , Call to SendLocationNotification , Method:" +
+                             "WarehouseQuoteAcceptReject" + " ********************** ",
+                MessageType.Success);
+            return jsonResponse;
+        }
+
+        public object WarehouseUnexpectedQuoteAcceptReject(WarehouseQuoteRequestModel obj, int EnterPrisePartnerID)
+        {
+            dynamic response = new msEnterprisesConfiguration().WarehouseUnexpectedQuoteAcceptReject(obj);
+            WarehouseUnexpectedQuoteReponseModel jsonResponse = JsonConvert.DeserializeObject<WarehouseUnexpectedQuoteReponseModel>(response);
+            return jsonResponse;
+        }
+        public List<IdentityTypeModel> GetIndentityType(int EnterprisePartnerID, int? LanguageID = null)
+        {
+            msTransaction_MS msTransaction = new msTransaction_MS();
+            return msTransaction.GetIdentityType(EnterprisePartnerID, LanguageID);
+        }
+        public List<PaymentIntegrationData> GetPaymentIntegrationType(PaymentIntegrationModel obj)
+        {
+            msEnterprisesConfiguration msEnterprises = new msEnterprisesConfiguration();
+            return msEnterprises.GetPaymentIntegrationType(obj);
+        }
+        public List<Reports> GetReports(Reports obj)
+        {
+            msEnterprisesConfiguration msEnterprises = new msEnterprisesConfiguration();
+            var res = msEnterprises.GetReports(obj);
+            List<Reports> reports = new List<Reports>();
+
+            try
+            {
+                for (int i = 0; i < res.Count; i++)
+                {
+                    Reports rpt = new Reports();
+
+                    var firstName = !string.IsNullOrEmpty(res[i].FirstName)
+                        ? Crypto.DecryptString(res[i].FirstName)
+                        : res[i].FirstName;
+                    var LastName = !string.IsNullOrEmpty(res[i].LastName)
+                        ? Crypto.DecryptString(res[i].LastName)
+                        : res[i].LastName;
+                    rpt.CompleteName = firstName + " " + LastName;
+                    rpt.EmailAddress = !string.IsNullOrEmpty(res[i].EmailAddress)
+                        ? Crypto.DecryptString(res[i].EmailAddress)
+                        : res[i].EmailAddress;
+                    rpt.CreatedDateUTC = res[i].CreatedDateUTC;
+                    rpt.DeviceInformation = res[i].DeviceInformation;
+                    rpt.IMEI1 = !string.IsNullOrEmpty(res[i].IMEI1) ? res[i].IMEI1 : "N/A";
+                    rpt.PaymentType = res[i].PaymentType;
+                    rpt.PercentageDeduction = res[i].PercentageDeduction;
+                    rpt.QuotedPrice = res[i].QuotedPrice;
+                    rpt.RequestFrom = res[i].RequestFrom;
+                    rpt.OrderDetailStatus = res[i].OrderDetailStatus;
+                    rpt.OrderDetailId = res[i].OrderDetailId;
+                    reports.Add(rpt);
+                }
+
+                return reports;
+            }
+            catch (Exception ex)
+            {
+                loger.LogMessage(
+                    "API:blCelleDe_Online" + ", Method : " + "GetReports" + ", Exception : " + ex.Message + ", Trace:" +
+                    ex.StackTrace, MessageType.Exception);
+            }
+
+            return reports;
+        }
+        public ModelsLayer.PaymentShipmentTypeModel GetPaymentShipmentType(PaymentIntegrationModel obj)
+        {
+            msEnterprisesConfiguration msEnterprises = new msEnterprisesConfiguration();
+            var paymentIntegrationList = msEnterprises.GetPaymentIntegrationType(obj);
+
+            ModelsLayer.PaymentShipmentTypeModel paymentShipmentTypeModel =
+                new ModelsLayer.PaymentShipmentTypeModel() { PaymentIntegrationList = paymentIntegrationList };
+
+            blCellDe_Common blc = new blCellDe_Common();
+            var multipleChoicesLogistic = blc.GetMultipleChoicesLogisitc(obj);
+            paymentShipmentTypeModel.LogisticChoiceList = multipleChoicesLogistic;
+
+            AccountTypeModel getModel = new AccountTypeModel();
+            getModel.EnterprisePartnerID = obj.EnterprisePartnerID;
+            var account = blc.GetAccountType(getModel);
+            paymentShipmentTypeModel.AccountTypeList = account;
+            return paymentShipmentTypeModel;
+        }
+        public List<PaymentIntegrationData> AddCustomerPaymentInformation(PaymentInformation obj)
+        {
+            msEnterprisesConfiguration msEnterprises = new msEnterprisesConfiguration();
+            return msEnterprises.AddCustomerPaymentInformation(obj);
+        }
+        public void SendQuoteAcceptRejectMail(WarehouseQuoteConfirmModel obj)
+        {
+
+            try
+            {
+                string mailTemplateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                int LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
+
+                var deviceCategory = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                var filePath = HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID + '/' + LanguageID + deviceCategory + "/WebsiteURL.json");
+                var jsonTxt = new System.IO.StreamReader(filePath, System.Text.Encoding.GetEncoding("iso-8859-1")).ReadToEnd();
+                WebsiteCommon E_WebsiteURL = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
+                EmailQueue modelEmailQueue = new EmailQueue();
+                modelEmailQueue.EmailTo = obj.EmailAddress;
+
+                string Subject = (obj.Status) ? E_WebsiteURL.QuoteConfirmSubject : E_WebsiteURL.QuoteRejectSubject;
+
+                obj.WebsiteURL = E_WebsiteURL.WebsiteURL;
+                obj.ContactEmail = E_WebsiteURL.ContactEmail;
+                Subject = Subject.Replace("{XXXX}", obj.OrderDetailID.ToString());
+                modelEmailQueue.EmailSubject = Subject;
+
+                modelEmailQueue.EmailBodyContent = Common.ConvertHTML_QuoteAcceptReject(obj);
+                modelEmailQueue.OrderDetailID = obj.OrderDetailID;
+                var et = (obj.Status) ? Events.QuoteConfirmMail : Events.QuoteRejectMail;
+                modelEmailQueue.EventId = Convert.ToInt32(et);
+                SendEmail se = new SendEmail();
+                se.AddToMailQueue(modelEmailQueue);
+
+                loger.LogMessage(@"********************** Quote Confirmed Mail Sent END ********************** ",
+                MessageType.Success);
+
+            }
+            catch (Exception ex)
+            {
+                loger.LogMessage(
+                    "API:blCelleDe_Online" + ", Method : " + "SendQuoteAcceptMail" + ", Exception : " + ex.Message + ", Trace:" +
+                    ex.StackTrace, MessageType.Exception);
+
+            }
+
+        }
+        public bool SaveLabelPDF(OnlineCustomerRequestModal obj, int OrderDetailId, WarehouseDetail _WarehouseDetail, string ftpFolder)
+        {
+            try
+            {
+                loger.LogMessage(@"API : blCelleDe_Online, Method : SaveLabelPDF , Message - OrderDetailId - " + OrderDetailId, MessageType.Success);
+                string wkhtmltox = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                var path = "";
+                string mailTemplateFolder =
+                    System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                int languageId = obj.LanguageID == 0 ? 1 : obj.LanguageID;
+                var deviceCategory = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                if (obj.EnterprisePartnerID > 0)
+                {
+                    path = mailTemplateFolder + obj.EnterprisePartnerID + "/" + languageId + deviceCategory +
+                           System.Configuration.ConfigurationManager.AppSettings["CompleteLabeltemplatepath"]
+                               .ToString();
+                    var filePath = HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID +
+                        "/" + languageId + "/WebsiteURL.json");
+                    var jsonTxt = System.IO.File.ReadAllText(filePath);
+                    WebsiteCommon E_WebsiteURL = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
+                }
+                else
+                {
+                    path = mailTemplateFolder + "DefaultTemplate" +
+                        System.Configuration.ConfigurationManager.AppSettings["CompleteLabeltemplatepath"].ToString();
+
+                }
+                string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
+                appBaseUrl = appBaseUrl + mailTemplateFolder.TrimStart('~', '/') + obj.EnterprisePartnerID + "/" +
+                             languageId;
+                var EmailTemplate = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path)));
+                blCellDe_Shipment blShipment = new blCellDe_Shipment(obj.EnterprisePartnerID, obj.CacheManagerID);
+                var orderDetailIdbarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), BarcodeType.Code128, "100");
+                if (obj.IMEI != "N/A" && !string.IsNullOrEmpty(obj.IMEI))
+                {
+                    var IMEIbarCode = Common.BarcodeAsBytes(obj.IMEI, BarcodeType.Code128, "100");
+                    EmailTemplate = EmailTemplate.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIbarCode);
+                    EmailTemplate = EmailTemplate.Replace("{{IMEIDisplay}}", "table-row");
+                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcodeDisplay}}", "none");
+                    EmailTemplate = EmailTemplate.Replace("{{NoIMEISerialNumberDisplay}}", "none");
+                }
+                else if ((obj.SerialNumber != "N/A") && !string.IsNullOrEmpty(obj.SerialNumber))
+                {
+                    var serialNumberBarcode = Common.BarcodeAsBytes(obj.SerialNumber, BarcodeType.Code128, "100");
+                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcode}}", "data:image/png;base64," + serialNumberBarcode);
+                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcodeDisplay}}", "table-row");
+                    EmailTemplate = EmailTemplate.Replace("{{IMEIDisplay}}", "none");
+                    EmailTemplate = EmailTemplate.Replace("{{NoIMEISerialNumberDisplay}}", "none");
+                }
+                else
+                {
+                    EmailTemplate = EmailTemplate.Replace("{{NoIMEISerialNumberDisplay}}", "table-row");
+                    EmailTemplate = EmailTemplate.Replace("{{IMEIDisplay}}", "none");
+                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcodeDisplay}}", "none");
+                }
+                EmailTemplate = EmailTemplate.Replace("{{IMEI}}", HttpUtility.HtmlEncode(obj.IMEI));
+                EmailTemplate = EmailTemplate.Replace("{{SerialNumber}}", HttpUtility.HtmlEncode(obj.SerialNumber));
+                EmailTemplate = EmailTemplate.Replace("{{OrderDetailIdBarcode}}", "data:image/png;base64," + orderDetailIdbarCode);
+                EmailTemplate = EmailTemplate.Replace("{{appBaseUrl}}", HttpUtility.HtmlAttributeEncode(appBaseUrl));
+                EmailTemplate = EmailTemplate.Replace("{{FirstName}}", HttpUtility.HtmlEncode(obj.FirstName));
+                EmailTemplate = EmailTemplate.Replace("{{LastName}}", HttpUtility.HtmlEncode(obj.LastName));
+                EmailTemplate = EmailTemplate.Replace("{{MiddleName}}", HttpUtility.HtmlEncode(obj.MiddleName));
+                EmailTemplate = EmailTemplate.Replace("{{FromAddress1}}", HttpUtility.HtmlEncode(obj.Address1));
+                string Address2 = string.IsNullOrEmpty(obj.Address2) ? obj.Address2 : obj.Address2 + ',';
+                string Address3 = string.IsNullOrEmpty(obj.Address3) ? obj.Address3 : obj.Address3 + ',';
+                EmailTemplate = EmailTemplate.Replace("{{FromAddress2}}", HttpUtility.HtmlEncode(Address2));
+                EmailTemplate = EmailTemplate.Replace("{{FromAddress3}}", HttpUtility.HtmlEncode(Address3));
+                EmailTemplate = EmailTemplate.Replace("{{EmailAddress}}", HttpUtility.HtmlEncode(obj.EmailAddress));
+                EmailTemplate = EmailTemplate.Replace("{{FromContactNumber}}", HttpUtility.HtmlEncode(obj.ContactNumber));
+                EmailTemplate = EmailTemplate.Replace("{{FromCity}}", HttpUtility.HtmlEncode(obj.City));
+                EmailTemplate = EmailTemplate.Replace("{{FromState}}", HttpUtility.HtmlEncode(obj.StateCode));
+                EmailTemplate = EmailTemplate.Replace("{{ToState}}", HttpUtility.HtmlEncode(_WarehouseDetail.State));
+                EmailTemplate = EmailTemplate.Replace("{{FromPostCode}}", HttpUtility.HtmlEncode(obj.PostCode));
+              
+                if (!string.IsNullOrEmpty(obj.Capacity) && obj.Capacity != "0 GB")
+                {
+                    EmailTemplate = EmailTemplate.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model + " " + (Convert.ToInt32(obj.Capacity.Replace("GB", "").Trim()) > 0 ? obj.Capacity : "")));
+                }
+                else
+                {
+                    EmailTemplate = EmailTemplate.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model));
+                }
+
+                EmailTemplate = EmailTemplate.Replace("{{CurrencySymbol}}", HttpUtility.HtmlEncode(obj.CurrencySymbol));
+                EmailTemplate = EmailTemplate.Replace("{{CreatedDate}}", DateTime.UtcNow.ToString("dd/MM/yyyy").Replace('-', '/'));
+                EmailTemplate = EmailTemplate.Replace("{{QuotedPrice}}", HttpUtility.HtmlEncode(obj.QuotedPrice));
+                EmailTemplate = EmailTemplate.Replace("{{OrderDetailID}}", OrderDetailId.ToString());
+                EmailTemplate = EmailTemplate.Replace("{{ToWarehouse}}", HttpUtility.HtmlEncode(_WarehouseDetail.Warehouse));
+                EmailTemplate = EmailTemplate.Replace("{{ToAddress1}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address1));
+                EmailTemplate = EmailTemplate.Replace("{{ToAddress2}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address2));
+                EmailTemplate = EmailTemplate.Replace("{{ToAddress3}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address3));
+                EmailTemplate = EmailTemplate.Replace("{{ToCity}}", HttpUtility.HtmlEncode(_WarehouseDetail.City));
+                EmailTemplate = EmailTemplate.Replace("{{ToPostCode}}", HttpUtility.HtmlEncode(_WarehouseDetail.PostCode));
+
+                var file = string.Empty;
+                file += OrderDetailId + ".pdf";
+                var filebyte = Common.ConvertHtmlStringPDF(EmailTemplate, wkhtmltox, file, "", "", "");
+
+                return UploadtoSftp(Convert.ToBase64String(filebyte), OrderDetailId, ftpFolder);
+            }
+            catch (Exception ex)
+            {
+                loger.LogMessage(@"API : blCelleDe_Online, Method : SaveLabelPDF , Exception - " + ex, MessageType.Exception);
+                return false;
+            }
+        }
+    }
+}

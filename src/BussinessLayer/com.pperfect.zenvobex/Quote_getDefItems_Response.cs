@@ -1,0 +1,50 @@
+using System;
+using System.Xml.Serialization;
+using System.Diagnostics;
+
+namespace BussinessLayer.com.pperfect.zenvobex {
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.SoapTypeAttribute(Namespace="http://zenvobex.pperfect.com/soap/EcomSoapService")]
+public class Quote_getDefItems_Response {
+    
+    private int errorcodeField;
+
+    private string errormessageField;
+
+    private Quote_getDefItems_Results[] resultsField;
+
+    /// <remarks/>
+    public int errorcode {
+        get {
+            return this.errorcodeField;
+        }
+        set {
+            this.errorcodeField = value;
+        }
+    }
+
+    /// <remarks/>
+    public string errormessage {
+        get {
+            return this.errormessageField;
+        }
+        set {
+            this.errormessageField = value;
+        }
+    }
+
+    /// <remarks/>
+    public Quote_getDefItems_Results[] results {
+        get {
+            return this.resultsField;
+        }
+        set {
+            this.resultsField = value;
+        }
+    }
+}
+}

@@ -1,0 +1,71 @@
+using BarcodeLib;
+using BussinessLayer.Method;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Web;
+
+namespace BussinessLayer.Channels
+{
+    using BussinessLayer.IChannel;
+    using System.Net.Http;
+    using System.Web.Security;
+    using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
+    using System.Security.Cryptography;
+    using WebEnquiryExcel;
+    using System.Data;
+    using IntegrationService;
+    using IntegrationService.MsServices;
+    using SelsaNor_ModelLayer;
+    using System;
+    using System.Runtime.Serialization.Json;
+    using System.ServiceModel.Web;
+    using System.ServiceModel.Channels;
+    using System.Dynamic;
+    using System.Web.Script.Serialization;
+    using System.ServiceModel;
+    using BussinessLayer.Syncfusion;
+    using System.Data.SqlClient;
+    using IntegrationService.Garsavia.Frontend.Response;
+
+    public partial class blSelsaNor_Common : ISelsaNor_Common
+    {
+        public object getModelDetailsForPrice(dynamic obj, int EnterPrisePartnerID = 0)
+        {
+            try
+            {
+                msPriceConfiguration service = new msPriceConfiguration();
+                msEnterprisesConfiguration EnterPricePartner = new msEnterprisesConfiguration();
+                var responses = service.getModelDetailsForPrice(obj);
+                List<DeviceModel> deviceModelResponses = (List<DeviceModel>)JsonConvert.DeserializeObject<List<DeviceModel>>(responses);
+                int deviceCartegoryID = obj.DeviceCategoryID;
+
+                List<PhoneModel> models = GetDeviceModel(deviceCartegoryID);
+                if (obj.IsModelOverride != null && obj.IsModelOverride.Value == true)
+                {
+                    OverridePhoneModelsRequest request = new OverridePhoneModelsRequest();
+                    request.EnterprisePartnerID = Convert.ToInt32(obj.EnterprisePartnerID.Value);
+                    var modelResponse = getOverridePhoneModelSku(request);
+                    if (!String.IsNullOrEmpty(modelResponse))
+                    {
+                        List<OverridePhoneModelsResponse> OverridePhoneModel = JsonConvert.DeserializeObject<List<OverridePhoneModelsResponse>>(modelResponse);
+                        models = models.ToList().Join(OverridePhoneModel, p => p.SKUID, o => o.SKUID, (p, o) => p).ToList();
+                    }
+                }
+                models = models.Where(x => x.DeviceModelID != Convert.ToInt32(IntegrationService.Config.ZeroValueDeviceModelID)).ToList();
+                var currencyConfigResponses = EnterPricePartner.GetCurrencyByPartner(EnterPrisePartnerID);
+                List<CurrencyModel> currencyConfigResponse = JsonConvert.DeserializeObject<List<CurrencyModel>>(currencyConfigResponses);
+                return (from f in models
+                        join s in deviceModelResponses on f.SKUID equals s.StorageModelID into gr
+                        from a in gr.DefaultIfEmpty()
+                        select f).ToList();
+
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,173 @@
+using CellDe_ModelLayer;
+using CellDeUtilitity;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Web.Services;
+using static CellDe_ModelLayer.Enums;
+namespace BussinessLayer.Channels
+{
+    public partial class blCellDe_Warehouse : IChannel.ICellDeWarehouse
+    {
+        public object SearchOrderDetailsMiddleCode_Tortevio(object headers, dynamic obj, HttpRequestHeaders optionalheaders = null)
+        {
+            bool SkipWarehouseInspection = ((dynamic)obj).SkipWarehouseInspection;
+            string encryptedImei = string.Empty;
+            string encryptedSerialNumber = string.Empty;
+            bool isManualIMEI = false;
+            if (Convert.ToBoolean((dynamic)obj.IsFMIPStolenNeeded))
+            {
+                encryptedImei = Convert.ToString((dynamic)obj.IMEI);
+                encryptedSerialNumber = Convert.ToString((dynamic)obj.SerialNumber);
+                isManualIMEI = Convert.ToBoolean((dynamic)obj.IsManualIMEI);
+            }
+            Boolean IsEncrypted = Convert.ToBoolean(ConfigurationManager.AppSettings["IsEncrypted"]);
+            obj.IsEncrypted = IsEncrypted;
+            var result = SearchOrderDetails(headers, obj);
+            List<OrderDetails> orderdetail = JsonConvert.DeserializeObject<List<OrderDetails>>(result);
+            if (orderdetail.Count > 0)
+            {
+                if (orderdetail[0].OrderDetailStatus == Convert.ToString(ConfigurationManager.AppSettings["ReInspection"]))
+                {
+                    var imeiresult = ReinspectionIMEIDetails(headers, obj);
+                    List<ReispectedIMEI> ReinspectionIMEIDetail = JsonConvert.DeserializeObject<List<ReispectedIMEI>>(imeiresult);
+                    if (ReinspectionIMEIDetail.Count > 0)
+                    {
+                        orderdetail[0].IMEI = string.IsNullOrEmpty(ReinspectionIMEIDetail[0].IMEI) ? "N/A" : ReinspectionIMEIDetail[0].IMEI;
+                        orderdetail[0].SerialNumber = string.IsNullOrEmpty(ReinspectionIMEIDetail[0].SerialNumber) ? "N/A" : ReinspectionIMEIDetail[0].SerialNumber;
+                    }
+                }
+            }
+
+            var phonelist = new List<PhoneModel>();
+            blCellDe_Common objCommon = new blCellDe_Common();
+            if (orderdetail.Count > 0)
+                phonelist = objCommon.GetDeviceModel();
+            else
+                phonelist = objCommon.getPhoneModelList();
+
+            var filteredQuerybyReprice = orderdetail.Where(x => x.SKUID == 0).ToList();
+            var filteredQuery =
+            (from f in orderdetail
+             join s in phonelist on
+             f.SKUID equals s.SKUID
+             select new OrderDetails()
+             {
+                 OrderID = f.OrderID,
+                 OrderDetailID = f.OrderDetailID,
+                 OrderStatusID = f.OrderStatusID,
+                 OrderStatus = f.OrderStatus,
+                 OrderDetailStatusID = f.OrderDetailStatusID,
+                 OrderDetailStatus = f.OrderDetailStatus,
+                 QuotedPrice = f.QuotedPrice,
+                 IMEI = string.IsNullOrEmpty(f.IMEI) ? "N/A" : f.IMEI,
+                 SerialNumber = string.IsNullOrEmpty(f.SerialNumber) ? "N/A" : f.SerialNumber,
+                 DeviceVendorID = s.DeviceVendorID,
+                 DeviceVendor = f.IsZeroValue? f.DeviceVendor :s.DeviceVendor,
+                 DeviceModelID = s.DeviceModelID,
+                 DeviceModel = (f.IsZeroValue) ? (!SkipWarehouseInspection ? f.DeviceModel.Split(',')[0] : f.DeviceModel) : objCommon.ReturnDeviceInfo(s),
+                 StorageCapacity = s.StorageCapacity,
+                 MeasurementUnitType = s.MeasurementUnitType,
+                 IsRecieved = f.IsRecieved,
+                 EnterprisePartnerID = f.EnterprisePartnerID,
+                 SKUID = f.SKUID,
+                 McheckInformationID = f.McheckInformationID,
+                 CatalogPartnerPricingID = f.CatalogPartnerPricingID,
+                 CustomerID = f.CustomerID,
+                 UserID = (((dynamic)obj).UserID),
+                 DeviceColor = s.DeviceColor,
+                 DeviceCategoryID = f.DeviceCategoryID,
+                 DeviceCategoryType = (f.DeviceCategoryID == (int)CellDe_ModelLayer.Enums.DeviceCategory.Accessories) ? s.DeviceTypeID : 0,
+                 IsCustomFMIP = (((dynamic)obj).IsCustomFMIP),
+                 IsCustomLostStolen = (((dynamic)obj).IsCustomLostStolen),
+                 IsFMIPCustomaize = (((dynamic)obj).IsFMIPCustomaize),
+                 IsLostStolenCustomaize = (((dynamic)obj).IsLostStolenCustomaize),
+                 LanguageID = f.LanguageID,
+                 IsDummyIMEI=f.IsDummyIMEI,
+                 EnterpriseID= (((dynamic)obj).EnterpriseID),
+                 IsZeroValue = f.IsZeroValue,
+                 ExtraPriseValue=f.ExtraPriseValue
+             }
+             ).ToList();
+            filteredQuery.AddRange(filteredQuerybyReprice);
+            filteredQuery = filteredQuery.OrderByDescending(x => x.OrderDetailID).ToList();
+            if (SkipWarehouseInspection)
+            {
+                var ttlCount = 0;
+                ttlCount = filteredQuery.Count;
+                for (int i = 0; i < ttlCount; i++)
+                {
+                    if (i == ttlCount - 1)
+                    {
+                        if (String.IsNullOrEmpty(filteredQuery[i].IsRecieved))
+                        {
+                            if (filteredQuery[i].IsZeroValue)
+                            {
+                                filteredQuery[i].DeviceModel = filteredQuery[i].DeviceModel.Replace(',', ' ');
+                                filteredQuery[i].IsZeroValuePDF = true;
+                                ZeroValueResult_Tortevio(filteredQuery[i]);
+                            }
+                            else
+                            {
+                                if ((!string.IsNullOrEmpty(filteredQuery[i].SerialNumber) && filteredQuery[i].SerialNumber != "N/A" || (!string.IsNullOrEmpty(filteredQuery[i].IMEI) && filteredQuery[i].IMEI != "N/A")) || Convert.ToBoolean((dynamic)obj.IsFMIPStolenNeeded))
+                                {
+                                    if (Convert.ToBoolean((dynamic)obj.IsFMIPStolenNeeded))
+                                    {
+                                        filteredQuery[i].IMEI = String.IsNullOrEmpty(encryptedImei) ? null : encryptedImei;
+                                        filteredQuery[i].SerialNumber = String.IsNullOrEmpty(encryptedSerialNumber) ? null : encryptedSerialNumber;
+                                        filteredQuery[i].IsManualIMEI = isManualIMEI;
+                                        FMIPModel fmipmodel = new FMIPModel();
+                                        if ((!Convert.ToBoolean((dynamic)obj.IsFMIPCustomaize) || !Convert.ToBoolean((dynamic)obj.IsLostStolenCustomaize)) && !Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
+                                            CheckLostandFMIP_Tortevio(filteredQuery[i]);
+                                        else if (Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
+                                            CheckLostandFMIP_Tortevio(filteredQuery[i]);
+                                        else if (Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
+                                        {
+                                            fmipmodel.result = FmipResults.Locked.ToString();
+                                            LostLostenDevice_Tortevio(filteredQuery[i], fmipmodel);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else
+                        continue;
+                }
+            }
+
+            if (Convert.ToBoolean((((dynamic)obj).IsWarehouse_xRequest)))
+            {
+                if (filteredQuery != null && filteredQuery.Count > 0 && (filteredQuery[filteredQuery.Count - 1].IsFMIPLocked || filteredQuery[filteredQuery.Count - 1].IsLostStolen || (filteredQuery[filteredQuery.Count - 1].IsZeroValue && filteredQuery[filteredQuery.Count - 1].IsZeroValuePDF)))
+                {
+                    blCellDe_Online objcellde = new blCellDe_Online();
+                    blCellDe_Shipment objShipment = new blCellDe_Shipment();
+                    var Order = filteredQuery[filteredQuery.Count - 1];
+                    if (filteredQuery[filteredQuery.Count - 1].IsFMIPLocked)
+                    {
+                        Order.FMIPMessage = "This device is FMIP locked.";
+                    }
+                    else if (filteredQuery[filteredQuery.Count - 1].IsLostStolen)
+                    {
+                        Order.FMIPMessage = "This device has found Lost & Stolen.";
+                    }
+                    else if (filteredQuery[filteredQuery.Count - 1].IsZeroValue)
+                    {
+                        Order.FMIPMessage = "Recycled device - zero value scrap.";
+                    }
+                    if (objcellde.SaveWarehouseLabelPDF(Order, Convert.ToInt32(((dynamic)obj).OrderDetailID)))
+                    {
+                        string PDFImage = objShipment.GetPrintLabel(Order, optionalheaders);
+                        filteredQuery[filteredQuery.Count - 1].PDFImage = PDFImage;
+                    }
+                }
+            }
+            return filteredQuery;
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+using CellDe_ModelLayer;
+using CellDe_ModelLayer.Trovachk;
+using FileLogger;
+using IntegrationService.MsServices;
+using System.Data.SqlClient;
+using System.Timers;
+using System.Web;
+namespace BussinessLayer.Channels
+{
+    public partial class blCellDe_Online : BussinessLayer.IChannel.ICellDe_Online
+    {
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Text;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Microsoft.Win32;
+using System.IO;
+using App_Code;
+using System.Configuration;
+using SelsaNor_ModelLayer;
+
+using System.Messaging;  // Add the System.Messaging.dll reference
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Principal;
+using System.Security.Cryptography;
+using System.Net.Mail;
+using System.Web.Security;
+using System.Data.Common;
+using DocumentFormat.OpenXml.Spreadsheet;
+using System.ServiceModel.Channels;
+using System.ServiceModel;
+using System.ServiceModel.Security;
+using FileLogger;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using CacheManager;
+using System.Web;
+
+using static SelsaNor_ModelLayer.SelsaNorConstants;
+using BussinessLayer;
+using Renci.SshNet;
+using BussinessLayer.IntegrationService;
+
+
+
+namespace BussinessLayer.Channels
+{
+    public partial class blSelsaNor_Common : IChannel.ISelsaNor_Common
+    {
+        public object SendLocationNotificationOnPaymentGenration(dynamic obj)
+        {            
+            try
+            {
+                logger.LogMessage("**********************API:blSelsaNor_Common , SendLocationNotificationOnPaymentGenration Start  ****************** ", FileLogger.MessageType.INFORMATION);
+				                
+                EmailQueue objEmail =  new EmailQueue();
+
+                string MailtemplateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+
+                string[] warehousescreencapUsers = System.Configuration.ConfigurationManager.AppSettings["warehouse_Users"].ToString().Split(',');
+
+                int languageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
+
+                string itadSuffix = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+
+                WebsiteCommon WebsiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(new StreamReader(HttpContext.Current.Server.MapPath(MailtemplateFolder + obj.EnterprisePartnerID + "/" + languageID + itadSuffix + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")).ReadToEnd());
+                string emailSubject = string.Empty;
+
+                
+                    emailSubject = WebsiteCommon.LocationNotificationSubjectforPayment;
+                
+                objEmail.EventId = Convert.ToInt32(Events.SendLocationNotification_ForPayments);
+                objEmail.EmailSubject = emailSubject;
+
+                obj.WebsiteUrl = WebsiteCommon.WebsiteURL;
+                obj.warehouseWebsiteURL = WebsiteCommon.warehouseWebsiteURL;
+                obj.ContactEmail = WebsiteCommon.ContactEmail;
+                objEmail.EmailBodyContent = Common.ConvertHTML_LocationNotificationOnPayment(obj); 
+                objEmail.OrderDetailID = obj.OrderDetailID;
+                
+                SendEmail sendEmail = new SendEmail();
+                foreach (string wareusers in warehousescreencapUsers)
+                {
+                    objEmail.EmailTo = wareusers;
+                    sendEmail.AddToMailQueue(objEmail);                    
+                }
+
+                var result = new
+                {
+                   Success = true,
+                   Message = "Notification Send Successfully"
+                };
+                logger.LogMessage("**********************API:blSelsaNor_Common , SendLocationNotificationOnPaymentGenration Process END ********************** ", FileLogger.MessageType.INFORMATION);
+                return result; 
+          
+            }
+            catch (Exception ex)
+            {
+                var result = new {
+                    Success = false,
+                    Message = ex.Message.ToString()
+                };
+                logger.LogMessage("API:blSelsaNor_Common, Method : SendLocationNotificationOnPaymentGenration, Exception : " + ex.Message + ", Trace:" + ex.StackTrace, FileLogger.MessageType.ERROR);
+                return result;
+            }
+        }
+
+    }
+}
