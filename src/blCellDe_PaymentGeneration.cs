@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FileLogger;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Net.Mail;
 using System.Data.SqlClient;
 using System.Net.Mime;

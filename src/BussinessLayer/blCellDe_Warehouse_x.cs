@@ -8,10 +8,10 @@ using System.Linq;
 using System.Net.Http.Headers;
 using System.Web;
 
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Dynamic;
 using Newtonsoft.Json;
-using CellDe_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using DocumentFormat.OpenXml.Wordprocessing;
 
 namespace BussinessLayer.Channels

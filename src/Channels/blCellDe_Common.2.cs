@@ -4,7 +4,7 @@ using IntegrationService.MsServices;
 using IntegrationService.OraServices;
 using System;
 using System.Web;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.IO;
 using System.Collections.Generic;
 using BussinessLayer;

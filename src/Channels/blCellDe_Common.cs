@@ -3,7 +3,7 @@ using IntegrationService.MsServices;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Net.Http;
 
 

@@ -15,7 +15,7 @@ using System.Web;
 using System.Xml.Serialization;
 
 using SelsaNor_ModelLayer;
-using SelsaNor_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
 using BarcodeLib.Barcode;
 using BarcodeLib.Barcode.DataMatrix;
@@ -68,7 +68,7 @@ namespace BussinessLayer
                 _html = _html.Replace("{{ExpiryDate}}", obj.ExpiryDate);
                 _html = _html.Replace("{{TermsNCondition}}", obj.TermsNCondition);
                 _html = _html.Replace("{{FMIPLockURL}}", GetRemoveFMIPLockUrl(obj.DeviceCategoryID, obj.LanguageID));
-                if (obj.DeviceCategoryID == Convert.ToInt16(BussinessLayer.Enums.DeviceCategory.MobilePhones))
+                if (obj.DeviceCategoryID == Convert.ToInt16(SelsaNor_ModelLayer.Enums.DeviceCategory.MobilePhones))
                 {
                     _html = _html.Replace("{{IsFMIPDisplay}}", obj.Make.Contains("Apple") ? "table-row" : "none");
                     _html = _html.Replace("{{DisplayMemoryCard}}", obj.Make.Contains("Apple") ? "none" : "table-row");

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using BussinessLayer.IChannel;
 using Newtonsoft.Json;
 using Renci.SshNet;
@@ -47,7 +47,7 @@ namespace BussinessLayer.Channels
                         try
                         {
 
-                            CellDe_ModelLayer.CreateShipmentOrder objBPost = new CellDe_ModelLayer.CreateShipmentOrder()
+                            SelsaNor_ModelLayer.CreateShipmentOrder objBPost = new SelsaNor_ModelLayer.CreateShipmentOrder()
                             {
 
                                 fromName = obj.Name,

@@ -1,6 +1,6 @@
 using System;
 using BussinessLayer.IChannel;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using FileLogger;

@@ -1,6 +1,6 @@
 using BussinessLayer.IChannel;
 using CacheManager;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BussinessLayer.IChannel;
 using BussinessLayer.XmlSettings;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using CacheManager;
 using System.Web.Services;
 using System.ServiceModel;
@@ -11,7 +11,6 @@ using System.Data;
 using Newtonsoft.Json;
 using System.Net.Http;
 using RestSharp;
-using CellDe_ModelLayer.IEntities;
 using BussinessLayer.Utilities.Qualcomm;
 using BarcodeLib;
 

@@ -1,6 +1,6 @@
 using BussinessLayer.IChannel;
 using FileLogger;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;

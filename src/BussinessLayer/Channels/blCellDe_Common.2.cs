@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.IO;
 using RestSharp.Extensions;
 using Newtonsoft.Json;

@@ -5,7 +5,7 @@ using CacheManager;
 using Ghostscript.NET;
 using RestSharp;
 using RestSharp.Authenticators;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using Newtonsoft.Json;
 using System.ServiceModel;

@@ -7,7 +7,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using BussinessLayer.IChannel;
 using FileLogger;
 using IntegrationService.MsServices;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using IntegrationService;
 
 namespace BussinessLayer.Channels

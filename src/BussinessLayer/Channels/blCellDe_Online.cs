@@ -1,4 +1,4 @@
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;
@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Web;
 using BussinessLayer.IChannel;
-using CellDe_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using System.IO;
 using Renci.SshNet;
 using System.Security.Cryptography;
@@ -53,18 +53,18 @@ namespace BussinessLayer.Channels
 
                 appBaseUrl = appBaseUrl + (MailLogoFolder.TrimStart(new Char[] { '~', '/' }) + obj.EnterprisePartnerID + "/" + language + ITADSuffix);
                 string section = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path)));
-                string barcodeBytes = Common.BarcodeAsBytes(Convert.ToString(OrderDetailId), CellDe_ModelLayer.Enums.BarcodeType.Code128, "100");
+                string barcodeBytes = Common.BarcodeAsBytes(Convert.ToString(OrderDetailId), SelsaNor_ModelLayer.Enums.BarcodeType.Code128, "100");
                 string IMEIBarcodeBytes = string.Empty;
                 if (!string.IsNullOrEmpty(obj.IMEI) && obj.IMEI != "N/A")
                 {
-                    IMEIBarcodeBytes = Common.BarcodeAsBytes(obj.IMEI, CellDe_ModelLayer.Enums.BarcodeType.Code128, "100"); // value in base64 format
+                    IMEIBarcodeBytes = Common.BarcodeAsBytes(obj.IMEI, SelsaNor_ModelLayer.Enums.BarcodeType.Code128, "100"); // value in base64 format
                     section = section.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIBarcodeBytes); // generate image url                
                     section = section.Replace("{{IMEIDisplay}}", "block");
                     section = section.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.IMEI));
                     section = section.Replace("IMEI:", "IMEI:");
                 }
                 else if (!string.IsNullOrEmpty(obj.SerialNumber) && obj.SerialNumber != "N/A") {
-                    IMEIBarcodeBytes = Common.BarcodeAsBytes(obj.SerialNumber, CellDe_ModelLayer.Enums.BarcodeType.Code128, "100"); // value in base64 format
+                    IMEIBarcodeBytes = Common.BarcodeAsBytes(obj.SerialNumber, SelsaNor_ModelLayer.Enums.BarcodeType.Code128, "100"); // value in base64 format
                     section = section.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.SerialNumber));
                     section = section.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIBarcodeBytes); // generate image url                 
                     section = section.Replace("{{IMEIDisplay}}", "block");
@@ -290,7 +290,7 @@ namespace BussinessLayer.Channels
                 return new List<OrderSuccess>() { res };
             }
         }
-        public object UploadOrderImages(CellDe_ModelLayer.UploadInspectionImages obj)
+        public object UploadOrderImages(SelsaNor_ModelLayer.UploadInspectionImages obj)
         {
             try
             {

@@ -4,7 +4,7 @@ using System.Web;
 using IntegrationService;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 
 namespace BussinessLayer.Channels

@@ -1,7 +1,7 @@
 using BussinessLayer.IChannel;
 using BussinessLayer.Logger;
 using System.Data.SqlClient;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Runtime.Remoting.Contexts;
 using IntegrationService.MsServices;
 

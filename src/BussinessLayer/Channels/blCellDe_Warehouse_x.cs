@@ -1,6 +1,6 @@
 using BussinessLayer.IChannel;
-using CellDe_ModelLayer;
-using CellDe_ModelLayer.Enums;
+using SelsaNor_ModelLayer;
+using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
 using IntegrationService.GatewayServices;
 using IntegrationService.MsServices;
@@ -11,8 +11,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
 using Je.G.A.net.Security_Processing_Portal.CryptographyLibrary;
-using CellDe_ModelLayer.CallToGW;
-using CellDe_ModelLayer.CallToSec;
 using CacheManager.Channels;
 using BussinessLayer.Channels;
 using IntegrationService.InputServices;
@@ -25,7 +23,6 @@ using PdfSharp.Pdf;
 using System.Data;
 using System.Net.Http.Headers;
 using BarcodeLib;
-using CellDe_ModelLayer.CellDeFifty;
 
 namespace BussinessLayer.Channels
 {

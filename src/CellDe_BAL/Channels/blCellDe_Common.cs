@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using BussinessLayer.IChannel;
 using System.Data;
 using System.Net.Mail;

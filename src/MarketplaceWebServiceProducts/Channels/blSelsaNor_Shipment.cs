@@ -1,6 +1,6 @@
 using CacheManager;
 using SelsaNor_ModelLayer;
-using SelsaNor_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Drawing;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;

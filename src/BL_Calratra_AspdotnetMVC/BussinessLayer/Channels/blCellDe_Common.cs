@@ -12,7 +12,7 @@ using System.Net.Http;
 using CacheManager;
 using FileLogger;
 using BussinessLayer.IChannel;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 
 #endregion
 namespace BussinessLayer.Channels

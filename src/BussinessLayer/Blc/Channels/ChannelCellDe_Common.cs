@@ -1,5 +1,5 @@
 using BussinessLayer.IChannel;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

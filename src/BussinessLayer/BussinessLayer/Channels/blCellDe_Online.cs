@@ -6,8 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using CacheManager.Core;
-using CellDe_ModelLayer;
-using CellDe_ModelLayer.Enums;
+using SelsaNor_ModelLayer;
+using static SelsaNor_ModelLayer.Enums;
 using CryptoLib;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -54,7 +54,7 @@ namespace BussinessLayer.Channels
             if (obj.SKUID > 0)
             {
                 blCellDe_Common blcom = new blCellDe_Common();
-                List<CellDe_ModelLayer.PhoneModel> devices = blcom.GetDeviceModel();
+                List<SelsaNor_ModelLayer.PhoneModel> devices = blcom.GetDeviceModel();
                 devices = devices.Where(x => x.SKUID == obj.SKUID).ToList();
                 obj.DeviceQuoted = blcom.ReturnDeviceInfo(devices[0]);
             }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Web;
 using FileLogger;
 using IntegrationService.MsServices;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 
 namespace BussinessLayer.Channels
 {

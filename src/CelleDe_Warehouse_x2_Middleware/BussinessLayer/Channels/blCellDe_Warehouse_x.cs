@@ -1,7 +1,7 @@
 using System;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Data.SqlClient;
 using System.Net.Http;
 using Renci.SshNet;

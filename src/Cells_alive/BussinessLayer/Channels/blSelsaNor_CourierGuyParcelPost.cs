@@ -3,7 +3,7 @@
 using BussinessLayer.com.pperfect.zenvobex;
 using CacheManager;
 using SelsaNor_ModelLayer;
-using SelsaNor_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;

@@ -6,7 +6,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using BussinessLayer.IChannel;
 using CacheManager.Addresses;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using IntegrationService;
 using IntegrationService.MsServices;

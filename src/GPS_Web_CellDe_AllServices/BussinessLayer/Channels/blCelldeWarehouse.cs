@@ -16,7 +16,7 @@ using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using BarcodeLib;
 using System.Drawing;
 using System.Web.UI;
@@ -300,7 +300,7 @@ namespace BussinessLayer.Channels
                     loger.LogMessage("Call to SendLocationNotification (ReInspection) , Method : SaveInspection_Tortevio ", MessageType.Info);
                     if (obj.QuotedPrice > InspectedPrice)
                     {
-                        CellDe_ModelLayer.DeviceStatusRequest objdevice = new DeviceStatusRequest();
+                        SelsaNor_ModelLayer.DeviceStatusRequest objdevice = new DeviceStatusRequest();
                         objdevice.SearchText = Convert.ToString(obj.OrderDetailID);
                         var result2 = GetReInspectionReport(objdevice);
                         blCellDe_Common objcomm = new blCellDe_Common();

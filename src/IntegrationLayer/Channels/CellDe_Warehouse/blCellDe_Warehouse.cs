@@ -1,5 +1,5 @@
 using BussinessLayer.IChannel;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using IntegrationService;
 using IntegrationService.MsServices;
@@ -10,7 +10,7 @@ using System.Collections.Generic;
 
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using CellDe_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using IntegrationService.CustomerService;
 using System.Linq;
 
@@ -29,7 +29,7 @@ namespace BussinessLayer.Channels
 
             var objDeviceManager = new msDeviceMaster();
             var objCommon = new blCellDe_Common();
-            var obj1 = new CellDe_ModelLayer.Duediligence();
+            var obj1 = new SelsaNor_ModelLayer.Duediligence();
             try
             {
                 obj1.IMEI = obj.IMEI;
@@ -54,8 +54,8 @@ namespace BussinessLayer.Channels
                         obj1.EnterPriseID = obj.EnterpriseID;
                         obj1.EnterPrisePartnerID = obj.EnterprisePartnerID;
                         dynamic res2 = objDeviceManager.GetApplicationDuediligenceConstraints((object)obj1);
-                        var lostresult = new CellDe_ModelLayer.Duediligence();
-                        lostresult = JsonConvert.DeserializeObject<CellDe_ModelLayer.Duediligence>(res2);
+                        var lostresult = new SelsaNor_ModelLayer.Duediligence();
+                        lostresult = JsonConvert.DeserializeObject<SelsaNor_ModelLayer.Duediligence>(res2);
 
                         if (lostresult != null)
                         {
@@ -64,7 +64,7 @@ namespace BussinessLayer.Channels
                                 if (lostresult.ValidityMinute > 0)
                                 {
                                     loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Rematra,IMEI/ Serial Number (Recipero) use from DB Caching====== ", FileLogger.MessageType.Information);
-                                    var fmp = new CellDe_ModelLayer.FMIPModel();
+                                    var fmp = new SelsaNor_ModelLayer.FMIPModel();
                                     fmp = lostresult._Fmip;
                                     FMIPResultFailed_Rematra(obj, fmp);
                                     lostresult.IsReciperoAPICalled = false;
@@ -76,7 +76,7 @@ namespace BussinessLayer.Channels
                             }
                         }
                         var recipero = new ReciperoManager(obj.EnterprisePartnerID);
-                        var result = new CellDe_ModelLayer.FMIPModel();
+                        var result = new SelsaNor_ModelLayer.FMIPModel();
                         if (!string.IsNullOrEmpty(obj.IMEI) && obj.IMEI != "N/A")
                         {
                             result = recipero.CheckFMIP(obj.IMEI);
@@ -97,8 +97,8 @@ namespace BussinessLayer.Channels
                         }
                         var objBssomanager = new msEnterprisesConfiguration();
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Rematra, SETDuediligenceMaster====== ", FileLogger.MessageType.Information);
-                        CellDe_ModelLayer.Duediligence duediligenceAPIData = new CellDe_ModelLayer.Duediligence();
-                        CellDe_ModelLayer.FMIPModel FMIPapi = new CellDe_ModelLayer.FMIPModel();
+                        SelsaNor_ModelLayer.Duediligence duediligenceAPIData = new SelsaNor_ModelLayer.Duediligence();
+                        SelsaNor_ModelLayer.FMIPModel FMIPapi = new SelsaNor_ModelLayer.FMIPModel();
                         FMIPapi = result;
                         duediligenceAPIData._Fmip = FMIPapi;
                         duediligenceAPIData.IsReciperoAPICalled = true;
@@ -114,7 +114,7 @@ namespace BussinessLayer.Channels
                     else
                     {
                         var recipero = new ReciperoManager(obj.EnterprisePartnerID);
-                        var result = new CellDe_ModelLayer.FMIPModel();
+                        var result = new SelsaNor_ModelLayer.FMIPModel();
                         if (Convert.ToBoolean(obj.IsFMIPCustomaize) && Convert.ToBoolean(obj.IsCustomFMIP))
                         {
                             result.fmip = "activated";
@@ -138,7 +138,7 @@ namespace BussinessLayer.Channels
                             }
                             else
                             {
-                                result = new CellDe_ModelLayer.FMIPModel();
+                                result = new SelsaNor_ModelLayer.FMIPModel();
                                 obj.IsReciproWorking = false;
                             }
                             objDeviceManager.SaveFMIPLogs(result);
@@ -157,7 +157,7 @@ namespace BussinessLayer.Channels
         /// Check for Lost in real time in offline method(Callback in RematraService)(Customised)
         /// </summary>
         /// <param name="obj"></param>
-        public void FMIPResultFailed_RematraCustom(CellDe_ModelLayer.OrderDetails obj, CellDe_ModelLayer.FMIPModel fmipResult)
+        public void FMIPResultFailed_RematraCustom(SelsaNor_ModelLayer.OrderDetails obj, SelsaNor_ModelLayer.FMIPModel fmipResult)
         {
             try
             {
@@ -171,7 +171,7 @@ namespace BussinessLayer.Channels
                         objenterpriseMappingModel = objblCellDe_Warehouse.GetEnterpriseChannelMappingDetails(objenterpriseMappingModel);
                         obj.UnresolvedFMipDays = objenterpriseMappingModel.UnresolvedFMipDays;
                     }
-                    if (fmipResult.fmip == CellDe_ModelLayer.Enums.FmipDescription.activated.ToString())
+                    if (fmipResult.fmip == SelsaNor_ModelLayer.Enums.FmipDescription.activated.ToString())
                     {
                         FMIPLockedDevice_Rematra(obj, fmipResult);
                     }
@@ -186,7 +186,7 @@ namespace BussinessLayer.Channels
         /// Check for lost devices in community service
         /// </summary>
         /// <param name="obj"></param>
-        public void FMIPResultFailed_Rematra(CellDe_ModelLayer.OrderDetails obj, CellDe_ModelLayer.FMIPModel fmipResult)
+        public void FMIPResultFailed_Rematra(SelsaNor_ModelLayer.OrderDetails obj, SelsaNor_ModelLayer.FMIPModel fmipResult)
         {
             try
             {
@@ -200,11 +200,11 @@ namespace BussinessLayer.Channels
                         objenterpriseMappingModel = objblCellDe_Warehouse.GetEnterpriseChannelMappingDetails(objenterpriseMappingModel);
                         obj.UnresolvedFMipDays = objenterpriseMappingModel.UnresolvedFMipDays;
                     }
-                    if (fmipResult.fmip == CellDe_ModelLayer.Enums.FmipDescription.activated.ToString() && !Convert.ToBoolean(obj.IsFMIPCustomaize))
+                    if (fmipResult.fmip == SelsaNor_ModelLayer.Enums.FmipDescription.activated.ToString() && !Convert.ToBoolean(obj.IsFMIPCustomaize))
                     {
                         FMIPLockedDevice_Rematra(obj, fmipResult);
                     }
-                    else if (fmipResult.result == CellDe_ModelLayer.Enums.FmipResults.yes.ToString() && !Convert.ToBoolean(obj.IsLostStolenCustomaize))
+                    else if (fmipResult.result == SelsaNor_ModelLayer.Enums.FmipResults.yes.ToString() && !Convert.ToBoolean(obj.IsLostStolenCustomaize))
                     {
                         LostLostenDevice(obj, fmipResult);
                     }
@@ -239,9 +239,9 @@ namespace BussinessLayer.Channels
         /// Save result when device is locked
         /// </summary>
         /// <param name="obj"></param>
-        public void FMIPLockedDevice_Rematra(CellDe_ModelLayer.OrderDetails obj, CellDe_ModelLayer.FMIPModel fmipResult)
+        public void FMIPLockedDevice_Rematra(SelsaNor_ModelLayer.OrderDetails obj, SelsaNor_ModelLayer.FMIPModel fmipResult)
         {
-            obj.DeviceStatus = CellDe_ModelLayer.Enums.WarehouseStatus.WarehouseFMIPLocked.ToString();
+            obj.DeviceStatus = SelsaNor_ModelLayer.Enums.WarehouseStatus.WarehouseFMIPLocked.ToString();
             var objTransManager = new msTransaction_MS();
             LocationModel objStatus = new LocationModel
             {
@@ -278,7 +278,7 @@ namespace BussinessLayer.Channels
         /// Save result when device value is 0(At EOL station) 
         /// </summary>
         /// <param name="obj"></param>
-        public void ZeroValueDevice_Rematra(CellDe_ModelLayer.OrderDetails obj)
+        public void ZeroValueDevice_Rematra(SelsaNor_ModelLayer.OrderDetails obj)
         {
             obj.DeviceStatus = "ZeroValue";
             var objTransManager = new msTransaction_MS();
@@ -306,12 +306,12 @@ namespace BussinessLayer.Channels
         /// Save result when device is stolen
         /// </summary>
         /// <param name="obj"></param>
-        public void LostLostenDevice_Rematra(CellDe_ModelLayer.OrderDetails obj, CellDe_ModelLayer.FMIPModel fmipResult)
+        public void LostLostenDevice_Rematra(SelsaNor_ModelLayer.OrderDetails obj, SelsaNor_ModelLayer.FMIPModel fmipResult)
         {
             obj.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
             obj.SerialNumber = obj.SerialNumber == "N/A" ? null : obj.SerialNumber;
             var objTransManager = new msTransaction_MS();
-            obj.DeviceStatus = CellDe_ModelLayer.Enums.WarehouseStatus.WarehouseLostStolen.ToString();
+            obj.DeviceStatus = SelsaNor_ModelLayer.Enums.WarehouseStatus.WarehouseLostStolen.ToString();
             LocationModel objStatus = new LocationModel
             {
                 Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
@@ -332,7 +332,7 @@ namespace BussinessLayer.Channels
             obj.DeviceLocation = objLocationInfo.DeviceLocation;
             obj.IsLostStolen = true;
             objTransManager.SaveInspectionFmipCheck(obj);
-            CellDe_ModelLayer.LostStolenLogs objLostStolenLogs = new LostStolenLogs();
+            SelsaNor_ModelLayer.LostStolenLogs objLostStolenLogs = new LostStolenLogs();
             objLostStolenLogs.OrderdetailId = obj.OrderDetailID;
             objLostStolenLogs.IMEI = obj.IMEI;
             objLostStolenLogs.SerialNumber = obj.SerialNumber;

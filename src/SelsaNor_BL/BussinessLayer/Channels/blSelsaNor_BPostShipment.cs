@@ -1,7 +1,7 @@
 #region using directives
 using CacheManager;
 using SelsaNor_ModelLayer;
-using SelsaNor_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
 using Ghostscript.NET.Rasterizer;
 using IntegrationService.MsServices;

@@ -1,4 +1,4 @@
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using BussinessLayer.IChannel;
 using System;

@@ -4,7 +4,7 @@ namespace BussinessLayer.Channels
     using BussinessLayer.Blancco;
     using BussinessLayer.IChannel;
     using SelsaNor_ModelLayer;
-    using SelsaNor_ModelLayer.Enums;
+    using static SelsaNor_ModelLayer.Enums;
     using FileLogger;
     using global::Warehouse.BussinessLayer;
     using global::Warehouse.BussinessLayer.CommonClasses;

@@ -1,5 +1,4 @@
-using CellDe_ModelLayer;
-using CellDe_ModelLayer.Trovachk;
+using SelsaNor_ModelLayer;
 using FileLogger;
 using IntegrationService.MsServices;
 using System.Data.SqlClient;

@@ -26,7 +26,6 @@ using Newtonsoft.Json.Linq;
 using CacheManager;
 using System.Web;
 
-using static SelsaNor_ModelLayer.SelsaNorConstants;
 using BussinessLayer;
 using Renci.SshNet;
 using BussinessLayer.IntegrationService;

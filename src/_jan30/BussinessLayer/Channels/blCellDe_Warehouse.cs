@@ -2,7 +2,7 @@ using BussinessLayer.IChannel;
 using System;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using System.Xml.Serialization;
 using System.IO;
 using System.Net.Http.Headers;
@@ -12,7 +12,7 @@ using IntegrationService.MsServices;
 using System.Web;
 using System.Configuration;
 using System.Security.Cryptography;
-using CellDe_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
 
 namespace BussinessLayer.Channels
@@ -72,11 +72,11 @@ namespace BussinessLayer.Channels
 
                     string templatePath = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(labelpath)));
 
-                    string transcationid_BarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), CellDe_ModelLayer.Enums.BarcodeType.CODE128, "100");
+                    string transcationid_BarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
                     string imei_BarCode = string.Empty;
                     if (!string.IsNullOrEmpty(orderinfo.IMEI) && orderinfo.IMEI != "N/A")
                     {
-                        imei_BarCode = Common.BarcodeAsBytes(orderinfo.IMEI, CellDe_ModelLayer.Enums.BarcodeType.CODE128, "100");
+                        imei_BarCode = Common.BarcodeAsBytes(orderinfo.IMEI, SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
                         templatePath = templatePath.Replace("{{IMEIBarcode}}", "data:image/png;base64," + imei_BarCode);
                         templatePath = templatePath.Replace("{{IMEIDisplay}}", "block");
                         templatePath = templatePath.Replace("{{IMEINUMBER}}", orderinfo.IMEI);
@@ -84,7 +84,7 @@ namespace BussinessLayer.Channels
                     }
                     else if (!string.IsNullOrEmpty(orderinfo.SerialNumber) && orderinfo.SerialNumber != "N/A")
                     {
-                        imei_BarCode = Common.BarcodeAsBytes(orderinfo.SerialNumber, CellDe_ModelLayer.Enums.BarcodeType.CODE128, "100");
+                        imei_BarCode = Common.BarcodeAsBytes(orderinfo.SerialNumber, SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
                         templatePath = templatePath.Replace("{{IMEINUMBER}}", orderinfo.SerialNumber);
                         templatePath = templatePath.Replace("{{IMEIBarcode}}", "data:image/png;base64," + imei_BarCode);
                         templatePath = templatePath.Replace("{{IMEIDisplay}}", "block");

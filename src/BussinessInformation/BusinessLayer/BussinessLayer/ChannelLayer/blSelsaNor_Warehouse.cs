@@ -5,7 +5,7 @@ using BussinessLayer.IChannel;
 using SelsaNor_ModelLayer;
 using System.Web.Services.Description;
 using System.Configuration;
-using SelsaNor_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 using System.Net.Http.Headers;
 using System.Data;
 using System.Data.SqlClient;

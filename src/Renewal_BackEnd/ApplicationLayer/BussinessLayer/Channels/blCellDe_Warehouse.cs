@@ -1,4 +1,4 @@
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using CellDeUtilitity;
 using Newtonsoft.Json;
 using System;
@@ -8,7 +8,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.Services;
-using static CellDe_ModelLayer.Enums;
+using static SelsaNor_ModelLayer.Enums;
 namespace BussinessLayer.Channels
 {
     public partial class blCellDe_Warehouse : IChannel.ICellDeWarehouse
@@ -81,7 +81,7 @@ namespace BussinessLayer.Channels
                  UserID = (((dynamic)obj).UserID),
                  DeviceColor = s.DeviceColor,
                  DeviceCategoryID = f.DeviceCategoryID,
-                 DeviceCategoryType = (f.DeviceCategoryID == (int)CellDe_ModelLayer.Enums.DeviceCategory.Accessories) ? s.DeviceTypeID : 0,
+                 DeviceCategoryType = (f.DeviceCategoryID == (int)SelsaNor_ModelLayer.Enums.DeviceCategory.Accessories) ? s.DeviceTypeID : 0,
                  IsCustomFMIP = (((dynamic)obj).IsCustomFMIP),
                  IsCustomLostStolen = (((dynamic)obj).IsCustomLostStolen),
                  IsFMIPCustomaize = (((dynamic)obj).IsFMIPCustomaize),

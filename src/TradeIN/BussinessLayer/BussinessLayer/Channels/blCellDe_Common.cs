@@ -11,7 +11,7 @@ using System.Linq;
 using System.Web;
 using Newtonsoft.Json;
 using ModelsLayer;
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using Newtonsoft.Json.Linq;
 using BussinessLayer.ExternalClasses;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-using CellDe_ModelLayer;
+using SelsaNor_ModelLayer;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

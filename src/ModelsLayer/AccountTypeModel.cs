@@ -1,0 +1,7 @@
+namespace ModelsLayer
+{
+    public class AccountTypeModel
+    {
+        public int EnterprisePartnerID { get; set; }
+    }
+}

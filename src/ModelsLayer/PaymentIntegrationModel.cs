@@ -1,0 +1,7 @@
+namespace ModelsLayer
+{
+    public class PaymentIntegrationModel
+    {
+        public int EnterprisePartnerID { get; set; }
+    }
+}

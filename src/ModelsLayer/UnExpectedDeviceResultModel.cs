@@ -1,0 +1,6 @@
+namespace ModelsLayer
+{
+    public class UnExpectedDeviceResultModel
+    {
+    }
+}

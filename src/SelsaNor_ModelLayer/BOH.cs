@@ -1,0 +1,6 @@
+namespace SelsaNor_ModelLayer
+{
+    public class BOH
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class BPostLabelResponse
+    {
+        public BPostLabels labels { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class BPostLabels
+    {
+        public BPostLabel label { get; set; }
+    }
+}

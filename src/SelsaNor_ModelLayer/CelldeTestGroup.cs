@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SelsaNor_ModelLayer
+{
+    public class CelldeTestGroup
+    {
+        public List<TestGroup> Table { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class CommonImagePriceResponseModel
+    {
+        public Warehouse_xPhonemodelQuotedPriceResponse priceModel { get; set; }
+    }
+}

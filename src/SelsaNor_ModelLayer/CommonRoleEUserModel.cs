@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SelsaNor_ModelLayer
+{
+    public class CommonRoleEUserModel
+    {
+        public List<Warehouse_UserModel> users { get; set; }
+    }
+}

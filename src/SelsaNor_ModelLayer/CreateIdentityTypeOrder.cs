@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class CreateIdentityTypeOrder
+    {
+        public string imageName { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class DeviceModel
+    {
+        public int StorageModelID { get; set; }
+    }
+}

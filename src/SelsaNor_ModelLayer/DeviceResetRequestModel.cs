@@ -1,0 +1,9 @@
+namespace SelsaNor_ModelLayer
+{
+    public class DeviceResetRequestModel
+    {
+        public string IMEI { get; set; }
+        public int LocationID { get; set; }
+        public int OrderDetailID { get; set; }
+    }
+}

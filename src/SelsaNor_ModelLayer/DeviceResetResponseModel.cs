@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class DeviceResetResponseModel
+    {
+        public int ErrorLine { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class DeviceStatusRequest
+    {
+        public string SearchText { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SelsaNor_ModelLayer
+{
+    public class EnterprisePartnerModel
+    {
+        public int EnterprisePartnerID { get; set; }
+        public string IsAllowedMcheckDefaultPrice { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class ItemSummary
+    {
+        public string status { get; set; }
+    }
+}

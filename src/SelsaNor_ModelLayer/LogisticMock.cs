@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class LogisticMock
+    {
+        public int OrderID { get; set; }
+    }
+}

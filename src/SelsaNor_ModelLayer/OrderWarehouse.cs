@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class OrderWarehouse
+    {
+        public int OrderId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class OverridePhoneModelsRequest
+    {
+        public int EnterprisePartnerID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class OverridePhoneModelsResponse
+    {
+        public int SKUID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class PassTest
+    {
+        public int TestID { get; set; }
+    }
+}

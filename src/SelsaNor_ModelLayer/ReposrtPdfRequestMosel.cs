@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SelsaNor_ModelLayer
+{
+    public class ReposrtPdfRequestMosel
+    {
+        public List<Warehouse_xDeviceModel> deviceList { get; set; }
+        public string IsDefaultAPP { get; set; }
+    }
+}

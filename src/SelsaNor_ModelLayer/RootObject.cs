@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class RootObject
+    {
+        public TestGroupData Data { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class SaveInspectionResponseModel
+    {
+        public string DeviceLocation { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class ShipmentSummary
+    {
+        public string status { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SelsaNor_ModelLayer
+{
+    public class SuccessStatus
+    {
+        public bool Status { get; set; }
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class TestGroupData
+    {
+        public CelldeTestGroup CelldeTestGroup { get; set; }
+    }
+}

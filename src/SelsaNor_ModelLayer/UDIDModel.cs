@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class UDIDModel
+    {
+        public string UDI { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SelsaNor_ModelLayer
+{
+    public class ValidateResult
+    {
+        public IMEIDuplicacyModel OrderDetail { get; set; }
+        public bool IsValid { get; set; }
+        public string ErrorMessage { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class WarehouseProcessResponseModel
+    {
+        public bool IsSuccess { get; set; }
+    }
+}

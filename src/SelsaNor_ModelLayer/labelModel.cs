@@ -1,0 +1,7 @@
+namespace SelsaNor_ModelLayer
+{
+    public class labelModel
+    {
+        public string PDFImage { get; set; }
+    }
+}
