@@ -1,7 +1,6 @@
 using CacheManager;
 using FileLogger;
 using IntegrationService.MsServices;
-using IntegrationService.OraServices;
 using System;
 using System.Web;
 using SelsaNor_ModelLayer;

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using System.Security.Cryptography;
 using FileLogger;
 using IntegrationService.MsServices;
-using IntegrationService.SoapServices;
 
 
 namespace BussinessLayer.Channels

@@ -11,7 +11,6 @@ using IPayment.Paypal;
 using IntegrationService;
 using System.Web;
 using System.IO;
-using IntegrationService.AliService;
 using BarcodeLib;
 using CacheManager.Interface;
 using PdfSharp.Pdf;
@@ -22,7 +21,6 @@ using System.Dynamic;
 using System.Xml.Serialization;
 using Renci.SshNet;
 
-using IntegrationService.GoogleImageAI;
 namespace BussinessLayer.Channels
 {
     public partial class blSelsaNor_Warehouse :ISelsaNorWarehouse

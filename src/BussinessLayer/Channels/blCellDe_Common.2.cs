@@ -6,7 +6,6 @@ using SelsaNor_ModelLayer;
 using System.IO;
 using RestSharp.Extensions;
 using Newtonsoft.Json;
-using IntegrationService.Channels;
 using System.Configuration;
 using BussinessLayer.Casting;
 using Common.BLHelper;

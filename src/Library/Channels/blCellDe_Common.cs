@@ -1,4 +1,3 @@
-using ApiIntegrationService;
 using BarcodeLib;
 using BussinessLayer.IChannel;
 using CacheManager;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using static SelsaNor_ModelLayer.Enums;
-using IntegrationService.CustomerService;
 using System.Linq;
 
 namespace BussinessLayer.Channels

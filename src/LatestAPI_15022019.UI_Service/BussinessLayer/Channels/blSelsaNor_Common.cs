@@ -27,7 +27,6 @@ namespace BussinessLayer.Channels
     using System.ServiceModel;
     using BussinessLayer.Syncfusion;
     using System.Data.SqlClient;
-    using IntegrationService.Garsavia.Frontend.Response;
 
     public partial class blSelsaNor_Common : ISelsaNor_Common
     {

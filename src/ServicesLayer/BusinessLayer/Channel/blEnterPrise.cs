@@ -6,43 +6,43 @@ namespace BusinessLayer.Channel
         private FileLogger.FileLogger loger = FileLogger.FileLogger.SingleInstance;
         public object GetEnterpriseDetails(object obj)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.GetEnterpriseDetails((dynamic)obj);
         }
         public object GetStoreDetails(object obj)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.GetStoreDetails((dynamic)obj);
         }
         public object GetEnterprisePartnerDetails(int EnterPriseID)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.GetEnterprisePartnerDetails(EnterPriseID);
         }
         public object CreateStore(object obj)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.CreateStore((dynamic)obj);
         }
         public object IsActiveUpdate(object obj)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.IsActiveUpdate((dynamic)obj);
         }
 
         public object GetStores(int EnterprisePartnerID)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.GetStores(EnterprisePartnerID);
         }
         public object GetUsers(object obj)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.GetUsers((dynamic)obj);
         }
         public object CreateUsers(object obj)
         {
-            IntegratedServices.msEnterPriseConfiguration objEnterpriseConfig = new IntegratedServices.msEnterPriseConfiguration();
+            IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return objEnterpriseConfig.CreateUsers((dynamic)obj);
         }
     }

@@ -28,7 +28,6 @@ using System.Web;
 
 using BussinessLayer;
 using Renci.SshNet;
-using BussinessLayer.IntegrationService;
 
 
 

@@ -1,6 +1,4 @@
 using SelsaNor_ModelLayer;
-using IntegrationService.BLLINT;
-using IntegrationService.DALINT;
 using IntegrationService.MsServices;
 using ModelLayer_Transaction;
 using ModelsLayer;
