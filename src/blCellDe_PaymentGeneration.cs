@@ -24,7 +24,7 @@ namespace BussinessLayer.Channels
                 logger.LogMessage("**********************API:blCellDe_PaymentGeneration , AddPAymentFileDetails Start  ****************** ", MessageType.Informational);
 
                 msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-                blCellDe_VATForm blCellDe_VATForm = new blCellDe_VATForm();
+                blSelsaNor_VATForm blSelsaNor_VATForm = new blSelsaNor_VATForm();
                 List<CustomerPaymentTypeModel> lstObj = lblCellDe_PaymentGeneration.AddPAymentFileDetails(obj) as List<CustomerPaymentTypeModel>;
 
                 logger.LogMessage("**********************API:blCellDe_PaymentGeneration , AddPAymentFileDetails End  ****************** ", MessageType.Informational);

@@ -37,7 +37,7 @@ namespace BussinessLayer.Channels
                     _deviceReset.LocationID = responseMessage.LocationID;
                     _deviceReset.OrderDetailID = responseMessage.OrderDetailID;
 
-                    var blDevreset = new blCellDe_Warehouse();
+                    var blDevreset = new blSelsaNor_Warehouse();
                     logger.LogMessage(methodName + " Call to Reset Device in warehouse", MessageType.Debug);
                     var resetResponse = blDevreset.WarehouseResetDevice(_deviceReset);
 
@@ -326,7 +326,7 @@ namespace BussinessLayer.Channels
                 }
                 logger.LogMessage(methodName + " Call to SaveInspection", MessageType.Debug);
 
-                blCellDe_Warehouse objBrand = new blCellDe_Warehouse();
+                blSelsaNor_Warehouse objBrand = new blSelsaNor_Warehouse();
                 int cosmeticGradeID = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(responseMessage.CosmeticGradeID, @"\d+").Value);
                 var _orderdetailobj = new OrderDetails()
                 {
@@ -384,7 +384,7 @@ namespace BussinessLayer.Channels
                     response.DeviceLocation = getResponse[0].DeviceLocation;
                     response.PhoneGrade = getResponse[0].PhoneGrade;
 
-                    var shipobj = new blCellDe_Shipment();
+                    var shipobj = new blSelsaNor_Shipment();
                     labelModel labelmodel = new labelModel();
                     logger.LogMessage(methodName + "Call to Get PDf Image", MessageType.Debug);
                     labelmodel.PDFImage = shipobj.GetPrintLabel(_orderdetailobj, null);

@@ -9,7 +9,7 @@ using System.Net.Http;
 
 namespace BussinessLayer.Channels
 {
-    public class blCellDe_Common : IChannel.ICellDe_Common
+    public partial class blCellDe_Common : IChannel.ICellDe_Common
     {
         public object GetPartnerDetail(dynamic obj)
         {
@@ -47,7 +47,7 @@ namespace BussinessLayer.Channels
             return msDevice.GetDeviceImage(obj);
         }
 
-        public object GetApplicationDetailsduediligence(dynamic obj)
+        public string GetApplicationDetailsduediligence(dynamic obj)
         {
             msEnterprisesConfiguration enterprise = new msEnterprisesConfiguration();
             return enterprise.GetApplicationDetailsduediligence(obj);

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using SelsaNor_ModelLayer;
 
 namespace ModelsLayer
 {
     public class PaymentShipmentTypeModel
     {
-        public string PaymentIntegrationList { get; set; }
+        public List<PaymentIntegrationData> PaymentIntegrationList { get; set; }
         public List<EnterpriseMultipleChoicsLogisticModel> LogisticChoiceList { get; set; }
         public List<AccountTypeModel> AccountTypeList { get; set; }
     }

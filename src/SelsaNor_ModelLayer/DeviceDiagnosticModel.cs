@@ -7,6 +7,6 @@ namespace SelsaNor_ModelLayer
         public string DeviceDiagnosticURL { get; set; }
         public string StoreID { get; set; }
         public string StoreType { get; set; }
-        public int UserID { get; set; }
+        public string UserID { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace SelsaNor_ModelLayer
         public string flag { get; set; }
         public string SerialNumber { get; set; }
         public string LogisticChoiceKey { get; set; }
-        public string LogisticChoiceID { get; set; }
+        public int LogisticChoiceID { get; set; }
         public bool IsZeroValue { get; set; }
         public string QuoteExpireDate { get; set; }
         public int DeviceCategoryID { get; set; }
@@ -24,5 +24,7 @@ namespace SelsaNor_ModelLayer
         public string EncryptOrderDetailID { get; set; }
         public string EncryptEnterprisePartnerID { get; set; }
         public int CustomerID { get; set; }
+        public string DeviceVendor { get; set; }
+        public string DeviceModel { get; set; }
     }
 }

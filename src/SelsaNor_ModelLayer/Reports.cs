@@ -15,5 +15,7 @@ namespace SelsaNor_ModelLayer
         public string RequestFrom { get; set; }
         public string OrderDetailStatus { get; set; }
         public int OrderDetailId { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
     }
 }

@@ -13,7 +13,7 @@ using SelsaNor_ModelLayer;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : ISelsaNor_Common
+    public partial class blCellDe_Common : ICellDe_Common
 	{
 		/// <summary>
 		/// Saves the diagnostic information of the device and returns its price based on the passed tests
@@ -185,7 +185,7 @@ namespace BussinessLayer.Channels
                 dynamic resultData = new msTransaction_MS().GetMcheckMapTestResult(mCheckInfo);
 				List<MCheckResult> lstmCheckResults = JsonConvert.DeserializeObject<List<MCheckResult>>(resultData);
 
-				blSelsaNor_Common blobj = new blSelsaNor_Common(responseMessage.Data.EnterprisePartnerID, responseMessage.Data.CacheManagerID);
+				blCellDe_Common blobj = new blCellDe_Common(responseMessage.Data.EnterprisePartnerID, responseMessage.Data.CacheManagerID);
 
 				dynamic oGrading = new ExpandoObject();
 

@@ -1,6 +1,4 @@
 using SelsaNor_ModelLayer;
-using DataLayer;
-using Errordefn;
 using FileLogger;
 using Newtonsoft.Json;
 using RestSharp;
@@ -13,7 +11,7 @@ using BarcodeLib;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Online : IChannel.ISelsaNor_Online
+    public partial class blCellDe_Online : IChannel.ICellDe_Online
     {
         #region Country specific temaplate
         public bool DeviceSaleContract(dynamic obj, OrderSuccess orderdetailsObj, string OrderDetailId)

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using SelsaNor_ModelLayer;
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : IChannel.ISelsaNor_Common
+    public partial class blCellDe_Common : IChannel.ICellDe_Common
     {
         public List<Price> CalculatePricingByPassTestID_Tortevio(dynamic obj, List<Price> _listPricing)
         {

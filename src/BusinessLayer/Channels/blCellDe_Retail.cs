@@ -43,7 +43,7 @@ namespace BussinessLayer.Channels
 
                     if (Convert.ToBoolean(obj.IsShippingLabelGenerate) == true)
                     {
-                        blCellDe_BPostShipment objbpost = new blCellDe_BPostShipment(obj.EnterprisePartnerID, obj.CacheManagerID);
+                        blSelsaNor_BPostShipment objbpost = new blSelsaNor_BPostShipment(obj.EnterprisePartnerID, obj.CacheManagerID);
                         try
                         {
 
@@ -268,11 +268,11 @@ namespace BussinessLayer.Channels
 
                 IntegrationService.MsServices.msDeviceMaster objDevice = new IntegrationService.MsServices.msDeviceMaster();
                 var _PhoneModels = objDevice.GetPhoneModels();
-                blCellDe_SupportTool objml = new blCellDe_SupportTool();
-                var _tg = JsonConvert.DeserializeObject<RootObject>((string)objml.CellDeTestGroups(obj.EnterprisePartnerID));
+                blSelsaNor_SupportTool objml = new blSelsaNor_SupportTool();
+                var _tg = JsonConvert.DeserializeObject<RootObject>((string)objml.SelsaNorTestGroups(obj.EnterprisePartnerID));
                 var objmcheck = JsonConvert.DeserializeObject<MasterPhoneModelList>(_PhoneModels);
                 var _phone = objmcheck.Table;
-                blCellDe_Warehouse objwh = new blCellDe_Warehouse();
+                blSelsaNor_Warehouse objwh = new blSelsaNor_Warehouse();
                 OrderDetails objD = new OrderDetails();
                 objD.CatalogPartnerPricingID = obj.CatalogPartnerPricingID;
                 objD.QuoteExpireStatus = false;
@@ -328,8 +328,8 @@ namespace BussinessLayer.Channels
             {
                 var outPut_Detail = new OrderDetailTestGroupingResponseModel();
 
-                blCellDe_SupportTool objml = new blCellDe_SupportTool();
-                var _tg = JsonConvert.DeserializeObject<RootObject>(objml.CellDeTestGroups(obj.EnterprisePartnerID));
+                blSelsaNor_SupportTool objml = new blSelsaNor_SupportTool();
+                var _tg = JsonConvert.DeserializeObject<RootObject>(objml.SelsaNorTestGroups(obj.EnterprisePartnerID));
                 return _tg;
             }
             catch (Exception)

@@ -9,7 +9,7 @@ using IntegrationService.MsServices;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : ISelsaNorWarehouse
     {
         public object ResetWarehousePassword(dynamic obj)
         {

@@ -7,12 +7,10 @@ using FileLogger;
 using BussinessLayer.IChannel;
 using SelsaNor_ModelLayer;
 using System.Configuration;
-using IPayment.Paypal;
 using IntegrationService;
 using System.Web;
 using System.IO;
 using BarcodeLib;
-using CacheManager.Interface;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Drawing;
@@ -70,7 +68,7 @@ namespace BussinessLayer.Channels
             IntegrationService.MsServices.msTransaction_MS Obj = new IntegrationService.MsServices.msTransaction_MS();
             return Obj.GetImageCapturedReport(obj);
         }
-        public object GetReInspectionReport(dynamic obj)
+        public string GetReInspectionReport(dynamic obj)
         {
             IntegrationService.MsServices.msTransaction_MS Obj = new IntegrationService.MsServices.msTransaction_MS();
             return Obj.GetReInspectionReport(obj);
@@ -85,7 +83,7 @@ namespace BussinessLayer.Channels
             IntegrationService.MsServices.msEnterprisesConfiguration Obj = new IntegrationService.MsServices.msEnterprisesConfiguration();
             return Obj.GetBoxingDetails(obj);
         }
-        public object GetPriceForWarehouseCatalogPriceID(dynamic obj)
+        public string GetPriceForWarehouseCatalogPriceID(dynamic obj)
         {
             IntegrationService.MsServices.msPriceConfiguration Obj = new IntegrationService.MsServices.msPriceConfiguration();
             return Obj.GetPriceForWarehouseCatalogPriceID(obj);

@@ -10,10 +10,8 @@ using System.Linq;
 
 namespace BussinessLayer.Channels
 {
-    public class blSelsaNor_Common : ISelsaNor_Common
+    public partial class blCellDe_Common : ICellDe_Common
     {
-        private ICacheManager cm;
-        private FileLogger.FileLogger logger;
         public List<Price> GetPartnerPriceList(dynamic obj)
         {
             try

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BussinessLayer.IChannel;
-using BussinessLayer.XmlSettings;
 using SelsaNor_ModelLayer;
 using CacheManager;
 using System.Web.Services;
@@ -11,7 +10,6 @@ using System.Data;
 using Newtonsoft.Json;
 using System.Net.Http;
 using RestSharp;
-using BussinessLayer.Utilities.Qualcomm;
 using BarcodeLib;
 
 namespace BussinessLayer.Channels

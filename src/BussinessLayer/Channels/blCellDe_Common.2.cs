@@ -7,8 +7,6 @@ using System.IO;
 using RestSharp.Extensions;
 using Newtonsoft.Json;
 using System.Configuration;
-using BussinessLayer.Casting;
-using Common.BLHelper;
 using DocumentFormat.OpenXml.Spreadsheet;
 using System.Net.Mail;
 using System.ServiceModel.Channels;

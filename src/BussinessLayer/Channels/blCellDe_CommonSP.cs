@@ -44,27 +44,27 @@ namespace BussinessLayer.Channels
             msEnterprisesConfiguration msSP = new msEnterprisesConfiguration();
             return msSP.VerifyUserCredential(obj);
         }
-        public object getPhoneModelList()
+        public string getPhoneModelList()
         {
             msDeviceMaster msSP = new msDeviceMaster();
             return msSP.getPhoneModelList();
         }
-        public object getOverridePhoneModelSku(OverridePhoneModelsRequest obj)
+        public string getOverridePhoneModelSku(OverridePhoneModelsRequest obj)
         {
             msDeviceMaster msSP = new msDeviceMaster();
             return msSP.getOverridePhoneModelSku(obj);
         }
-        public object Warehouse_XGetAllPhoneModels()
+        public string Warehouse_XGetAllPhoneModels()
         {
             msDeviceMaster msSP = new msDeviceMaster();
             return msSP.Warehouse_XGetAllPhoneModels();
         }
-        public object Warehouse_XInsertSKU(InsertSkuModel obj)
+        public string Warehouse_XInsertSKU(InsertSkuModel obj)
         {
             msDeviceMaster msSP = new msDeviceMaster();
             return msSP.Warehouse_XInsertSKU(obj);
         }
-        public object getPhoneModelTacList()
+        public string getPhoneModelTacList()
         {
             msDeviceMaster msSP = new msDeviceMaster();
             return msSP.getPhoneModelTacList();

@@ -1,5 +1,4 @@
 using BussinessLayer.IChannel;
-using BussinessLayer.Logger;
 using System.Data.SqlClient;
 using SelsaNor_ModelLayer;
 using System.Runtime.Remoting.Contexts;

@@ -9,11 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
-using Je.G.A.net.Security_Processing_Portal.CryptographyLibrary;
-using CacheManager.Channels;
 using BussinessLayer.Channels;
-using CacheBusinessLayer;
-using Ghostscript.NET.Rasterizer;
 using Ghostscript.NET;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Drawing;
@@ -34,7 +30,7 @@ namespace BussinessLayer.Channels
         /// <returns>List<OrderDetailModel></returns>
         public List<OrderDetailModel> getOrderDetailsFromIMEIOrOrderDetailID(CommonBulkOrderDetailModel obj, HttpRequestHeaders headers)
         {
-            blCellDe_Warehouse bl = new blCellDe_Warehouse();
+            blSelsaNor_Warehouse bl = new blSelsaNor_Warehouse();
             OrderDetails details = null;
 
             var isValid = false;
@@ -60,7 +56,7 @@ namespace BussinessLayer.Channels
 
                 List<int> NewPartnerList = obj.EnterprisePartnerList.ToList();
 
-                blCellDe_Warehouse bl_warehouse = new blCellDe_Warehouse();
+                blSelsaNor_Warehouse bl_warehouse = new blSelsaNor_Warehouse();
                 Warehouse_UserModel warehouse_UserModel = new Warehouse_UserModel();
                 warehouse_UserModel.UserID = obj.UserID;
                 warehouse_UserModel.WarehouseID = obj.WarehouseID;

@@ -9,7 +9,7 @@ using System.IO;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : ISelsaNor_Common
+    public partial class blCellDe_Common : ICellDe_Common
     {
         public string UploadCapturingconditionImagestoSftp(string base64CustomerDocument)
         {

@@ -11,32 +11,22 @@ using SelsaNor_ModelLayer;
 using Newtonsoft.Json;
 using CryptoLib;
 using CacheManager;
-using BussinessLayer.ShipService;
+using FileLogger;
 using BarcodeLib;
-using QBExportService;
 using System.Web;
-using RetrieveSendoutBoxes;
-using ApiCalls.SmartReceiving;
-using ApiCalls.EPCGeneration;
 using System.Security.Cryptography;
-using OfflineLaunching;
 using System.Data;
-using QBObjectHandler;
-using ExcelClassLibrary;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Renci.SshNet;
-using SelsaNorFTP;
 using DocumentFormat.OpenXml.Bibliography;
 using System.Collections.Concurrent;
-using Ghostscript.NET.Processor;
 using Ghostscript.NET;
-using Ghostscript.NET.Viewer;
 using System.Drawing.Imaging;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : IChannel.ISelsaNor_Common
+    public partial class blCellDe_Common : IChannel.ICellDe_Common
     {
       	public List<Price> CalculatePricingByPassTestID(dynamic obj, List<Price> _listPricing)
         {

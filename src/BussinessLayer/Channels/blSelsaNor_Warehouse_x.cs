@@ -1,5 +1,4 @@
 using BussinessLayer.IChannel;
-using BussinessLayer.IServices;
 using SelsaNor_ModelLayer;
 using FileLogger;
 using IntegrationService.MsServices;
@@ -11,7 +10,7 @@ using System.Web;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Warehouse_x : ISelsaNorWarehouse_x
+    public partial class blCellDe_Warehouse_x : ICellDeWarehouse_x
     {
         public Object GetWarehouse_xReport(WarehouseXReportRequestModel warehouseXReportRequestModel)
         {

@@ -10,7 +10,6 @@ using SelsaNor_ModelLayer;
 using IntegrationService;
 using IntegrationService.MsServices;
 using BarcodeLib.Barcode;
-using Ghostscript.NET.Rasterizer;
 using System.Drawing.Imaging;
 using System.Text;
 using System.Collections;
@@ -21,7 +20,6 @@ using System.Net.Security;
 using System.Data.SqlClient;
 using System.Transactions;
 using Newtonsoft.Json;
-using BussinessLayer.ViewModel;
 using BussinessLayer.IChannel;
 
 namespace BussinessLayer.Channels

@@ -246,9 +246,9 @@ namespace IntegrationService.MsServices
             return Post<List<PaymentIntegrationData>>("GetPaymentIntegrationType", obj);
         }
 
-        public string GetReports(Reports obj)
+        public List<Reports> GetReports(Reports obj)
         {
-            return Post("GetReports", obj);
+            return Post<List<Reports>>("GetReports", obj);
         }
 
         public string GetRole()
@@ -321,11 +321,6 @@ namespace IntegrationService.MsServices
             return Post("GetWarehouseDetail", _Enterprise);
         }
 
-        public string Getcurrency(dynamic obj)
-        {
-            return Post("Getcurrency", obj);
-        }
-
         public string InspectionDeviceInspectionGradeDetails(int EnterpriseID, int EnterprisePartnerID, int McheckInformationID)
         {
             return Post("InspectionDeviceInspectionGradeDetails", new { EnterpriseID, EnterprisePartnerID, McheckInformationID });
@@ -341,7 +336,7 @@ namespace IntegrationService.MsServices
             return Post("InspectionDeviceInspectionGradeDetails_Tortevio", new { EnterpriseID, EnterprisePartnerID, McheckInformationID, DeviceCategoryID });
         }
 
-        public string InspectionTestDetails(int EnterpriseID, int EnterprisePartnerID, int McheckInformationID, int DeviceCategoryID, int DeviceCategoryType, string OrderDate, int LanguageID)
+        public string InspectionTestDetails(int EnterpriseID, int EnterprisePartnerID, int McheckInformationID, int DeviceCategoryID, int DeviceCategoryType, string OrderDate, int LanguageID = 1)
         {
             return Post("InspectionTestDetails", new { EnterpriseID, EnterprisePartnerID, McheckInformationID, DeviceCategoryID, DeviceCategoryType, OrderDate, LanguageID });
         }

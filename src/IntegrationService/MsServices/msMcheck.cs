@@ -13,7 +13,7 @@ namespace IntegrationService.MsServices
             return Post("GetDiagnostic", UDI);
         }
 
-        public string Warehouse_xGenerateUDIID(Warehouse_xDeviceModel obj)
+        public dynamic Warehouse_xGenerateUDIID(Warehouse_xDeviceModel obj)
         {
             return Post("Warehouse_xGenerateUDIID", obj);
         }

@@ -172,9 +172,9 @@ namespace IntegrationService.MsServices
             return Post<List<OrderHistoryModel>>("GetOrderDetailByID", obj);
         }
 
-        public List<OrderDetailStatus> GetOrderDetailStatus(object objOrderDetailStatus)
+        public string GetOrderDetailStatus(object objOrderDetailStatus)
         {
-            return Post<List<OrderDetailStatus>>("GetOrderDetailStatus", objOrderDetailStatus);
+            return Post("GetOrderDetailStatus", objOrderDetailStatus);
         }
 
         public string GetOrderDetailStatusHistory(OrderDetailStatusHistoryRequestModel obj)
@@ -182,9 +182,9 @@ namespace IntegrationService.MsServices
             return Post("GetOrderDetailStatusHistory", obj);
         }
 
-        public string GetOrderHistoryDetails(OrderHistoryModel obj)
+        public List<OrderHistoryModel> GetOrderHistoryDetails(OrderHistoryModel obj)
         {
-            return Post("GetOrderHistoryDetails", obj);
+            return Post<List<OrderHistoryModel>>("GetOrderHistoryDetails", obj);
         }
 
         public string GetOrderStatus(dynamic obj)
@@ -642,7 +642,7 @@ namespace IntegrationService.MsServices
             return Post("getOrderDetailStatusWarehouse_X", obj);
         }
 
-        public string getOrderDetailsFromIMEIOrOrderDetailID(CommonBulkOrderDetailModel obj)
+        public dynamic getOrderDetailsFromIMEIOrOrderDetailID(CommonBulkOrderDetailModel obj)
         {
             return Post("getOrderDetailsFromIMEIOrOrderDetailID", obj);
         }

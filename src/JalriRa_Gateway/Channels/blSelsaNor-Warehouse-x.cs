@@ -19,7 +19,7 @@ using FileLogger;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Warehouse_x : BussinessLayer.IChannel.ISelsaNorWarehouse_x
+    public partial class blCellDe_Warehouse_x : BussinessLayer.IChannel.ICellDeWarehouse_x
     {
         public object SaveDeviceInformation(Warehouse_xDeviceModel obj)
         {
@@ -98,7 +98,7 @@ namespace BussinessLayer.Channels
                                 device.IsValidUser = true;
                                 device.OrderDetailIDStatus = "OrderDetailID Gets Successfully";
                                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Get All Device Models", MessageType.Information);
-                                blSelsaNor_Common commoncode = new blSelsaNor_Common();
+                                blCellDe_Common commoncode = new blCellDe_Common();
                                 var PhoneTac = commoncode.Warehouse_XGetAllPhoneModels();
                                 List<PhoneModel> phoneModelten = PhoneTac == null ? null : JsonConvert.DeserializeObject<List<PhoneModel>>(PhoneTac);
                                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Check Model is valid or not", MessageType.Information);

@@ -8,12 +8,9 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.Spreadsheet;
 using FileLogger;
 using IntegrationService;
-using MvpCellDeALInterface.IOperators;
-using MvpDBTraneLayer;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.xml;
-using Ghostscript.NET.Processor;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -55,7 +52,7 @@ namespace BussinessLayer.Channels
                     }
                     else
                     {
-                        if (this.IsPropertyExist_Dynamic(obj, "DeviceCategoryID"))
+                        if (IsPropertyExist_Dynamic(obj, "DeviceCategoryID"))
                         {
                             if (obj.DeviceCategoryID != null && obj.DeviceCategoryID > 0)
                             {

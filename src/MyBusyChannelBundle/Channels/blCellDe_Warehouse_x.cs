@@ -21,7 +21,7 @@ namespace BussinessLayer.Channels
             List<OrderDetailModel> orderdetails = new List<OrderDetailModel>();
             try
             {
-                blCellDe_Warehouse ob = new blCellDe_Warehouse();
+                blSelsaNor_Warehouse ob = new blSelsaNor_Warehouse();
                 OrderDetails model = null;
                 orderdetails = null;
                 blCellDe_Common commonobj = new blCellDe_Common();
@@ -36,7 +36,7 @@ namespace BussinessLayer.Channels
                 request.BatchManagementID = obj.BatchManagementID;
                 request.list = new List<UpdateIMEIModel>();
                 List<int> resalerEnterpriseIDs = obj.EnterprisePartnerList.ToList();
-                blCellDe_Warehouse warehouse = new blCellDe_Warehouse();
+                blSelsaNor_Warehouse warehouse = new blSelsaNor_Warehouse();
                 Warehouse_UserModel userModel = new Warehouse_UserModel { UserID = obj.UserID, WarehouseID = obj.WarehouseID, SubscriberProductID = obj.SubscriberProductID };
                 logger.LogMessage("Gateway : blCellDe_Warehouse_x ,Method : UpdateLostStolenStatus , Call To Get All Users", FileLogger.MessageType.Debug);
                 Warehouse_xResponseMessage UserMessage = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>((string)warehouse.GetAllUsers(userModel));
@@ -299,7 +299,7 @@ namespace BussinessLayer.Channels
                                                         item.DeviceLocation = resI[0].DeviceLocation;
                                                         item.PhoneGrade = resI[0].PhoneGrade;
                                                         item.IsInspectionSaveForBER = true;
-                                                        blCellDe_Shipment shipment = new blCellDe_Shipment();
+                                                        blSelsaNor_Shipment shipment = new blSelsaNor_Shipment();
                                                         labelModel labelModel = new labelModel();
                                                         logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Call to Get PDf Image", FileLogger.MessageType.Debug);
                                                         labelModel.PDFImage = shipment.GetPrintLabel(model2, null);

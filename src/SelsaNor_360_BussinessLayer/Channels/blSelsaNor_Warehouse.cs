@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BussinessLayer.IChannel;
-using BussinessLayer.ICllde;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;
 using System.Configuration;
@@ -20,7 +19,7 @@ namespace BussinessLayer.Channels
             {
                 msTransaction_MS serviceTrans = new msTransaction_MS();
 
-                blSelsaNor_Common commondevice = new blSelsaNor_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                blCellDe_Common commondevice = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
                 var price= commondevice.GetPartnerPriceList(obj).Where(x => x.SKUID == obj.SKUID).FirstOrDefault();
                 if(price!=null && price.SKUID>0)
                 {
@@ -80,7 +79,7 @@ namespace BussinessLayer.Channels
             {
                 msTransaction_MS serviceTrans = new msTransaction_MS();
 
-                blSelsaNor_Common commondevice = new blSelsaNor_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                blCellDe_Common commondevice = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
                 var price = commondevice.GetPartnerPriceList(obj).Where(x => x.SKUID == obj.SKUID).FirstOrDefault();
                 if (price != null && price.SKUID > 0)
                 {

@@ -16,7 +16,7 @@ namespace BussinessLayer.Channels
             dynamic customer = new msTransaction_MS().GetCustomerName(obj);
             var customerlist = JsonConvert.DeserializeObject<List<CustomerModel>>(customer);
             EnterpriseChannelMappingDetails entPartnerDetails = new EnterpriseChannelMappingDetails();
-            blSelsaNor_Common objCommon = new blSelsaNor_Common();
+            blCellDe_Common objCommon = new blCellDe_Common();
             entPartnerDetails.EnterprisePartnerID = obj.EnterprisePartnerID;
             entPartnerDetails = objCommon.GetEnterpriseChannelMappingDetails(entPartnerDetails);
             string currencyCode = string.Empty;

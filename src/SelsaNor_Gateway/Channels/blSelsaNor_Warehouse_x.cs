@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Warehouse_x : ISelsaNorWarehouse_x
+    public partial class blCellDe_Warehouse_x : ICellDeWarehouse_x
     {
         #region "GetQuotedPriceInspectResultForPhoneModelNew"
         public Warehouse_xPhonemodelQuotedPriceResponse GetQuoteInspectPriceNew(dynamic obj)
@@ -16,7 +16,7 @@ namespace BussinessLayer.Channels
             logger.LogMessage("API:JalriRa_Gateway, Method : GetQuoteInspectPriceNew In blCelldewarehouse_x", MessageType.Info);
             var enterprisePartnerId = Convert.ToInt16(obj.EnterprisePartnerID);
             var CacheManagerId = Convert.ToInt16(obj.CacheManagerID);
-            var objSelsaNorCommon = new blSelsaNor_Common(enterprisePartnerId, CacheManagerId);
+            var objSelsaNorCommon = new blCellDe_Common(enterprisePartnerId, CacheManagerId);
             List<SelsaNor_ModelLayer.WarehousePricing> warehousePricingList = null;
             Warehouse_xPhonemodelQuotedPriceResponse warehouse_XQuotedResponse = null;
             var objPriceConfiguration = new msPriceConfiguration();

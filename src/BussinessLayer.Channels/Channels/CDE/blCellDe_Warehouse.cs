@@ -7,7 +7,7 @@ using System.Data;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : BussinessLayer.IChannel.ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : BussinessLayer.IChannel.ISelsaNorWarehouse
     {
         public object ReinspectionIMEIDetails(object headers, dynamic obj)
         {
@@ -39,7 +39,7 @@ namespace BussinessLayer.Channels
             }
             return orderdetails;
         }
-        public object UpdateOrderDetailStatus(dynamic obj)
+        public dynamic UpdateOrderDetailStatus(dynamic obj)
         {
             msTransaction_MS transaction = new msTransaction_MS();
             return transaction.UpdateOrderDetailStatus(obj);

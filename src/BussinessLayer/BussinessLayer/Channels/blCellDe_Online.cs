@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Web;
-using CacheManager.Core;
 using SelsaNor_ModelLayer;
 using static SelsaNor_ModelLayer.Enums;
 using CryptoLib;
@@ -239,7 +238,7 @@ namespace BussinessLayer.Channels
                 appBaseUrl = appBaseUrl + mailTemplateFolder.TrimStart('~', '/') + obj.EnterprisePartnerID + "/" +
                              languageId;
                 var EmailTemplate = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path)));
-                blCellDe_Shipment blShipment = new blCellDe_Shipment(obj.EnterprisePartnerID, obj.CacheManagerID);
+                blSelsaNor_Shipment blShipment = new blSelsaNor_Shipment(obj.EnterprisePartnerID, obj.CacheManagerID);
                 var orderDetailIdbarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), BarcodeType.Code128, "100");
                 if (obj.IMEI != "N/A" && !string.IsNullOrEmpty(obj.IMEI))
                 {

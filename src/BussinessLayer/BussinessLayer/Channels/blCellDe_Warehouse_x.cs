@@ -10,7 +10,7 @@ using SelsaNor_ModelLayer;
 
 namespace BussinessLayer.Channels
 {
-    public class blCellDe_Warehouse_x : ICellDeWarehouse_x
+    public partial class blCellDe_Warehouse_x : ICellDeWarehouse_x
     {
         ICacheManager cm = null;
         int EnterprisePartnerID;

@@ -14,10 +14,8 @@ using System.Security.Cryptography;
 
 namespace BussinessLayer.Channels
 {
-    public class blCellDe_Warehouse_x : BussinessLayer.IChannel.ICellDeWarehouse_x
+    public partial class blCellDe_Warehouse_x : BussinessLayer.IChannel.ICellDeWarehouse_x
     {
-        private int EnterprisePartnerID;
-        private FileLogger.FileLogger logger;
         public Warehouse_xPhonemodelQuotedPriceResponse GetQuoteInspectPrice(dynamic obj)
         {
             logger.LogMessage("API:CelleDe_Gateway, Method : GetQuoteInspectPrice In blCelldewarehouse_x", MessageType.Info);

@@ -5,7 +5,6 @@ using SelsaNor_ModelLayer;
 using IntegrationService;
 using Newtonsoft.Json;
 using CryptoLib;
-using BussinessLayer.ConnectToFTPorSFTP;
 using FileLogger;
 using System.Configuration;
 using System.Linq.Expressions;
@@ -15,7 +14,7 @@ using System.IO.Compression;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Online : IChannel.ISelsaNor_Online
+    public partial class blCellDe_Online : IChannel.ICellDe_Online
     {
     
         public dynamic OnlineOrderCompleteTransaction(OnlineCustomerRequestModal obj)

@@ -1,11 +1,9 @@
-using CacheManager.Core;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using BussinessLayer.IChannel;
-using CacheManager.Addresses;
 using SelsaNor_ModelLayer;
 using FileLogger;
 using IntegrationService;
@@ -14,7 +12,7 @@ using Newtonsoft.Json;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : ISelsaNorWarehouse
     {
      
 

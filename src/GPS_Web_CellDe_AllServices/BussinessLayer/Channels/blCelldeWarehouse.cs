@@ -27,17 +27,16 @@ using DocumentFormat.OpenXml;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
 using FileLogger;
-using BussinessLayer.Settings;
 using IntegrationService.MsServices;
 
 #endregion
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : BussinessLayer.IChannel.ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : BussinessLayer.IChannel.ISelsaNorWarehouse
     {
         #region Hosting Microsoft SQL Server
-        public object SaveInspection_Tortevio(OrderDetails obj, HttpRequestHeaders headers)
+        public string SaveInspection_Tortevio(OrderDetails obj, HttpRequestHeaders headers)
         {
             bool IsPartner = false;
             try

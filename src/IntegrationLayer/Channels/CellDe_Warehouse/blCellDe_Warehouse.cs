@@ -15,7 +15,7 @@ using System.Linq;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : ISelsaNorWarehouse
     {
         #region Warehouse
         /// <summary>
@@ -255,7 +255,7 @@ namespace BussinessLayer.Channels
                 Stolen = fmipResult?.result,
                 DeviceCategoryID = obj.DeviceCategoryID
             };
-            LocationModel objLocationInfo = GetDeviceLocation_Rematra(objStatus);
+            LocationModel objLocationInfo = GetDeviceLocation_Tortevio(objStatus);
             obj.PhoneGrade = "N/A";
             obj.PhoneGradeID = objLocationInfo.GradeID;
             obj.DeviceLocationID = objLocationInfo.DeviceLocationID;
@@ -293,7 +293,7 @@ namespace BussinessLayer.Channels
                 ZeroValue = "ZeroValue",
                 DeviceCategoryID = obj.DeviceCategoryID
             };
-            LocationModel objLocationInfo = GetDeviceLocation_Rematra(objStatus);
+            LocationModel objLocationInfo = GetDeviceLocation_Tortevio(objStatus);
             obj.PhoneGrade = "N/A";
             //Model with 0 value is not going to any grade
             obj.PhoneGradeID = objLocationInfo.GradeID;
@@ -324,7 +324,7 @@ namespace BussinessLayer.Channels
                 Stolen = fmipResult?.result,
                 DeviceCategoryID = obj.DeviceCategoryID
             };
-            LocationModel objLocationInfo = GetDeviceLocation_Rematra(objStatus);
+            LocationModel objLocationInfo = GetDeviceLocation_Tortevio(objStatus);
             obj.PhoneGrade = "N/A";
             obj.PhoneGradeID = objLocationInfo.GradeID;
             obj.DeviceLocationID = objLocationInfo.DeviceLocationID;
@@ -620,7 +620,7 @@ namespace BussinessLayer.Channels
         /// </summary>
         /// <param name="obj"></param>
         /// <returns>Users</returns>
-        public object GetAllUsers(Warehouse_UserModel obj)
+        public string GetAllUsers(Warehouse_UserModel obj)
         {
             var objDataManger = new msEnterprisesConfiguration();
 

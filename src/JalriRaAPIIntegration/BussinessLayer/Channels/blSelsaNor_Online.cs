@@ -11,7 +11,7 @@ using FileLogger;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Online : ISelsaNor_Online
+    public partial class blCellDe_Online : ICellDe_Online
     {
         private FileLogger.FileLogger loger = FileLogger.FileLogger.SingleInstance;
         
@@ -110,11 +110,11 @@ namespace BussinessLayer.Channels
 
         }
 
-        public object CapturingConditionImages(CapturingdeviceconditionModel obj)
+        public object CapturingConditionImages(CapturingdeviceconditionModel objCondition)
         {
             try
             {
-                var response = new msTransaction_MS().CapturingConditionImages(obj);
+                var response = new msTransaction_MS().CapturingConditionImages(objCondition);
                 ResponseMessage1 obj1 = new ResponseMessage1();
                 if (response != null)
                 {

@@ -1,5 +1,4 @@
 using BarcodeLib;
-using BussinessLayer.Method;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Linq;
@@ -13,7 +12,6 @@ namespace BussinessLayer.Channels
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System.Security.Cryptography;
-    using WebEnquiryExcel;
     using System.Data;
     using IntegrationService;
     using IntegrationService.MsServices;
@@ -25,10 +23,9 @@ namespace BussinessLayer.Channels
     using System.Dynamic;
     using System.Web.Script.Serialization;
     using System.ServiceModel;
-    using BussinessLayer.Syncfusion;
     using System.Data.SqlClient;
 
-    public partial class blSelsaNor_Common : ISelsaNor_Common
+    public partial class blCellDe_Common : ICellDe_Common
     {
         public object getModelDetailsForPrice(dynamic obj, int EnterPrisePartnerID = 0)
         {

@@ -11,7 +11,7 @@ using SelsaNor_ModelLayer;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common: BussinessLayer.IChannel.ISelsaNor_Common
+    public partial class blCellDe_Common: BussinessLayer.IChannel.ICellDe_Common
     {
         public SelsaNor_ModelLayer.ValidateResult FmipValidate(string IMEI, int EnterprisePartnerID)
         {
@@ -326,7 +326,7 @@ namespace BussinessLayer.Channels
             PriceResponseMessage _TradeInProPrice = new PriceResponseMessage();
             try
             {
-                blSelsaNor_Common objCommon = new blSelsaNor_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                blCellDe_Common objCommon = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
                 ValidateResult _ValidateResult = new ValidateResult();
                 EnterpriseChannelMappingDetails _EnterpriseChannelMappingDetails = new EnterpriseChannelMappingDetails();
                 _EnterpriseChannelMappingDetails.EnterprisePartnerID = obj.EnterprisePartnerID;

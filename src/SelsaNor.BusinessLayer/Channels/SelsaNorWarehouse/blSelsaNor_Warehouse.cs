@@ -12,7 +12,7 @@ namespace BussinessLayer.Channels
 {
     public partial class blSelsaNor_Warehouse : IChannel.ISelsaNorWarehouse 
     {
-        public object SearchOrderDetailsMiddleCode(dynamic headers, dynamic obj, HttpRequestHeaders optionalheaders = null)
+        public List<OrderDetails> SearchOrderDetailsMiddleCode(dynamic headers, dynamic obj, HttpRequestHeaders optionalheaders = null)
         {
             bool SkipWarehouseInspection = obj.SkipWarehouseInspection;
             string IMEI = string.Empty;
@@ -30,7 +30,7 @@ namespace BussinessLayer.Channels
             dynamic outres = SearchOrderDetails(headers, obj);
 
             List<OrderDetails> res = Newtonsoft.Json.JsonConvert.DeserializeObject<List<OrderDetails>>(outres);
-            blSelsaNor_Common ddh = new blSelsaNor_Common();
+            blCellDe_Common ddh = new blCellDe_Common();
 
             dynamic tbl1res = ddh.getPhoneModelList();
 
@@ -123,7 +123,7 @@ namespace BussinessLayer.Channels
             {
                 if (orderList[orderList.Count-1].IsFMIPLocked || orderList[orderList.Count - 1].IsLostStolen || (orderList[orderList.Count - 1].IsZeroValue && orderList[orderList.Count - 1].IsZeroValuePDF))
                 {
-                    blSelsaNor_Online ToolsBL = new blSelsaNor_Online();
+                    blCellDe_Online ToolsBL = new blCellDe_Online();
                     blSelsaNor_Shipment ShipmentBL = new blSelsaNor_Shipment();
                     OrderDetails ses1 = orderList[orderList.Count - 1];
 

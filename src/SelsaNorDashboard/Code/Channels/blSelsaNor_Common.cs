@@ -12,7 +12,7 @@ using BussinessLayer.IChannel;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : ISelsaNor_Common
+    public partial class blCellDe_Common : ICellDe_Common
     {
         public object getZerovaluePrice(ZeroValuePriceRequest obj)
         {
@@ -25,7 +25,7 @@ namespace BussinessLayer.Channels
                 {
                     LanguageID = obj.LanguageID;
                 }
-                blSelsaNor_Common bl = new blSelsaNor_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                blCellDe_Common bl = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
                 dynamic Partnerobj = new ExpandoObject();
                 Partnerobj.EnterprisePartnerID = obj.EnterprisePartnerID;
 
@@ -70,7 +70,7 @@ namespace BussinessLayer.Channels
         {
             return new msTransaction_MS().SaveNewsletterSubscribers(obj);
         }
-        public List<PhoneModel> GetDeviceModel(int? DeviceCategoryID)
+        public List<PhoneModel> GetDeviceModel(int? DeviceCategoryID = null)
         {
             return new msDeviceMaster().GetDeviceModel(DeviceCategoryID);
         }

@@ -379,7 +379,7 @@ namespace BussinessLayer.Channels
         public object GetCurrency(dynamic obj)
         {
             msEnterprisesConfiguration _msEnterprisesConfiguration = new msEnterprisesConfiguration();
-            return _msEnterprisesConfiguration.Getcurrency(obj);
+            return _msEnterprisesConfiguration.GetCurrency((int)obj.EnterprisePartnerID, (int?)obj.LanguageID);
         }
     }
 }

@@ -3,7 +3,6 @@ using CacheManager;
 using SelsaNor_ModelLayer;
 using static SelsaNor_ModelLayer.Enums;
 using FileLogger;
-using Ghostscript.NET.Rasterizer;
 using IntegrationService.MsServices;
 using Newtonsoft.Json;
 using RestSharp;
@@ -152,18 +151,18 @@ namespace BussinessLayer.Channels
                         memoryFileStream.Position = 0;
                         sshnetClient.UploadFile(memoryFileStream, fileName);
                     }
-                    loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== File Upload ===========", Common.enmMessageType.Info);
+                    loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== File Upload ===========", MessageType.Info);
                     return true;
                 }
                 catch (Exception ex)
                 {
-                    loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), Common.enmMessageType.Error);
+                    loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), MessageType.Error);
                     return false;
                 }
                 finally
                 {
                     sshnetClient.Disconnect();
-                    loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== END===========", Common.enmMessageType.Debug);
+                    loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== END===========", MessageType.Debug);
                 }
             }
         }
@@ -497,16 +496,16 @@ namespace BussinessLayer.Channels
                             sshnetClient.UploadFile(memoryFileStream, ShipmentAppSettings.ftpFolder + "/" + fileName);
                             _OrderDetailIdWithImageExt = _OrderDetailIdWithImageExt + fileName + "/";
                         }
-                        loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== File Upload ===========", Common.enmMessageType.Info);
+                        loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== File Upload ===========", MessageType.Info);
                     }
                     catch (Exception ex)
                     {
-                        loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), Common.enmMessageType.Error);
+                        loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), MessageType.Error);
                     }
                     finally
                     {
                         sshnetClient.Disconnect();
-                        loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== END===========", Common.enmMessageType.Debug);
+                        loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp :=============== END===========", MessageType.Debug);
                     }
                 }
             }

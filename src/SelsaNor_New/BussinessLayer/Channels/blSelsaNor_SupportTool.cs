@@ -37,7 +37,7 @@ namespace BussinessLayer.Channels
             msSupportTool msSupportTool = new msSupportTool();
             return msSupportTool.GetUser();
         }
-        public object SelsaNorTestGroups(object obj)
+        public string SelsaNorTestGroups(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
             return msSupportTool.SelsaNorTestGroups((dynamic)obj);

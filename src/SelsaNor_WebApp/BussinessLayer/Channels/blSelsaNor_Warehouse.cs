@@ -170,7 +170,7 @@ namespace BussinessLayer.Channels
 
                 EnterpriseChannelMappingDetails enterpriseChannelMappingDetails = new EnterpriseChannelMappingDetails();
                 enterpriseChannelMappingDetails.EnterprisePartnerID = obj.EnterprisePartnerID;
-                blSelsaNor_Common objcom = new blSelsaNor_Common();
+                blCellDe_Common objcom = new blCellDe_Common();
                 enterpriseChannelMappingDetails = objcom.GetEnterpriseChannelMappingDetails(enterpriseChannelMappingDetails);
                 if (enterpriseChannelMappingDetails != null)
                 {
@@ -181,7 +181,7 @@ namespace BussinessLayer.Channels
                 }
 
                 //BOX PDF
-                blSelsaNor_Online objBLO = new blSelsaNor_Online();
+                blCellDe_Online objBLO = new blCellDe_Online();
                 objBLO.SaveWarehouseLabelPDF(obj, Convert.ToInt32(obj.OrderDetailID));
 
                 obj.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
@@ -212,7 +212,7 @@ namespace BussinessLayer.Channels
                     objRequest.SearchText = Convert.ToString(obj.OrderDetailID);
                     dynamic Re_InspectionReport = GetReInspectionReport(objRequest);
 
-                    blSelsaNor_Common objcomm = new blSelsaNor_Common();
+                    blCellDe_Common objcomm = new blCellDe_Common();
                     var DevicesDetails = objcomm.GetDeviceModel();
                     List<VarianceReportResponse> Re_InspectionReportList = JsonConvert.DeserializeObject<List<VarianceReportResponse>>(Re_InspectionReport);
                     List<VarianceReportResponse> Re_Inspectionvariance = Re_InspectionReportList.Join(DevicesDetails, f => f.SKUID, s => s.SKUID, (f, s) => new VarianceReportResponse

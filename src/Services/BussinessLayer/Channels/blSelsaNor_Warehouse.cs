@@ -1,14 +1,10 @@
 namespace BussinessLayer.Channels
 {
     #region NameSpaces
-    using BussinessLayer.Blancco;
     using BussinessLayer.IChannel;
     using SelsaNor_ModelLayer;
     using static SelsaNor_ModelLayer.Enums;
     using FileLogger;
-    using global::Warehouse.BussinessLayer;
-    using global::Warehouse.BussinessLayer.CommonClasses;
-    using global::Warehouse.ModelLayer;
     using IntegrationService.MsServices;
     using Newtonsoft.Json;
     using PdfSharp.Pdf;
@@ -80,7 +76,7 @@ namespace BussinessLayer.Channels
             {
                 if (fmipResult != null)
                 {
-                    blSelsaNor_Common blSelsaNorCommon = new blSelsaNor_Common();
+                    blCellDe_Common blSelsaNorCommon = new blCellDe_Common();
                     EnterpriseChannelMappingDetails mapping = new EnterpriseChannelMappingDetails();
                     mapping.EnterprisePartnerID = obj.EnterprisePartnerID;
                     if (mapping.EnterprisePartnerID != 0)
@@ -111,7 +107,7 @@ namespace BussinessLayer.Channels
             {
                 if (fmipResult != null)
                 {
-                    blSelsaNor_Common blSelsaNorCommon = new blSelsaNor_Common();
+                    blCellDe_Common blSelsaNorCommon = new blCellDe_Common();
                     EnterpriseChannelMappingDetails mapping = new EnterpriseChannelMappingDetails();
                     mapping.EnterprisePartnerID = obj.EnterprisePartnerID;
                     if (mapping.EnterprisePartnerID != 0)

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 namespace BusinessLayer.Channel
 {
-    public class blEnterPrise : BusinessLayer.IChannel.ICellDeEnterPrise
+    public class blEnterPrise : BussinessLayer.IChannel.ICellDeEnterPrise
     {
         private FileLogger.FileLogger loger = FileLogger.FileLogger.SingleInstance;
         public object GetEnterpriseDetails(object obj)

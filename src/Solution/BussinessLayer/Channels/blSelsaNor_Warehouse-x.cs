@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Warehouse_x : IChannel.ISelsaNorWarehouse_x
+    public partial class blCellDe_Warehouse_x : IChannel.ICellDeWarehouse_x
     {
         public object SaveDeviceInformation_Warehouse_X_Lite(Warehouse_xDeviceModel obj)
         {
@@ -43,7 +43,7 @@ namespace BussinessLayer.Channels
 
                 #region Insert SKU To Selsanor And MCheck
                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Insert SKU",MessageType.Information);
-                blSelsaNor_Common BL_selsanor_com = new blSelsaNor_Common();
+                blCellDe_Common BL_selsanor_com = new blCellDe_Common();
                 var insert_sku_to_selsanor = BL_selsanor_com.Warehouse_XInsertSKU(insert_sku_message);
                 List<InsertSkuModel> insert_sku_response = insert_sku_to_selsanor != null ? JsonConvert.DeserializeObject<List<InsertSkuModel>>(insert_sku_to_selsanor) : null;
 
@@ -106,7 +106,7 @@ namespace BussinessLayer.Channels
                                 #endregion
 
                                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Get All Device Models",MessageType.Information);
-                                blSelsaNor_Common BL_selsanor_common = new blSelsaNor_Common();
+                                blCellDe_Common BL_selsanor_common = new blCellDe_Common();
                                 var phone_model_list = BL_selsanor_common.Warehouse_XGetAllPhoneModels();
                                 List<PhoneModel> phone_model_list_res = phone_model_list != null ? JsonConvert.DeserializeObject<List<PhoneModel>>(phone_model_list) : null;
 

@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Microsoft.Win32;
 using System.IO;
-using App_Code;
 using System.Configuration;
 using SelsaNor_ModelLayer;
 
@@ -33,7 +32,7 @@ using Renci.SshNet;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : IChannel.ISelsaNor_Common
+    public partial class blCellDe_Common : IChannel.ICellDe_Common
     {
         public object SendLocationNotificationOnPaymentGenration(dynamic obj)
         {            

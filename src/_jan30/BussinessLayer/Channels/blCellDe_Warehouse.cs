@@ -17,7 +17,7 @@ using FileLogger;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : ISelsaNorWarehouse
     {
         #region Interface_Methods
 

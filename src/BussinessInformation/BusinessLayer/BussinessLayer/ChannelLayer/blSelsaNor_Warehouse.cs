@@ -9,7 +9,6 @@ using static SelsaNor_ModelLayer.Enums;
 using System.Net.Http.Headers;
 using System.Data;
 using System.Data.SqlClient;
-using ModelLayer.KeyValues;
 
 namespace BussinessLayer.Channels
 {
@@ -43,8 +42,8 @@ namespace BussinessLayer.Channels
                 }
             }
             dynamic phoneCategory;
-            blSelsaNor_Common blSelsaNor_Common = new blSelsaNor_Common();
-            phoneCategory = blSelsaNor_Common.getPhoneModelList();
+            blCellDe_Common blCellDe_Common = new blCellDe_Common();
+            phoneCategory = blCellDe_Common.getPhoneModelList();
             List<PhoneModel> result = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PhoneModel>>(phoneCategory);
             List<OrderDetails> orderDetailsIMEI = orderDetails.Where(x => x.SKUID == 0).ToList();
             List<OrderDetails> orderDetailsPhone = orderDetails.Join(result, f => f.SKUID, s => s.SKUID, (f, s) => new OrderDetails
@@ -124,7 +123,7 @@ namespace BussinessLayer.Channels
                 if (orderDetailsPhone.Count > 0 && ((orderDetailsPhone[orderDetailsPhone.Count - 1].IsFMIPLocked || orderDetailsPhone[orderDetailsPhone.Count - 1].IsLostStolen) ||
                    ((orderDetailsPhone[orderDetailsPhone.Count - 1].IsZeroValue && orderDetailsPhone[orderDetailsPhone.Count - 1].IsZeroValuePDF))))
                 {
-                    blSelsaNor_Online blSelsaNor_Online = new blSelsaNor_Online();
+                    blCellDe_Online blCellDe_Online = new blCellDe_Online();
                     blSelsaNor_Shipment blSelsaNor_Shipment = new blSelsaNor_Shipment();
                     OrderDetails normourl = orderDetailsPhone[orderDetailsPhone.Count - 1];
 
@@ -141,7 +140,7 @@ namespace BussinessLayer.Channels
                         normourl.FMIPMessage = "Recycled device - zero value scrap.";
                     }
 
-                    if (blSelsaNor_Online.SaveWarehouseLabelPDF(normourl, Convert.ToInt32(obj.OrderDetailID)))
+                    if (blCellDe_Online.SaveWarehouseLabelPDF(normourl, Convert.ToInt32(obj.OrderDetailID)))
                     {
                         string PDFimage = blSelsaNor_Shipment.GetPrintLabel(normourl, optionalheaders);
                         orderDetailsPhone[orderDetailsPhone.Count - 1].PDFImage = PDFimage;

@@ -13,7 +13,7 @@ using System.Dynamic;
 
 namespace BussinessLayer.Channels
 {
-    public class blSelsaNor_Warehouse : ISelsaNorWarehouse
+    public partial class blSelsaNor_Warehouse : ISelsaNorWarehouse
     {
         ICacheManager cm;
         FileLogger.FileLogger loger = FileLogger.FileLogger.SingleInstance;

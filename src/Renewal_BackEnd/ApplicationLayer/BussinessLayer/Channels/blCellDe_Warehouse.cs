@@ -1,5 +1,4 @@
 using SelsaNor_ModelLayer;
-using CellDeUtilitity;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -11,9 +10,9 @@ using System.Web.Services;
 using static SelsaNor_ModelLayer.Enums;
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : IChannel.ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : IChannel.ISelsaNorWarehouse
     {
-        public object SearchOrderDetailsMiddleCode_Tortevio(object headers, dynamic obj, HttpRequestHeaders optionalheaders = null)
+        public List<OrderDetails> SearchOrderDetailsMiddleCode_Tortevio(object headers, dynamic obj, HttpRequestHeaders optionalheaders = null)
         {
             bool SkipWarehouseInspection = ((dynamic)obj).SkipWarehouseInspection;
             string encryptedImei = string.Empty;
@@ -48,7 +47,7 @@ namespace BussinessLayer.Channels
             if (orderdetail.Count > 0)
                 phonelist = objCommon.GetDeviceModel();
             else
-                phonelist = objCommon.getPhoneModelList();
+                phonelist = JsonConvert.DeserializeObject<List<PhoneModel>>(objCommon.getPhoneModelList());
 
             var filteredQuerybyReprice = orderdetail.Where(x => x.SKUID == 0).ToList();
             var filteredQuery =
@@ -109,7 +108,7 @@ namespace BussinessLayer.Channels
                             {
                                 filteredQuery[i].DeviceModel = filteredQuery[i].DeviceModel.Replace(',', ' ');
                                 filteredQuery[i].IsZeroValuePDF = true;
-                                ZeroValueResult_Tortevio(filteredQuery[i]);
+                                ZeroValueResult_Rematra(filteredQuery[i]);
                             }
                             else
                             {
@@ -122,13 +121,13 @@ namespace BussinessLayer.Channels
                                         filteredQuery[i].IsManualIMEI = isManualIMEI;
                                         FMIPModel fmipmodel = new FMIPModel();
                                         if ((!Convert.ToBoolean((dynamic)obj.IsFMIPCustomaize) || !Convert.ToBoolean((dynamic)obj.IsLostStolenCustomaize)) && !Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
-                                            CheckLostandFMIP_Tortevio(filteredQuery[i]);
+                                            CheckLostandFMIP_Rematra(filteredQuery[i]);
                                         else if (Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
-                                            CheckLostandFMIP_Tortevio(filteredQuery[i]);
+                                            CheckLostandFMIP_Rematra(filteredQuery[i]);
                                         else if (Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
                                         {
                                             fmipmodel.result = FmipResults.Locked.ToString();
-                                            LostLostenDevice_Tortevio(filteredQuery[i], fmipmodel);
+                                            LostLostenDevice_Rematra(filteredQuery[i], fmipmodel);
                                         }
                                     }
                                 }
@@ -145,7 +144,7 @@ namespace BussinessLayer.Channels
                 if (filteredQuery != null && filteredQuery.Count > 0 && (filteredQuery[filteredQuery.Count - 1].IsFMIPLocked || filteredQuery[filteredQuery.Count - 1].IsLostStolen || (filteredQuery[filteredQuery.Count - 1].IsZeroValue && filteredQuery[filteredQuery.Count - 1].IsZeroValuePDF)))
                 {
                     blCellDe_Online objcellde = new blCellDe_Online();
-                    blCellDe_Shipment objShipment = new blCellDe_Shipment();
+                    blSelsaNor_Shipment objShipment = new blSelsaNor_Shipment();
                     var Order = filteredQuery[filteredQuery.Count - 1];
                     if (filteredQuery[filteredQuery.Count - 1].IsFMIPLocked)
                     {

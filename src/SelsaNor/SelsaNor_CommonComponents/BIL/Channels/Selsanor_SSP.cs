@@ -27,7 +27,7 @@ namespace BussinessLayer.Channels
         {
             msTransaction_MS objms_transaction = new msTransaction_MS();
             var GetOrderHistoryDetails = objms_transaction.GetOrderHistoryDetails(obj);
-            blSelsaNor_Common objcomm = new blSelsaNor_Common();
+            blCellDe_Common objcomm = new blCellDe_Common();
             PaymentIntegrationModel objPayment = new PaymentIntegrationModel();
             objPayment.EnterprisePartnerID = obj.EnterprisePartnerID;
             var MultipleLogistic = objcomm.GetMultipleChoicesLogisitc(objPayment);
@@ -65,7 +65,7 @@ namespace BussinessLayer.Channels
         public List<OrderDetailStatus> GetOrderDetailStatus(OrderDetailStatus obj)
         {
             msTransaction_MS objms_transaction = new msTransaction_MS();
-            List<OrderDetailStatus> OrderDetailStatus = objms_transaction.GetOrderDetailStatus(obj);
+            List<OrderDetailStatus> OrderDetailStatus = JsonConvert.DeserializeObject<List<OrderDetailStatus>>(objms_transaction.GetOrderDetailStatus(obj));
 
             return OrderDetailStatus;
         }
@@ -78,7 +78,7 @@ namespace BussinessLayer.Channels
             msTransaction_MS objms_transaction = new msTransaction_MS();
             List<OrderHistoryModel> GetOrderHistoryDetails = objms_transaction.GetOrderDetailByID(obj);
 
-            blSelsaNor_Common objcomm = new blSelsaNor_Common();
+            blCellDe_Common objcomm = new blCellDe_Common();
 
             dynamic data = objcomm.getPhoneModelList();
             return (from f in (List<PhoneModel>)JsonConvert.DeserializeObject<List<PhoneModel>>(data)
@@ -106,7 +106,7 @@ namespace BussinessLayer.Channels
             dynamic obj_detailid = objms_transaction.GetInspectionHistoryDetails(obj);
             List<InspectionHistoryModel> data = JsonConvert.DeserializeObject<List<InspectionHistoryModel>>(obj_detailid);
             var failedTestNames = data[0].FailedTestNames;
-            blSelsaNor_Common obj_common = new blSelsaNor_Common();
+            blCellDe_Common obj_common = new blCellDe_Common();
             List<PhoneModel> DeviceModelData = obj_common.GetDeviceModel(null);
             var bm = (from e in data
                       join g in DeviceModelData on e.SKUID equals g.SKUID
@@ -220,7 +220,7 @@ namespace BussinessLayer.Channels
         public SuccessStatus UpdateReturnKitRequestInformation(ReturnKitInformation obj, int EnterprisePartnerID, int CacheManagerID)
         {
             msTransaction_MS objms_transaction = new msTransaction_MS();
-            blSelsaNor_Common objcomm = new blSelsaNor_Common(EnterprisePartnerID, CacheManagerID);
+            blCellDe_Common objcomm = new blCellDe_Common(EnterprisePartnerID, CacheManagerID);
             EnterpriseChannelMappingDetails enterpriseMapping = new EnterpriseChannelMappingDetails();
             enterpriseMapping.EnterprisePartnerID = EnterprisePartnerID;
             enterpriseMapping = objcomm.GetEnterpriseChannelMappingDetails(enterpriseMapping);

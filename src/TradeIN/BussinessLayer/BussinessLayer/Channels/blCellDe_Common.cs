@@ -1,5 +1,4 @@
 using BussinessLayer.IChannel;
-using BussinessLayer.SupportClasses;
 using FileLogger;
 using IntegrationService;
 using IntegrationService.MsServices;
@@ -13,7 +12,6 @@ using Newtonsoft.Json;
 using ModelsLayer;
 using SelsaNor_ModelLayer;
 using Newtonsoft.Json.Linq;
-using BussinessLayer.ExternalClasses;
 using System.Runtime.CompilerServices;
 
 namespace BussinessLayer.Channels

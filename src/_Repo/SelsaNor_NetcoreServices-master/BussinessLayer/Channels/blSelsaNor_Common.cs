@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blSelsaNor_Common : IChannel.ISelsaNor_Common
+    public partial class blCellDe_Common : IChannel.ICellDe_Common
     {
         public static bool IsPropertyExist_Dynamic(dynamic settings, string name)
         {
@@ -112,7 +112,7 @@ namespace BussinessLayer.Channels
                         oLabel.Close();
                         ConvertImageToPdf(BmpPath, PdfPath);
                         BPacGeneratedLibrary = GetBase64StringForImage(PdfPath);
-                        blSelsaNor_Online obj = new blSelsaNor_Online();
+                        blCellDe_Online obj = new blCellDe_Online();
                         getLabelResponseModel.IsSuccess = obj.UploadWarehouiseLabeltoSftp(BPacGeneratedLibrary, OrderDetailId);
                         getLabelResponseModel.Label = BPacGeneratedLibrary;
                         getLabelResponseModel.OrderDetailID = OrderDetailId;

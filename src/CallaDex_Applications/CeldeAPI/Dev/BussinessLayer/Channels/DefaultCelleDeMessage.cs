@@ -15,7 +15,7 @@ using BussinessLayer.Channels;
 
 namespace BussinessLayer.Channels
 {
-    public partial class blCellDe_Warehouse : IChannel.ICellDeWarehouse
+    public partial class blSelsaNor_Warehouse : IChannel.ISelsaNorWarehouse
     {
         public object SaveInspection_Frank(OrderDetails obj, HttpRequestHeaders headers)
         {

@@ -1,0 +1,6 @@
+namespace BussinessLayer.IChannel
+{
+    public interface ICellDeWarehouse_x
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace BussinessLayer.IChannel
+{
+    public interface ICellDe_Online
+    {
+    }
+}

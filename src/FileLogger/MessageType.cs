@@ -1,0 +1,35 @@
+namespace FileLogger
+{
+    public enum MessageType
+    {
+        Information,
+        INFORMATION,
+        Informational,
+        Info,
+        INFO,
+        info,
+        Inf,
+        Normal,
+        Entry,
+        FLOW,
+        Response,
+        Completion,
+        Success,
+        SUCCESS,
+        Debug,
+        debug,
+        Warning,
+        Failed,
+        FAILED,
+        Failure,
+        Error,
+        ERROR,
+        error,
+        ERR1,
+        ERR2,
+        Exception,
+        Unhandled,
+        Critical,
+        Fatal
+    }
+}

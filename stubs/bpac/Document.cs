@@ -1,0 +1,25 @@
+// Stand-in for the Brother b-PAC COM interop (bpac), a printer SDK: the interop types that CreateBPACLabel uses, so the code compiles.
+// COM cannot start under Mono, so Type.GetTypeFromCLSID finds no b-PAC class here and the label job stops before it reaches these types.
+namespace bpac
+{
+    public enum ExportType
+    {
+        bexBmp = 4
+    }
+
+    public interface IObject
+    {
+        string Text { get; set; }
+    }
+
+    public interface Document
+    {
+        bool Open(string filePath);
+
+        IObject GetObject(string name);
+
+        bool Export(ExportType type, string filePath, int dpi);
+
+        bool Close();
+    }
+}
