@@ -1,0 +1,24 @@
+using System;
+using System.Net;
+using System.Text;
+
+namespace BussinessLayer.Tests
+{
+    /// <summary>
+    /// calls the started gateway (scripts/start) the way a client does
+    /// </summary>
+    public static class Gateway
+    {
+        public static readonly string Url = Environment.GetEnvironmentVariable("GATEWAY_URL") ?? "http://127.0.0.1:8080";
+
+        public static string Post(string path, string json)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Encoding = Encoding.UTF8;
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                return client.UploadString(Url + path, json);
+            }
+        }
+    }
+}
