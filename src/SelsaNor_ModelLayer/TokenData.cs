@@ -2,5 +2,8 @@ namespace SelsaNor_ModelLayer
 {
     public class TokenData
     {
+        public string access_token { get; set; }
+        public string token_type { get; set; }
+        public int expires_in { get; set; }
     }
 }

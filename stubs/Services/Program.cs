@@ -1,0 +1,363 @@
+// Stand-in for the company's data microservices (Transaction, EnterprisesConfiguration, DeviceMaster, PriceConfiguration,
+// SupportTool, Mcheck, PaymentGeneration, the mail queue) and the device services (mCheck 2.0/3.0, the FMIP and
+// lost-stolen wrapper API, fmipApi, Recipero): an HTTP record store on 127.0.0.1, seeded from data.json.
+// operations.json says, for each operation the clients call, which table it reads or writes and the shape of its reply.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Services
+{
+    public static class Program
+    {
+        private static readonly object storeLock = new object();
+        private static JObject tables;
+        private static JObject operations;
+
+        public static void Main(string[] args)
+        {
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            tables = JObject.Parse(File.ReadAllText(Path.Combine(folder, "data.json")));
+            operations = JObject.Parse(File.ReadAllText(Path.Combine(folder, "operations.json")));
+            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8090/";
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            Console.WriteLine("services: " + prefix);
+            while (true)
+            {
+                HttpListenerContext context = listener.GetContext();
+                System.Threading.ThreadPool.QueueUserWorkItem(_ => Serve(context));
+            }
+        }
+
+        private static void Serve(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath.Trim('/');
+            string reply;
+            int status = 200;
+            try
+            {
+                string body;
+                using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                {
+                    body = reader.ReadToEnd();
+                }
+                reply = Answer(context.Request.HttpMethod, path, context.Request.QueryString, context.Request.ContentType, body);
+                if (reply == null)
+                {
+                    status = 404;
+                    reply = JsonConvert.SerializeObject(new { Message = "No operation " + path });
+                }
+            }
+            catch (Exception ex)
+            {
+                status = 500;
+                reply = JsonConvert.SerializeObject(new { Message = ex.Message });
+            }
+            Console.WriteLine(context.Request.HttpMethod + " /" + path + " " + status);
+            byte[] bytes = Encoding.UTF8.GetBytes(reply);
+            context.Response.StatusCode = status;
+            context.Response.ContentType = "application/json";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>
+        /// finds the operation for the path (a fixed path, or one with {names} that take path segments), gathers the
+        /// request's fields from the path, the query string and the body, and runs the operation on the store
+        /// </summary>
+        public static string Answer(string verb, string path, System.Collections.Specialized.NameValueCollection query, string contentType, string body)
+        {
+            foreach (JProperty operation in operations.Properties())
+            {
+                Dictionary<string, JToken> fields = new Dictionary<string, JToken>(StringComparer.OrdinalIgnoreCase);
+                Match match = Regex.Match(path, "^" + Regex.Replace(Regex.Escape(operation.Name), @"\\\{(\w+)}", "(?<$1>[^/]*)") + "$", RegexOptions.IgnoreCase);
+                if (!match.Success)
+                {
+                    continue;
+                }
+                foreach (string name in Regex.Matches(operation.Name, @"\{(\w+)}").Cast<Match>().Select(m => m.Groups[1].Value))
+                {
+                    fields[name] = Uri.UnescapeDataString(match.Groups[name].Value);
+                }
+                foreach (string name in query.AllKeys.Where(k => k != null))
+                {
+                    fields[name] = query[name];
+                }
+                ReadBody(contentType, body, fields);
+                lock (storeLock)
+                {
+                    return Run((JObject)operation.Value, fields).ToString(Formatting.None);
+                }
+            }
+            return null;
+        }
+
+        private static void ReadBody(string contentType, string body, Dictionary<string, JToken> fields)
+        {
+            if (string.IsNullOrWhiteSpace(body))
+            {
+                return;
+            }
+            if (contentType != null && contentType.StartsWith("application/x-www-form-urlencoded"))
+            {
+                var form = HttpUtility.ParseQueryString(body);
+                foreach (string name in form.AllKeys.Where(k => k != null))
+                {
+                    fields[name] = form[name];
+                }
+                return;
+            }
+            JToken json = JToken.Parse(body);
+            if (json is JObject)
+            {
+                foreach (JProperty property in ((JObject)json).Properties())
+                {
+                    fields[property.Name] = property.Value;
+                }
+            }
+            else
+            {
+                fields["value"] = json;
+            }
+        }
+
+        private static JToken Run(JObject operation, Dictionary<string, JToken> fields)
+        {
+            string action = (string)operation["action"] ?? "select";
+            JArray table = operation["table"] == null ? null : (JArray)(tables[(string)operation["table"]] ?? (tables[(string)operation["table"]] = new JArray()));
+            List<JObject> rows;
+            if (action == "upsert")
+            {
+                rows = new List<JObject> { Upsert(table, operation, fields) };
+            }
+            else if (action == "delete")
+            {
+                rows = Select(table, operation, fields);
+                foreach (JObject row in rows)
+                {
+                    row.Remove();
+                }
+            }
+            else if (action == "reply")
+            {
+                rows = new List<JObject> { new JObject(fields.Select(f => new JProperty(f.Key, f.Value))) };
+            }
+            else
+            {
+                rows = Select(table, operation, fields);
+            }
+            return Shape(operation, rows, fields);
+        }
+
+        /// <summary>
+        /// the rows whose fields equal the request's: the fields that "match" names (Field or Field=requestField), else
+        /// every request field that is a column of the table and has a value
+        /// </summary>
+        private static List<JObject> Select(JArray table, JObject operation, Dictionary<string, JToken> fields)
+        {
+            List<KeyValuePair<string, string>> conditions = new List<KeyValuePair<string, string>>();
+            if (operation["match"] != null)
+            {
+                foreach (string condition in operation["match"].Values<string>())
+                {
+                    string column = condition.Split('=')[0], source = condition.Contains("=") ? condition.Split('=')[1] : column;
+                    JToken value;
+                    if (fields.TryGetValue(source, out value) && HasValue(value))
+                    {
+                        conditions.Add(new KeyValuePair<string, string>(column, Text(value)));
+                    }
+                    else if (operation["matchRequired"] == null || (bool)operation["matchRequired"])
+                    {
+                        conditions.Add(new KeyValuePair<string, string>(column, null));
+                    }
+                }
+            }
+            else
+            {
+                HashSet<string> columns = new HashSet<string>(table.Children<JObject>().SelectMany(r => r.Properties().Select(p => p.Name)), StringComparer.OrdinalIgnoreCase);
+                conditions.AddRange(fields.Where(f => columns.Contains(f.Key) && HasValue(f.Value) && !(f.Value is JContainer)).Select(f => new KeyValuePair<string, string>(f.Key, Text(f.Value))));
+            }
+            return table.Children<JObject>().Where(row => conditions.All(c =>
+            {
+                JToken value = Field(row, c.Key);
+                return c.Value != null && value != null && string.Equals(Text(value), c.Value, StringComparison.OrdinalIgnoreCase);
+            })).ToList();
+        }
+
+        /// <summary>
+        /// inserts the request as a record, or updates the record with the same key; a new record gets the next key
+        /// </summary>
+        private static JObject Upsert(JArray table, JObject operation, Dictionary<string, JToken> fields)
+        {
+            string key = (string)operation["key"];
+            JObject row = null;
+            JToken keyValue;
+            if (key != null && fields.TryGetValue(key, out keyValue) && HasValue(keyValue) && Text(keyValue) != "0")
+            {
+                row = table.Children<JObject>().FirstOrDefault(r => Field(r, key) != null && Text(Field(r, key)) == Text(keyValue));
+            }
+            if (row == null)
+            {
+                row = new JObject();
+                if (operation["defaults"] != null)
+                {
+                    row.Merge(operation["defaults"].DeepClone());
+                }
+                if (key != null)
+                {
+                    row[key] = table.Children<JObject>().Select(r => (long?)Field(r, key) ?? 0).DefaultIfEmpty(0).Max() + 1;
+                }
+                table.Add(row);
+            }
+            foreach (KeyValuePair<string, JToken> field in fields)
+            {
+                if (key != null && field.Key.Equals(key, StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+                JProperty existing = row.Properties().FirstOrDefault(p => p.Name.Equals(field.Key, StringComparison.OrdinalIgnoreCase));
+                if (existing != null)
+                {
+                    existing.Value = field.Value.DeepClone();
+                }
+                else
+                {
+                    row[field.Key] = field.Value.DeepClone();
+                }
+            }
+            if (operation["set"] != null)
+            {
+                foreach (JProperty property in ((JObject)operation["set"]).Properties())
+                {
+                    row[property.Name] = Fill(property.Value, row, fields);
+                }
+            }
+            return row;
+        }
+
+        /// <summary>
+        /// the reply: the rows as a JSON array, with "found" merged into each; "empty" when none; "first" for the
+        /// first row alone; "field" for one value of it; "reply" for a template filled from the first row
+        /// </summary>
+        private static JToken Shape(JObject operation, List<JObject> rows, Dictionary<string, JToken> fields)
+        {
+            List<JObject> result = rows.Select(r =>
+            {
+                JObject copy = (JObject)r.DeepClone();
+                if (operation["found"] != null)
+                {
+                    copy.Merge(Fill(operation["found"], r, fields));
+                }
+                if (operation["omit"] != null)
+                {
+                    foreach (string name in operation["omit"].Values<string>())
+                    {
+                        copy.Remove(name);
+                    }
+                }
+                return copy;
+            }).ToList();
+            if (result.Count == 0 && operation["empty"] != null)
+            {
+                return Fill(operation["empty"], new JObject(), fields);
+            }
+            if (operation["reply"] != null)
+            {
+                return Fill(operation["reply"], result.FirstOrDefault() ?? new JObject(), fields);
+            }
+            if (operation["field"] != null)
+            {
+                return result.Count == 0 ? JValue.CreateNull() : Field(result[0], (string)operation["field"]) ?? JValue.CreateNull();
+            }
+            if (operation["first"] != null && (bool)operation["first"])
+            {
+                return (JToken)result.FirstOrDefault() ?? JValue.CreateNull();
+            }
+            return new JArray(result);
+        }
+
+        /// <summary>
+        /// fills a template: a string "{{Name}}" takes the row's field (or the request's, as {{request.Name}}) with its
+        /// type; other strings have their {{...}} replaced by text
+        /// </summary>
+        private static JToken Fill(JToken template, JObject row, Dictionary<string, JToken> fields)
+        {
+            if (template is JObject)
+            {
+                return new JObject(((JObject)template).Properties().Select(p => new JProperty(p.Name, Fill(p.Value, row, fields))));
+            }
+            if (template is JArray)
+            {
+                return new JArray(((JArray)template).Select(t => Fill(t, row, fields)));
+            }
+            if (template.Type != JTokenType.String)
+            {
+                return template.DeepClone();
+            }
+            string text = (string)template;
+            Match whole = Regex.Match(text, @"^\{\{([\w.]+)}}$");
+            if (whole.Success)
+            {
+                return Lookup(whole.Groups[1].Value, row, fields) ?? JValue.CreateNull();
+            }
+            return Regex.Replace(text, @"\{\{([\w.]+)}}", m => Text(Lookup(m.Groups[1].Value, row, fields)));
+        }
+
+        private static JToken Lookup(string name, JObject row, Dictionary<string, JToken> fields)
+        {
+            JToken value;
+            if (name.StartsWith("request."))
+            {
+                return fields.TryGetValue(name.Substring(8), out value) ? value : null;
+            }
+            if (name == "row")
+            {
+                return row;
+            }
+            if (name == "now")
+            {
+                return DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+            }
+            return Field(row, name);
+        }
+
+        private static JToken Field(JObject row, string name)
+        {
+            JProperty property = row.Properties().FirstOrDefault(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
+            return property == null ? null : property.Value;
+        }
+
+        private static bool HasValue(JToken value)
+        {
+            return value != null && value.Type != JTokenType.Null && value.Type != JTokenType.Undefined && !(value.Type == JTokenType.String && (string)value == "");
+        }
+
+        private static string Text(JToken value)
+        {
+            if (value == null || value.Type == JTokenType.Null)
+            {
+                return "";
+            }
+            if (value.Type == JTokenType.Boolean)
+            {
+                return (bool)value ? "true" : "false";
+            }
+            if (value.Type == JTokenType.Float)
+            {
+                return ((double)value).ToString(CultureInfo.InvariantCulture);
+            }
+            return value.Type == JTokenType.String ? (string)value : value.ToString(Formatting.None);
+        }
+    }
+}
