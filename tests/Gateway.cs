@@ -1,6 +1,8 @@
 using System;
 using System.Net;
 using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace BussinessLayer.Tests
 {
@@ -19,6 +21,16 @@ namespace BussinessLayer.Tests
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
                 return client.UploadString(Url + path, json);
             }
+        }
+
+        public static JToken Call(string path, object body = null)
+        {
+            return JToken.Parse(Post(path, body == null ? "" : body as string ?? JsonConvert.SerializeObject(body)));
+        }
+
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
     }
 }

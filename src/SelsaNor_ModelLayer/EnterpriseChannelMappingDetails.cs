@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
 namespace SelsaNor_ModelLayer
 {
     public class EnterpriseChannelMappingDetails
@@ -14,5 +18,8 @@ namespace SelsaNor_ModelLayer
         public bool IsRecipero { get; set; }
         public string EnterprisePartner { get; set; }
         public int? PaymentWithinDays { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Fields { get; set; }
     }
 }

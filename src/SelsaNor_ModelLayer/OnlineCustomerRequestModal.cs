@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace SelsaNor_ModelLayer
 {
@@ -31,5 +33,8 @@ namespace SelsaNor_ModelLayer
         public string Make { get; set; }
         public string Model { get; set; }
         public decimal QuotedPrice { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Fields { get; set; }
     }
 }

@@ -139,7 +139,8 @@ namespace Services
             List<JObject> rows;
             if (action == "upsert")
             {
-                rows = new List<JObject> { Upsert(table, operation, fields) };
+                JObject row = Upsert(table, operation, fields);
+                rows = row == null ? new List<JObject>() : new List<JObject> { row };
             }
             else if (action == "delete")
             {
@@ -161,7 +162,8 @@ namespace Services
         }
 
         /// <summary>
-        /// the rows whose fields equal the request's: the fields that "match" names (Field or Field=requestField), else
+        /// the rows whose fields equal the request's: the fields that "match" names (Field, Field=requestField, or
+        /// Field==value for a fixed value), else
         /// every request field that is a column of the table and has a value
         /// </summary>
         private static List<JObject> Select(JArray table, JObject operation, Dictionary<string, JToken> fields)
@@ -171,9 +173,14 @@ namespace Services
             {
                 foreach (string condition in operation["match"].Values<string>())
                 {
+                    if (condition.Contains("=="))
+                    {
+                        conditions.Add(new KeyValuePair<string, string>(condition.Substring(0, condition.IndexOf("==")), condition.Substring(condition.IndexOf("==") + 2)));
+                        continue;
+                    }
                     string column = condition.Split('=')[0], source = condition.Contains("=") ? condition.Split('=')[1] : column;
                     JToken value;
-                    if (fields.TryGetValue(source, out value) && HasValue(value))
+                    if ((fields.TryGetValue(source, out value) && HasValue(value)) || (fields.TryGetValue(column, out value) && HasValue(value)))
                     {
                         conditions.Add(new KeyValuePair<string, string>(column, Text(value)));
                     }
@@ -196,16 +203,26 @@ namespace Services
         }
 
         /// <summary>
-        /// inserts the request as a record, or updates the record with the same key; a new record gets the next key
+        /// inserts the request as a record, or updates the record that "match" finds (else the one with the same key);
+        /// a new record gets the next key; with "updateOnly" nothing is inserted; fields sent as null are left as they are
         /// </summary>
         private static JObject Upsert(JArray table, JObject operation, Dictionary<string, JToken> fields)
         {
             string key = (string)operation["key"];
             JObject row = null;
             JToken keyValue;
-            if (key != null && fields.TryGetValue(key, out keyValue) && HasValue(keyValue) && Text(keyValue) != "0")
+            if (operation["match"] != null)
+            {
+                row = Select(table, operation, fields).FirstOrDefault();
+            }
+            else if (key != null && fields.TryGetValue(key, out keyValue) && HasValue(keyValue) && Text(keyValue) != "0")
             {
                 row = table.Children<JObject>().FirstOrDefault(r => Field(r, key) != null && Text(Field(r, key)) == Text(keyValue));
+            }
+            fields["action"] = row == null ? "Added" : "Updated";
+            if (row == null && operation["updateOnly"] != null && (bool)operation["updateOnly"])
+            {
+                return null;
             }
             if (row == null)
             {
@@ -220,9 +237,9 @@ namespace Services
                 }
                 table.Add(row);
             }
-            foreach (KeyValuePair<string, JToken> field in fields)
+            foreach (KeyValuePair<string, JToken> field in fields.Where(f => f.Value.Type != JTokenType.Null))
             {
-                if (key != null && field.Key.Equals(key, StringComparison.OrdinalIgnoreCase))
+                if ((key != null && field.Key.Equals(key, StringComparison.OrdinalIgnoreCase)) || field.Key == "action")
                 {
                     continue;
                 }
@@ -274,7 +291,9 @@ namespace Services
             }
             if (operation["reply"] != null)
             {
-                return Fill(operation["reply"], result.FirstOrDefault() ?? new JObject(), fields);
+                JObject first = result.FirstOrDefault() ?? new JObject();
+                fields["rows"] = new JArray(result);
+                return Fill(operation["reply"], first, fields);
             }
             if (operation["field"] != null)
             {
@@ -288,8 +307,8 @@ namespace Services
         }
 
         /// <summary>
-        /// fills a template: a string "{{Name}}" takes the row's field (or the request's, as {{request.Name}}) with its
-        /// type; other strings have their {{...}} replaced by text
+        /// fills a template: a string "{{Name}}" takes the row's field (or the request's, as {{request.Name}}; {{row}} and
+        /// {{rows}} are the first row and all rows) with its type; other strings have their {{...}} replaced by text
         /// </summary>
         private static JToken Fill(JToken template, JObject row, Dictionary<string, JToken> fields)
         {
@@ -320,6 +339,10 @@ namespace Services
             if (name.StartsWith("request."))
             {
                 return fields.TryGetValue(name.Substring(8), out value) ? value : null;
+            }
+            if (name == "rows")
+            {
+                return fields.TryGetValue("rows", out value) ? value : new JArray();
             }
             if (name == "row")
             {

@@ -259,7 +259,7 @@ namespace BussinessLayer.Channels
                 logger.LogMessage("blCellDe_Common, Method: GetEnterpriseChannelMappingDetails, Exception: " + ex.Message, MessageType.Error);
             }
 
-            return _Result[0];
+            return _Result.FirstOrDefault();
         }
 
         public string GetEnterpriseChannel(int EnterprisePartnerId)
