@@ -49,7 +49,7 @@ namespace Api
             HttpRequestHeaders headers = RequestHeaders(context.Request);
             MethodInfo method = channel.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
                 .Where(m => m.Name.Equals(parts[2], StringComparison.OrdinalIgnoreCase))
-                .OrderByDescending(m => Bindable(m, body)).ThenByDescending(m => m.GetParameters().Length).FirstOrDefault();
+                .OrderByDescending(m => m.Name == parts[2]).ThenByDescending(m => Bindable(m, body)).ThenByDescending(m => m.GetParameters().Length).FirstOrDefault();
             if (method == null)
             {
                 Write(context, 404, new { Message = "No method " + parts[2] + " in " + channel.Name });
@@ -73,6 +73,10 @@ namespace Api
             catch (TargetInvocationException ex)
             {
                 Write(context, 500, new { Message = ex.InnerException.Message, Type = ex.InnerException.GetType().FullName });
+            }
+            catch (Exception ex)
+            {
+                Write(context, 400, new { Message = ex.Message, Type = ex.GetType().FullName });
             }
         }
 
@@ -112,7 +116,8 @@ namespace Api
             }
             JToken value = body;
             JObject named = body as JObject;
-            if (bodyParameters.Length > 1 || (named != null && (parameter.ParameterType == typeof(string) || parameter.ParameterType.IsPrimitive)))
+            Type plain = Nullable.GetUnderlyingType(parameter.ParameterType) ?? parameter.ParameterType;
+            if (bodyParameters.Length > 1 || (named != null && (plain == typeof(string) || plain.IsPrimitive)))
             {
                 JProperty property = named == null ? null : named.Properties().FirstOrDefault(j => j.Name.Equals(parameter.Name, StringComparison.OrdinalIgnoreCase));
                 if (property == null && parameter.IsOptional)

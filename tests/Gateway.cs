@@ -28,6 +28,19 @@ namespace BussinessLayer.Tests
             return JToken.Parse(Post(path, body == null ? "" : body as string ?? JsonConvert.SerializeObject(body)));
         }
 
+        public static readonly string ServicesUrl = Environment.GetEnvironmentVariable("SERVICES_URL") ?? "http://127.0.0.1:8090";
+
+        /// <summary>
+        /// the records of one table of the stand-in services
+        /// </summary>
+        public static JArray Records(string table)
+        {
+            using (WebClient client = new WebClient())
+            {
+                return JArray.Parse(client.DownloadString(ServicesUrl + "/_records/" + table));
+            }
+        }
+
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
 namespace SelsaNor_ModelLayer
 {
     public class Warehouse_xPhonemodelQuotedPriceResponse
@@ -5,5 +9,8 @@ namespace SelsaNor_ModelLayer
         public int CatalogPartnerPricingID { get; set; }
         public string DeviceFullPrice { get; set; }
         public string CurrencySymbol { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Fields { get; set; }
     }
 }

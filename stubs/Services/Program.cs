@@ -64,20 +64,35 @@ namespace Services
                 reply = JsonConvert.SerializeObject(new { Message = ex.Message });
             }
             Console.WriteLine(context.Request.HttpMethod + " /" + path + " " + status);
-            byte[] bytes = Encoding.UTF8.GetBytes(reply);
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            try
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                context.Response.StatusCode = status;
+                context.Response.ContentType = "application/json";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("reply not sent: " + ex.Message);
+            }
         }
 
         /// <summary>
-        /// finds the operation for the path (a fixed path, or one with {names} that take path segments), gathers the
+        /// answers /_records/{table} with the table's records (what the tests inspect); else finds the operation for the path (a fixed path, or one with {names} that take path segments), gathers the
         /// request's fields from the path, the query string and the body, and runs the operation on the store
         /// </summary>
         public static string Answer(string verb, string path, System.Collections.Specialized.NameValueCollection query, string contentType, string body)
         {
+            if (path.StartsWith("_records/"))
+            {
+                lock (storeLock)
+                {
+                    JToken records = tables[path.Substring(9)];
+                    return records == null ? null : records.ToString(Formatting.None);
+                }
+            }
             foreach (JProperty operation in operations.Properties())
             {
                 Dictionary<string, JToken> fields = new Dictionary<string, JToken>(StringComparer.OrdinalIgnoreCase);
@@ -158,12 +173,17 @@ namespace Services
             {
                 rows = Select(table, operation, fields);
             }
+            if (operation["thenSelect"] != null)
+            {
+                JObject then = (JObject)operation["thenSelect"];
+                rows = Select((JArray)tables[(string)then["table"]], then, fields);
+            }
             return Shape(operation, rows, fields);
         }
 
         /// <summary>
-        /// the rows whose fields equal the request's: the fields that "match" names (Field, Field=requestField, or
-        /// Field==value for a fixed value), else
+        /// the rows whose fields equal the request's: the fields that "match" names (Field, Field=requestField,
+        /// Field==value for a fixed value, or "Field in requestField" for a comma-separated list), else
         /// every request field that is a column of the table and has a value
         /// </summary>
         private static List<JObject> Select(JArray table, JObject operation, Dictionary<string, JToken> fields)
@@ -173,6 +193,16 @@ namespace Services
             {
                 foreach (string condition in operation["match"].Values<string>())
                 {
+                    if (condition.Contains(" in "))
+                    {
+                        string listColumn = condition.Substring(0, condition.IndexOf(" in ")), listField = condition.Substring(condition.IndexOf(" in ") + 4);
+                        JToken list;
+                        if (fields.TryGetValue(listField, out list) && HasValue(list))
+                        {
+                            conditions.Add(new KeyValuePair<string, string>(listColumn, "\u0001" + Text(list)));
+                        }
+                        continue;
+                    }
                     if (condition.Contains("=="))
                     {
                         conditions.Add(new KeyValuePair<string, string>(condition.Substring(0, condition.IndexOf("==")), condition.Substring(condition.IndexOf("==") + 2)));
@@ -198,6 +228,10 @@ namespace Services
             return table.Children<JObject>().Where(row => conditions.All(c =>
             {
                 JToken value = Field(row, c.Key);
+                if (c.Value != null && c.Value.StartsWith("\u0001"))
+                {
+                    return value != null && c.Value.Substring(1).Split(new[] { ',', '_', '-' }).Select(v => v.Trim()).Contains(Text(value), StringComparer.OrdinalIgnoreCase);
+                }
                 return c.Value != null && value != null && string.Equals(Text(value), c.Value, StringComparison.OrdinalIgnoreCase);
             })).ToList();
         }
@@ -308,7 +342,8 @@ namespace Services
 
         /// <summary>
         /// fills a template: a string "{{Name}}" takes the row's field (or the request's, as {{request.Name}}; {{row}} and
-        /// {{rows}} are the first row and all rows) with its type; other strings have their {{...}} replaced by text
+        /// {{rows}} are the first row and all rows, {{rows:Field}} the field of all rows joined by commas) with its type;
+        /// other strings have their {{...}} replaced by text; "thenSelect" answers a write with a read of another table
         /// </summary>
         private static JToken Fill(JToken template, JObject row, Dictionary<string, JToken> fields)
         {
@@ -325,12 +360,12 @@ namespace Services
                 return template.DeepClone();
             }
             string text = (string)template;
-            Match whole = Regex.Match(text, @"^\{\{([\w.]+)}}$");
+            Match whole = Regex.Match(text, @"^\{\{([\w.:]+)}}$");
             if (whole.Success)
             {
                 return Lookup(whole.Groups[1].Value, row, fields) ?? JValue.CreateNull();
             }
-            return Regex.Replace(text, @"\{\{([\w.]+)}}", m => Text(Lookup(m.Groups[1].Value, row, fields)));
+            return Regex.Replace(text, @"\{\{([\w.:]+)}}", m => Text(Lookup(m.Groups[1].Value, row, fields)));
         }
 
         private static JToken Lookup(string name, JObject row, Dictionary<string, JToken> fields)
@@ -339,6 +374,10 @@ namespace Services
             if (name.StartsWith("request."))
             {
                 return fields.TryGetValue(name.Substring(8), out value) ? value : null;
+            }
+            if (name.StartsWith("rows:"))
+            {
+                return string.Join(", ", ((fields.TryGetValue("rows", out value) ? value : new JArray()) as JArray).Select(r => Text(r[name.Substring(5)])));
             }
             if (name == "rows")
             {

@@ -35,7 +35,7 @@ namespace BussinessLayer.Channels
 
                 List<Price> _listCalPricing = _listPricing;
 
-                if (!string.IsNullOrWhiteSpace(obj.Value.PassTestIDs))
+                if (!string.IsNullOrWhiteSpace(obj.PassTestIDs.Value))
                 {
 
                     if (_listCalPricing.Count > 0)
@@ -51,7 +51,7 @@ namespace BussinessLayer.Channels
                     }
                     else
                     {
-                        var data = _listPricing.Where(x => (bool)obj.Value.PassTestIDs.ToLower().Contains(x.TestID.ToString().ToLower())).ToList().FirstOrDefault();
+                        var data = _listPricing.Where(x => (bool)obj.PassTestIDs.Value.ToLower().Contains(x.TestID.ToString().ToLower())).ToList().FirstOrDefault();
 
                         var deviceFullPrice = data.DeviceFullPrice;
                         var dataApp = data;
