@@ -1,6 +1,12 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
 namespace SelsaNor_ModelLayer
 {
     public class Warehouse_xBatchModel
     {
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Fields { get; set; }
     }
 }
