@@ -4,6 +4,6 @@ namespace SelsaNor_ModelLayer
 {
     public class EnterpriseStoreOrderInfoResponseModelList
     {
-        public List<PhoneModel> Table { get; set; }
+        public List<EnterpriseStoreOrderInfoResponseModel> Table { get; set; }
     }
 }

@@ -45,31 +45,6 @@ namespace SelsaNor_ModelLayer
         public bool IsValid { get; set; }
         public string ErrorMessage { get; set; }
         public bool IsMcheckDeviceAvailable { get; set; }
-        public int OrderID { get; set; }
-        public int OrderDetailID { get; set; }
-        public string TransactionAmount { get; set; }
-        public int CustomerID { get; set; }
-        public string CreatedDateUTC { get; set; }
-        public string EmailAddress { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
-        public string Address1 { get; set; }
-        public string Address2 { get; set; }
-        public string Address3 { get; set; }
-        public string ContactNumber { get; set; }
-        public string StateCode { get; set; }
-        public string City { get; set; }
-        public string IMEI { get; set; }
-        public string SerialNumber { get; set; }
         public string OSName { get; set; }
-        public int EnterprisePartnerID { get; set; }
-        public decimal QuotedPrice { get; set; }
-        public int PercentageDeduction { get; set; }
-        public string DeviceStatus { get; set; }
-        public DateTime QuotedDate { get; set; }
-        public string OrderCreatedOn { get; set; }
-        public string IdentityType { get; set; }
-        public string IdentityNumber { get; set; }
-        public int CatalogPartnerPricingID { get; set; }
     }
 }

@@ -257,9 +257,9 @@ namespace IntegrationService.MsServices
             return Post("GetShipmentTrackingDetails", obj);
         }
 
-        public string GetStatusForBOH(dynamic obj)
+        public List<BOH> GetStatusForBOH(dynamic obj)
         {
-            return Post("GetStatusForBOH", obj);
+            return Post<List<BOH>>("GetStatusForBOH", obj);
         }
 
         public string GetTempOrder(TempOrderModel obj)
@@ -602,9 +602,9 @@ namespace IntegrationService.MsServices
             return Post("Warehouse_xResetFailTestImage", obj);
         }
 
-        public string getAgedDevices(dynamic obj)
+        public List<BOH> getAgedDevices(dynamic obj)
         {
-            return Post("getAgedDevices", obj);
+            return Post<List<BOH>>("getAgedDevices", obj);
         }
 
         public string getBOHDetail(dynamic obj)
@@ -627,9 +627,9 @@ namespace IntegrationService.MsServices
             return Post("getLabelInfo", OrderDetailId);
         }
 
-        public string getLostDevices(dynamic obj)
+        public List<BOH> getLostDevices(dynamic obj)
         {
-            return Post("getLostDevices", obj);
+            return Post<List<BOH>>("getLostDevices", obj);
         }
 
         public string getOrderDetailFromIMEI(dynamic obj)
