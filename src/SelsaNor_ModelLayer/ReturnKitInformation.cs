@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
 namespace SelsaNor_ModelLayer
 {
     public class ReturnKitInformation
@@ -6,5 +10,8 @@ namespace SelsaNor_ModelLayer
         public int ReturnKitAllowedRequestTime { get; set; }
         public int ReturnKitRequestExpiredDays { get; set; }
         public string QuoteExpireDays { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Fields { get; set; }
     }
 }
