@@ -152,7 +152,13 @@ namespace Services
             string action = (string)operation["action"] ?? "select";
             JArray table = operation["table"] == null ? null : (JArray)(tables[(string)operation["table"]] ?? (tables[(string)operation["table"]] = new JArray()));
             List<JObject> rows;
-            if (action == "upsert")
+            JToken list;
+            if (action == "upsert" && fields.TryGetValue("value", out list) && list is JArray)
+            {
+                // a list of records: each is written, and the reply is built from all of them
+                rows = list.Children<JObject>().Select(item => Upsert(table, operation, item.Properties().ToDictionary(p => p.Name, p => p.Value, StringComparer.OrdinalIgnoreCase))).Where(r => r != null).ToList();
+            }
+            else if (action == "upsert")
             {
                 JObject row = Upsert(table, operation, fields);
                 rows = row == null ? new List<JObject>() : new List<JObject> { row };

@@ -203,9 +203,9 @@ namespace BussinessLayer.Channels
                     {
                         FMIPLockedDevice_Rematra(obj, fmipResult);
                     }
-                    else if (fmipResult.result == SelsaNor_ModelLayer.Enums.FmipResults.yes.ToString() && !Convert.ToBoolean(obj.IsLostStolenCustomaize))
+                    else if (fmipResult.result == SelsaNor_ModelLayer.Enums.FmipResults.YES.ToString() && !Convert.ToBoolean(obj.IsLostStolenCustomaize))
                     {
-                        LostLostenDevice(obj, fmipResult);
+                        LostLostenDevice_Rematra(obj, fmipResult);
                     }
                 }
             }

@@ -44,7 +44,7 @@ namespace BussinessLayer.Channels
                 }
                 objFMIP.IsFmip = objFMIP.fmip == "activated" ? true : false;
                 obj_ms.SaveFMIPLogs(objFMIP);
-                if (objFMIP.fmip == FmipDescription.LOCKED.ToString())
+                if (objFMIP.fmip == FmipDescription.activated.ToString())
                 {
                     order.IsFMIPLocked = true;
                     order.IsLostStolen = false;
@@ -85,7 +85,7 @@ namespace BussinessLayer.Channels
                         obj.UnresolvedFMipDays = mapping.UnresolvedFMipDays;
                     }
 
-                    if (fmipResult.fmip == FmipDescription.LOCKED.ToString())
+                    if (fmipResult.fmip == FmipDescription.activated.ToString())
                     {
                         this.FMIPLockedDevice(obj, fmipResult);
                     }
@@ -116,7 +116,7 @@ namespace BussinessLayer.Channels
                         obj.UnresolvedFMipDays = mapping.UnresolvedFMipDays;
                     }
 
-                    if (fmipResult.fmip == FmipDescription.LOCKED.ToString())
+                    if (fmipResult.fmip == FmipDescription.activated.ToString())
                     {
                         this.FMIPLockedDevice_Frank(obj, fmipResult);
                     }
