@@ -1,12 +1,11 @@
-using System.Collections.Generic;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
+using System;
 
 namespace ModelsLayer
 {
     public class UnExpectedDeviceResultModel
     {
-        [JsonExtensionData]
-        public IDictionary<string, JToken> Fields { get; set; }
+        public string OrderDetailID { get; set; }
+        public DateTime QuotedDate { get; set; }
+        public decimal OlQuoteddPrice { get; set; }
     }
 }

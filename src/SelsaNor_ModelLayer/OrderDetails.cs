@@ -66,7 +66,7 @@ namespace SelsaNor_ModelLayer
         public bool QuoteExpireStatus { get; set; }
         public string RecievedDateUTC { get; set; }
         public string OrderDate { get; set; }
-        public string ActualPrice { get; set; }
+        public int ActualPrice { get; set; }
         public int CurrencyID { get; set; }
         public string FailedTestNames { get; set; }
         public bool IsReciproWorking { get; set; }

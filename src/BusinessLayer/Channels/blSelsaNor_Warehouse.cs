@@ -31,7 +31,7 @@ namespace BussinessLayer.Channels
             for (int i = 0; i < words.Length; i++)
             {
                 if (i == 0)
-                    strModel += words[i].Replace(vendor, "");
+                    strModel += words[i].Replace(vendor, "") + " ";
                 else
                     strModel += words[i] +" ";
             }
