@@ -104,7 +104,7 @@ namespace BussinessLayer.Tests
         [Fact]
         public void OrderStatusChangesAndReturns()
         {
-            Assert.Equal("Inspected", (string)Call(Warehouse + "UpdateOrderDetailStatus", new { OrderDetailID = 7, OrderDetailStatus = "Inspected" })[0]["OrderDetailStatus"]);
+            Assert.Equal("WarehouseReceived", (string)Call(Warehouse + "UpdateOrderDetailStatus", new { OrderDetailIds = "7", status = "WarehouseReceived", UserId = 21 })[0]["OrderDetailStatus"]);
             Assert.Equal("ReturnToSeller", (string)Call(Warehouse + "ReturnToSeller", new { OrderDetailID = 7 })[0]["OrderDetailStatus"]);
             Assert.Equal("ReInspection", (string)Call(Warehouse + "WarehouseDeviceReInspection", new { OrderDetailID = 7 })[0]["OrderDetailStatus"]);
         }
