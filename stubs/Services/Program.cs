@@ -244,7 +244,8 @@ namespace Services
 
         /// <summary>
         /// inserts the request as a record, or updates the record that "match" finds (else the one with the same key);
-        /// a new record gets the next key; with "updateOnly" nothing is inserted; fields sent as null are left as they are
+        /// a new record gets the next key; with "updateOnly" nothing is inserted; fields sent as null are left as they are,
+        /// and with "only" just the fields it names are written
         /// </summary>
         private static JObject Upsert(JArray table, JObject operation, Dictionary<string, JToken> fields)
         {
@@ -279,7 +280,8 @@ namespace Services
             }
             foreach (KeyValuePair<string, JToken> field in fields.Where(f => f.Value.Type != JTokenType.Null))
             {
-                if ((key != null && field.Key.Equals(key, StringComparison.OrdinalIgnoreCase)) || field.Key == "action")
+                if ((key != null && field.Key.Equals(key, StringComparison.OrdinalIgnoreCase)) || field.Key == "action"
+                    || (operation["only"] != null && !operation["only"].Values<string>().Contains(field.Key, StringComparer.OrdinalIgnoreCase)))
                 {
                     continue;
                 }
