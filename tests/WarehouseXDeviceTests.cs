@@ -42,6 +42,21 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void ABulkScanFlagsLostStolenAndFmipLockedDevices()
+        {
+            string stolen = (string)Call(WarehouseX + "SaveDeviceInformation", new { IMEI1 = "490154203237518", Make = "Samsung", Manufacturer = "Samsung", modelnumber = "Galaxy S9", storagePercent = "64 GB", IsOrderDetailCheck = true, EnterprisePartnerList = new[] { 1 }, EnterpriseID = 1 })["DeviceID"];
+            string locked = (string)Call(WarehouseX + "SaveDeviceInformation", new { IMEI1 = "353918057519240", Make = "Apple", Manufacturer = "Apple", modelnumber = "iPhone X", storagePercent = "64 GB", IsOrderDetailCheck = true, EnterprisePartnerList = new[] { 1 }, EnterpriseID = 1 })["DeviceID"];
+            var bulk = new { EnterprisePartnerList = new[] { 1 }, EnterpriseID = 1, UserID = 21, WarehouseID = "1", SubscriberProductID = "1", BatchManagementID = "BATCH-001", IsStolenCheck = true, IsOrderDetailCheck = true, bulkOrderDetail = new[] { new { DeviceID = stolen, MarketingName = "Samsung Galaxy S9 64GB", TechnicalName = "Galaxy S9", storagePercent = "64 GB" }, new { DeviceID = locked, MarketingName = "iPhone X", TechnicalName = "iPhone X", storagePercent = "64 GB" } } };
+            JToken found = Call(WarehouseX + "getOrderDetailsFromIMEIOrOrderDetailID", bulk);
+            Assert.True((bool)found.Single(o => (string)o["DeviceID"] == stolen)["IsLoststolen"]);
+            Assert.True((bool)found.Single(o => (string)o["DeviceID"] == locked)["IsFmipLocked"]);
+            JToken updated = Call(WarehouseX + "UpdateLostStolenStatus", bulk);
+            Assert.Equal(new[] { 6, 5 }, updated.Select(o => (int)o["OrderDetailID"]));
+            Assert.All(updated, o => Assert.True((bool)o["IsDataSaveForLostStolen"]));
+            Assert.Equal("353918057519240", (string)Records("WarehouseXDevice").Single(d => (string)d["DeviceID"] == locked)["IMEI"]);
+        }
+
+        [Fact]
         public void StorageIsRoundedUpToTheNextSize()
         {
             Assert.Equal(128, (int)Call(WarehouseX + "returnStorage", new { storage = 100 }));

@@ -153,9 +153,9 @@ namespace Services
             JArray table = operation["table"] == null ? null : (JArray)(tables[(string)operation["table"]] ?? (tables[(string)operation["table"]] = new JArray()));
             List<JObject> rows;
             JToken list;
-            if (action == "upsert" && fields.TryGetValue("value", out list) && list is JArray)
+            if (action == "upsert" && fields.TryGetValue((string)operation["records"] ?? "value", out list) && list is JArray)
             {
-                // a list of records: each is written, and the reply is built from all of them
+                // a list of records (the body, or the request field that "records" names): each is written, and the reply is built from all of them
                 rows = list.Children<JObject>().Select(item => Upsert(table, operation, item.Properties().ToDictionary(p => p.Name, p => p.Value, StringComparer.OrdinalIgnoreCase))).Where(r => r != null).ToList();
             }
             else if (action == "upsert")
@@ -203,7 +203,18 @@ namespace Services
                     {
                         string listColumn = condition.Substring(0, condition.IndexOf(" in ")), listField = condition.Substring(condition.IndexOf(" in ") + 4);
                         JToken list;
-                        if (fields.TryGetValue(listField, out list) && HasValue(list))
+                        if (listField.Contains("."))
+                        {
+                            // "Field in listField.Member": the members of the request's list of records
+                            JToken records;
+                            fields.TryGetValue(listField.Split('.')[0], out records);
+                            list = records is JArray ? string.Join(",", records.Select(item => Text(item[listField.Split('.')[1]]))) : null;
+                        }
+                        else
+                        {
+                            fields.TryGetValue(listField, out list);
+                        }
+                        if (HasValue(list))
                         {
                             conditions.Add(new KeyValuePair<string, string>(listColumn, "\u0001" + Text(list)));
                         }
@@ -314,6 +325,16 @@ namespace Services
             List<JObject> result = rows.Select(r =>
             {
                 JObject copy = (JObject)r.DeepClone();
+                if (operation["join"] != null)
+                {
+                    // the fields of the matching record of another table ("join": {"table", "on"}) are added
+                    string on = (string)operation["join"]["on"];
+                    JObject other = ((JArray)tables[(string)operation["join"]["table"]]).Children<JObject>().FirstOrDefault(o => Field(r, on) != null && Text(Field(o, on)) == Text(Field(r, on)));
+                    if (other != null)
+                    {
+                        copy.Merge(other, new JsonMergeSettings { MergeArrayHandling = MergeArrayHandling.Replace });
+                    }
+                }
                 if (operation["found"] != null)
                 {
                     copy.Merge(Fill(operation["found"], r, fields));
