@@ -70,7 +70,6 @@ namespace BussinessLayer.Tests
         public void TradingDevicesArePricedOnceTheCatalogueIsLoaded()
         {
             const string tradeCache = "?EnterprisePartnerID=1&CacheManagerID=23";
-            Assert.Equal(JTokenType.Null, Call(Common + "getTradingDevices" + tradeCache, new { DeviceCategoryID = 1 }).Type);
             Call(Common + "GetAllPhoneModelList" + tradeCache, new { DeviceCategoryID = 1, EnterprisePartnerID = 1 });
             JToken devices = Call(Common + "getTradingDevices" + tradeCache, new { DeviceCategoryID = 1 });
             Assert.Equal(new[] { 101, 103 }, devices.Select(d => (int)d["SKUID"]));

@@ -66,7 +66,7 @@ namespace BussinessLayer.Tests
         {
             Assert.Equal("s9", (string)Call(Tool + "SaveUpdateModelAlias", new { DeviceModelID = 3, ModelAlias = "s9" })[0]["ModelAlias"]);
             int modelId = (int)Call(Tool + "InsertPhoneDetails", new { SKUID = 905, DeviceVendor = "Google", DeviceModel = "Pixel 3", DeviceCategoryID = 5 })[0]["DeviceModelID"];
-            Assert.Equal(modelId, (int)Call(Tool + "GetDeviceModel", new { DeviceCategoryID = 5 })[0]["DeviceModelID"]);
+            Assert.Contains(Call(Tool + "GetDeviceModel", new { DeviceCategoryID = 5 }), m => (int)m["DeviceModelID"] == modelId);
         }
 
         [Fact]

@@ -60,9 +60,21 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void ARepeatedScanTakesTheFmipResultFromTheDueDiligenceCache()
+        {
+            int orderDetail = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = 1, CustomerID = 2, SKUID = 103, IMEI = "490154203237518", QuotedPrice = 250, OrderDate = "2026-12-08" })[0]["OrderDetailID"];
+            Assert.True((bool)Scan("SearchOrderDetailsMiddleCode", orderDetail)["IsLostStolen"]);
+            Assert.True((bool)Scan("SearchOrderDetailsMiddleCode", orderDetail)["IsLostStolen"]);
+            JToken[] checks = Records("DueDiligenceLog").Where(d => (int)d["OrderDetailID"] == orderDetail).ToArray();
+            Assert.Equal(2, checks.Length);
+            Assert.False((bool)checks[1]["IsReciperoAPICalled"]);
+            Assert.All(Records("DueDiligenceCache").Where(c => (string)c["IMEI"] == "490154203237518"), c => Assert.Equal(60, (int)c["ValidityMinute"]));
+        }
+
+        [Fact]
         public void LookupsForTheWarehouse()
         {
-            Assert.Equal("490154203237518", (string)Call(Warehouse + "SearchOrderDetails", new { IMEI = "490154203237518" }).Single()["IMEI"]);
+            Assert.Contains(Call(Warehouse + "SearchOrderDetails", new { IMEI = "490154203237518" }), o => (int)o["OrderDetailID"] == 6);
             Assert.Equal("352099001761481", (string)Call(Warehouse + "ReinspectionIMEIDetails", new { OrderDetailID = 2 }).Single()["IMEI"]);
             Assert.Equal(new[] { "Oslo warehouse", "Bergen warehouse" }, Call(Warehouse + "SearchOrderDetailsForWarehouse", new { }).Select(w => (string)w["WarehouseName"]));
             Assert.Equal(2, Call(Warehouse + "GetWarehouseData").Count());

@@ -57,6 +57,27 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void DiagnosticsAreMappedToTestsGradedAndLabelled()
+        {
+            int orderDetail = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = 1, CustomerID = 2, SKUID = 101, QuotedPrice = 320, OrderDate = "2026-12-08" })[0]["OrderDetailID"];
+            JToken result = Call(WarehouseX + "InsertDiagnosticsTests", new
+            {
+                OrderDetailID = orderDetail, OrderID = orderDetail, EnterprisePartnerID = 1, EnterpriseID = 1, CustomerID = 2, SKUID = 101, CatalogPartnerPricingID = 2, QuotedPrice = 320, LanguageID = 1, UserID = 21, StoreID = "1",
+                IMEI = "356938035643809", UDI = "UDI-W9", DeviceOS = "ios", Manufacturer = "Apple", DeviceModel = "iPhone X", StorageCapacity = "64", CosmeticGradeID = "2", CosmeticGradeName = "B", DiagnosticStatus = "Completed",
+                DeviceInformation = new[] { new { DiagnosticName = "IMEI1", DiagnosticValue = "356938035643809" }, new { DiagnosticName = "Capacity", DiagnosticValue = "63000000000" } },
+                DiagnosticInformation = new[] { new { DiagnosticID = 2, DeviceScanResult = 1 }, new { DiagnosticID = 3, DeviceScanResult = 0 }, new { DiagnosticID = 4, DeviceScanResult = 1 } },
+                diagnosticResultWithName = new[] { new { TestID = "3", Test = "Rear camera" } }
+            });
+            Assert.Equal("31,3", (string)result["FailTestId"]);
+            Assert.Equal("1,2,32", (string)result["PassTestId"]);
+            Assert.Equal("Shelf B", (string)result["DeviceLocation"]);
+            Assert.StartsWith("JVBER", (string)result["PDFImage"]);
+            JToken mcheck = Call("/api/blSelsaNor_Warehouse/MCheckDetails", ((int)result["McheckInformationID"]).ToString()).Single();
+            Assert.Equal("64", (string)mcheck["Capacity"]);
+            Assert.Equal("Completed", (string)Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == orderDetail)["DiagnosticStatus"]);
+        }
+
+        [Fact]
         public void StorageIsRoundedUpToTheNextSize()
         {
             Assert.Equal(128, (int)Call(WarehouseX + "returnStorage", new { storage = 100 }));

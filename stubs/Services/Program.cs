@@ -112,7 +112,9 @@ namespace Services
                 ReadBody(contentType, body, fields);
                 lock (storeLock)
                 {
-                    return Run((JObject)operation.Value, fields).ToString(Formatting.None);
+                    // an operation that callers use in two forms lists its variants: the first whose "when" field the request carries answers
+                    JObject chosen = operation.Value is JArray ? operation.Value.Children<JObject>().First(v => v["when"] == null || (fields.ContainsKey((string)v["when"]) && HasValue(fields[(string)v["when"]]))) : (JObject)operation.Value;
+                    return Run(chosen, fields).ToString(Formatting.None);
                 }
             }
             return null;
