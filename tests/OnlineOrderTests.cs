@@ -88,10 +88,11 @@ namespace BussinessLayer.Tests
             JToken accepted = Call(Online + "WarehouseQuoteAcceptReject", new { EnterPrisePartnerID = 1, obj = new { OrderDetailID = 2, CustomerID = 1, EnterprisePartnerID = 1, SKUID = 103, StatusType = true, QuotedPrice = "250", InspectedPrice = "175", CurrencySymbol = "EUR", DeviceCategoryID = 1 } });
             Assert.Equal("Camera", (string)accepted["FailedTestNames"]);
             Call(Online + "WarehouseQuoteAcceptReject", new { EnterPrisePartnerID = 1, obj = new { OrderDetailID = 2, CustomerID = 2, EnterprisePartnerID = 1, StatusType = false, DeviceQuoted = "Galaxy" } });
-            JToken[] mails = Records("MailQueue").Skip(before).ToArray();
-            Assert.Equal("eva.lind@example.com", (string)mails[0]["EmailTo"]);
-            Assert.Contains("Samsung Galaxy S9 64 GB", (string)mails[0]["EmailBodyContent"]);
-            Assert.Contains("rejected", (string)mails[1]["EmailSubject"]);
+            JToken[] mails = Records("MailQueue").Skip(before).Where(m => (int?)m["OrderDetailID"] == 2).ToArray();
+            JToken acceptedMail = mails.Single(m => ((string)m["EmailSubject"]).Contains("accepted"));
+            Assert.Equal("eva.lind@example.com", (string)acceptedMail["EmailTo"]);
+            Assert.Contains("Samsung Galaxy S9 64 GB", (string)acceptedMail["EmailBodyContent"]);
+            Assert.Equal("per.holm@example.com", (string)mails.Single(m => ((string)m["EmailSubject"]).Contains("rejected"))["EmailTo"]);
             Assert.Equal("160", (string)Call(Online + "WarehouseUnexpectedQuoteAcceptReject", new { EnterPrisePartnerID = 1, obj = new { OrderDetailID = 2, StatusType = false, InspectedPrice = "160" } })["InspectedPrice"]);
         }
     }

@@ -30,7 +30,7 @@ namespace BussinessLayer.Tests
             JToken saved = Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == orderDetail);
             Assert.Equal("Camera", (string)saved["FailedTestNames"]);
             Assert.Equal(15, (int)saved["PercentageDeduction"]);
-            Assert.Contains(Records("MailQueue"), m => (int)m["OrderDetailID"] == orderDetail && ((string)m["EmailSubject"]).Contains("revised"));
+            Assert.Contains(Records("MailQueue"), m => (int?)m["OrderDetailID"] == orderDetail && ((string)m["EmailSubject"]).Contains("revised"));
             JToken passed = Inspect("SaveInspection", orderDetail, "", "1,2,3");
             Assert.Equal(320, (int)passed["InspectedPrice"]);
             Assert.Equal("A", (string)passed["PhoneGrade"]);
@@ -76,7 +76,7 @@ namespace BussinessLayer.Tests
             Assert.Equal(275, (int)order["QuotedPrice"]);
             Assert.Equal(250, (int)order["ActualQuotedPrice"]);
             Assert.Equal(5, (int)order["ReplacesOrderDetailID"]);
-            Assert.Contains(Records("MailQueue"), m => (int)m["OrderDetailID"] == 5 && ((string)m["EmailSubject"]).Contains("different device"));
+            Assert.Contains(Records("MailQueue"), m => (int?)m["OrderDetailID"] == 5 && ((string)m["EmailSubject"]).Contains("different device"));
             JToken selsanor = Call(Warehouse + "AddUnexpectedDevice_Selsanor", new { EnterprisePartnerID = 1, CacheManagerID = 1, SKUID = 103, CustomerID = 2, OrderDetailID = 6 })[0];
             Assert.Equal(250, (int)Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == (int)selsanor["OrderDetailID"])["QuotedPrice"]);
         }
