@@ -62,7 +62,7 @@ namespace BussinessLayer.Channels
                 obj.WebsiteUrl = WebsiteCommon.WebsiteURL;
                 obj.warehouseWebsiteURL = WebsiteCommon.warehouseWebsiteURL;
                 obj.ContactEmail = WebsiteCommon.ContactEmail;
-                objEmail.EmailBodyContent = Common.ConvertHTML_LocationNotificationOnPayment(obj); 
+                objEmail.EmailBodyContent = Common.ConvertHTML_LocationNotificationOnPayment(Newtonsoft.Json.Linq.JObject.FromObject(obj).ToObject<WarehouseInspected>()); 
                 objEmail.OrderDetailID = obj.OrderDetailID;
                 
                 SendEmail sendEmail = new SendEmail();
