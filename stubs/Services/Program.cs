@@ -281,13 +281,13 @@ namespace Services
             if (row == null)
             {
                 row = new JObject();
-                if (operation["defaults"] != null)
-                {
-                    row.Merge(operation["defaults"].DeepClone());
-                }
                 if (key != null)
                 {
                     row[key] = table.Children<JObject>().Select(r => (long?)Field(r, key) ?? 0).DefaultIfEmpty(0).Max() + 1;
+                }
+                if (operation["defaults"] != null)
+                {
+                    row.Merge(Fill(operation["defaults"], row, fields));
                 }
                 table.Add(row);
             }
