@@ -16,7 +16,7 @@ namespace BussinessLayer.Tests
         /// <summary>
         /// the text of a PDF, read with Ghostscript
         /// </summary>
-        private static string PdfText(byte[] pdf)
+        internal static string PdfText(byte[] pdf)
         {
             string file = Path.GetTempFileName();
             File.WriteAllBytes(file, pdf);

@@ -34,5 +34,18 @@ namespace BussinessLayer.Tests
             Assert.Single(Call(Shipment + "GetTrackingDetails" + Partner, new { ShipmentID = shipment }));
             Assert.True((int)Call(Shipment + "UpdateShipmentLabelDetails" + Partner, new { wait_for_label_url = "true" }) > 0);
         }
+
+        [Fact]
+        public void CustomLabelsCarryTheOrderAndStoredDocumentsAreDownloaded()
+        {
+            var shipments = new { shipments = new[] { new { shipment_reference = "907", items = new[] { new { tracking_details = new { article_id = "ART907" } } } } } };
+            byte[] ausPost = System.Convert.FromBase64String((string)Call(Shipment + "CreateCustomLabelForAustralianPost" + Partner, new { obj = shipments, OrderDetailId = 907, DefaultPrefixString = "SN" }));
+            Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(ausPost, 0, 4));
+            Assert.Contains("ART907", DocumentTests.PdfText(ausPost));
+            Assert.Contains("Trade-in 906", DocumentTests.PdfText(System.Convert.FromBase64String((string)Call(Shipment + "CreateCustomLabelForDHLPost" + Partner, new { obj = new { fromName = "Ola Nord", EnterprisePartnerID = 1, LanguageID = 1 }, OrderDetailId = 906 }))));
+            string image = ((string)Call("/api/blCellDe_Common/UploadtoSftpIdentity", new { base64CustomerDocument = "", watermarkedImages = new[] { "data:image/png;base64,aWQ=#" }, watermarkedImagePDF = new string[0] })).TrimEnd('/');
+            Assert.Equal("aWQ=", (string)Call(Shipment + "GetIdentityTypeLabel" + Partner, new { imageName = image }));
+            Assert.Equal("", (string)Call(Shipment + "GetShipmentLabel" + Partner, new { OrderDetailId = 999999 }));
+        }
     }
 }
