@@ -155,15 +155,13 @@ namespace Services
             JArray table = operation["table"] == null ? null : (JArray)(tables[(string)operation["table"]] ?? (tables[(string)operation["table"]] = new JArray()));
             List<JObject> rows;
             JToken list;
-            if (action == "upsert" && fields.TryGetValue((string)operation["records"] ?? "value", out list) && list is JArray)
+            if (action == "upsert")
             {
-                // a list of records (the body, or the request field that "records" names): each is written, and the reply is built from all of them
-                rows = list.Children<JObject>().Select(item => Upsert(table, operation, item.Properties().ToDictionary(p => p.Name, p => p.Value, StringComparer.OrdinalIgnoreCase))).Where(r => r != null).ToList();
-            }
-            else if (action == "upsert")
-            {
-                JObject row = Upsert(table, operation, fields);
-                rows = row == null ? new List<JObject>() : new List<JObject> { row };
+                // the request is one record, or a list of them (the body, or the request field that "records" names); the reply is built from all written
+                IEnumerable<Dictionary<string, JToken>> records = fields.TryGetValue((string)operation["records"] ?? "value", out list) && list is JArray
+                    ? list.Children<JObject>().Select(item => item.Properties().ToDictionary(p => p.Name, p => p.Value, StringComparer.OrdinalIgnoreCase))
+                    : new[] { fields };
+                rows = records.Select(record => Upsert(table, operation, record)).Where(row => row != null).ToList();
             }
             else if (action == "delete")
             {
@@ -204,17 +202,13 @@ namespace Services
                     if (condition.Contains(" in "))
                     {
                         string listColumn = condition.Substring(0, condition.IndexOf(" in ")), listField = condition.Substring(condition.IndexOf(" in ") + 4);
+                        // "Field in listField", or "Field in listField.Member" for the members of the request's list of records
+                        string[] path = listField.Split('.');
                         JToken list;
-                        if (listField.Contains("."))
+                        fields.TryGetValue(path[0], out list);
+                        if (path.Length > 1)
                         {
-                            // "Field in listField.Member": the members of the request's list of records
-                            JToken records;
-                            fields.TryGetValue(listField.Split('.')[0], out records);
-                            list = records is JArray ? string.Join(",", records.Select(item => Text(item[listField.Split('.')[1]]))) : null;
-                        }
-                        else
-                        {
-                            fields.TryGetValue(listField, out list);
+                            list = list is JArray ? string.Join(",", list.Select(item => Text(item[path[1]]))) : null;
                         }
                         if (HasValue(list))
                         {
