@@ -74,6 +74,23 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void TheSaleContractShowsTheSellerDeviceAndPrice()
+        {
+            int order = new Random().Next(30000, 40000);
+            var seller = new { EnterprisePartnerID = 1, LanguageID = 1, FirstName = "Ola", LastName = "Nord", Capacity = "64 GB", IMEI = "356938035643809", Make = "Apple", Model = "iPhone X", CurrencySymbol = "EUR", QuotedPrice = "320", StoreID = 2, Store = "Oslo City" };
+            Assert.True((bool)Call("/api/blCellDe_Online/DeviceSaleContract", new { obj = seller, orderdetailsObj = new { OrderDetailID = order }, OrderDetailId = order.ToString() }));
+            string contract = PdfText(File.ReadAllBytes(SftpHome + "OrderLabels/SaleAgreement_" + order + ".pdf"));
+            Assert.Contains("Seller Ola Nord", contract);
+            Assert.Contains("Apple iPhone X 64 GB", contract);
+            Assert.Contains("EUR320", contract);
+            Assert.Contains("Oslo City (2)", contract);
+            var noCapacity = new { EnterprisePartnerID = 9, FirstName = "Eva", Capacity = "0 GB", Make = "Samsung", Model = "Galaxy S9", SerialNumber = "R58M" };
+            Assert.True((bool)Call("/api/blCellDe_Online/DeviceSaleContract", new { obj = noCapacity, orderdetailsObj = new { OrderDetailID = order + 1 }, OrderDetailId = (order + 1).ToString() }));
+            contract = PdfText(File.ReadAllBytes(SftpHome + "OrderLabels/SaleAgreement_" + (order + 1) + ".pdf"));
+            Assert.Contains("Samsung Galaxy S9 IMEI N/A Serial number R58M", contract);
+        }
+
+        [Fact]
         public void WarehouseLabelsAndBoxes()
         {
             JToken label = Call("/api/blSelsaNor_Warehouse/GetLabelInfo", "6");

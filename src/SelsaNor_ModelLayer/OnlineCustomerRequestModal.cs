@@ -32,7 +32,11 @@ namespace SelsaNor_ModelLayer
         public string Capacity { get; set; }
         public string Make { get; set; }
         public string Model { get; set; }
-        public decimal QuotedPrice { get; set; }
+        public string QuotedPrice { get; set; }
+        public string IdentityValue { get; set; }
+        public int StoreID { get; set; }
+        public string Store { get; set; }
+        public string EnterprisePartner { get; set; }
 
         [JsonExtensionData]
         public IDictionary<string, JToken> Fields { get; set; }

@@ -14,7 +14,7 @@ namespace BussinessLayer.Channels
     public partial class blCellDe_Online : IChannel.ICellDe_Online
     {
         #region Country specific temaplate
-        public bool DeviceSaleContract(dynamic obj, OrderSuccess orderdetailsObj, string OrderDetailId)
+        public bool DeviceSaleContract(OnlineCustomerRequestModal obj, OrderSuccess orderdetailsObj, string OrderDetailId)
         {
             try
             {
