@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using BussinessLayer.Channels;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SelsaNor_ModelLayer;
 using Xunit;
 using static BussinessLayer.Tests.Gateway;
 
@@ -46,6 +52,99 @@ namespace BussinessLayer.Tests
             string image = ((string)Call("/api/blCellDe_Common/UploadtoSftpIdentity", new { base64CustomerDocument = "", watermarkedImages = new[] { "data:image/png;base64,aWQ=#" }, watermarkedImagePDF = new string[0] })).TrimEnd('/');
             Assert.Equal("aWQ=", (string)Call(Shipment + "GetIdentityTypeLabel" + Partner, new { imageName = image }));
             Assert.Equal("", (string)Call(Shipment + "GetShipmentLabel" + Partner, new { OrderDetailId = 999999 }));
+        }
+    
+
+        private const string SftpHome = "/home/gatewaysftp/";
+
+        [Fact]
+        public void AnAustraliaPostReturnIsBookedWithAnArticleForEachItemAndLabelled()
+        {
+            // the web layer that runs this sequence on one instance is not in the first commit, so the test runs it
+            int order = new Random().Next(40000, 50000);
+            blSelsaNor_Shipment ausPost = new blSelsaNor_Shipment(1, order);
+            CreateShipmentOrder request = new CreateShipmentOrder { OrderDetailId = order, fromName = "Liam Smith", fromAddress1 = "10 Lygon St", fromSuburb = "Carlton", fromState = "vic", fromPostcode = "3053", fromEmail = "liam@example.com", fromPhone = "0390001111", items = new List<ItemResponseModel> { new ItemResponseModel { itemReference = "IMEI 356938035643809", itemDescription = "iPhone X" }, new ItemResponseModel { itemReference = "IMEI 352099001761481", itemDescription = "Galaxy S9" } } };
+            CreateShipmentsModel shipments = new CreateShipmentsModel();
+            ausPost.GetShipmentDetailsForApi(request, shipments, new CreateLabelModel());
+            CreateShipmentsModel created = JsonConvert.DeserializeObject<CreateShipmentsModel>(ausPost.PostShipment("shipments", shipments));
+            Assert.Equal(new[] { "IMEI 356938035643809", "IMEI 352099001761481" }, created.shipments[0].items.Select(i => i.item_reference));
+            Assert.Equal("CARLTON", created.shipments[0].from.suburb);
+            Assert.Equal("MELBOURNE", created.shipments[0].to.suburb);
+            Assert.Equal(2, created.shipments[0].items.Select(i => i.tracking_details.article_id).Distinct().Count());
+            Assert.True(ausPost.AddShipmentDetails(created) > 0);
+            Assert.Contains("NO_ITEMS", ausPost.PostShipment("shipments", new { shipments = new[] { new { shipment_reference = "empty", items = new object[0] } } }));
+            string label = (string)Call(Shipment + "CreateCustomLabelForAustralianPost" + Partner, new { obj = created, OrderDetailId = order, DefaultPrefixString = "" });
+            Assert.Equal("Label Generated", (string)Call(Shipment + "UploadtoSftp" + Partner, new { base64LogisticLabel = label + "#", OrderDetailId = order.ToString(), labelId = "L1" })["LabelStatus"]);
+            Assert.Contains(created.shipments[0].items[0].tracking_details.article_id, DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "GetShipmentLabel" + Partner, new { OrderDetailId = order }))));
+        }
+
+        [Fact]
+        public void AClosedBoxGetsABPostLabelAndShippingInstructionsArePdfs()
+        {
+            var box = new { IsShippingLabelGenerate = true, EnterprisePartnerID = 1, CacheManagerID = 41, Name = "SelsaNor Store Antwerpen", Address1 = "Meir", Address2 = "12", City = "Antwerpen", PostCode = "2000", CountryID = 2, LanguageID = 1 };
+            int closed = (int)Call("/api/blCellDe_Retail/getBoxClose", box)[0]["OrderID"];
+            string label = DocumentTests.PdfText(File.ReadAllBytes(SftpHome + "ShipmentLabels/" + closed + ".pdf"));
+            Assert.Contains("From: SelsaNor Store Antwerpen Meir 12", label);
+            Assert.Contains("Antwerpen BE To: SelsaNor Returns", label);
+            Assert.Contains("Box ID :" + closed, label);
+            JToken stored = Records("AusPostShipment").Last(s => (string)s["shipments"][0]["shipment_reference"] == closed.ToString())["shipments"][0];
+            Assert.Contains((string)stored["ItemRes"][0]["BarcodeId"], label);
+            int unlabelled = (int)Call("/api/blCellDe_Retail/getBoxClose", new { IsShippingLabelGenerate = false, EnterprisePartnerID = 1, Name = "Store B", CountryID = 2 })[0]["OrderID"];
+            Assert.False(File.Exists(SftpHome + "ShipmentLabels/" + unlabelled + ".pdf"));
+            const string BPost = "/api/blSelsaNor_BPostShipment/CreateShipMentInstructionPDF?EnterprisePartnerID=1&CacheManagerID=42";
+            Assert.True((bool)Call(BPost, new { EnterprisePartnerID = 1, LanguageID = 1 }));
+            Assert.Contains("How to send your device", DocumentTests.PdfText(File.ReadAllBytes(SftpHome + "ShipmentInstructions/1/ShipmentInstruction.pdf")));
+            Assert.False((bool)Call(BPost, new { EnterprisePartnerID = 1, LanguageID = 7 }));
+        }
+
+        [Fact]
+        public void ReturnKitsAreMergedWithTheirLabelListedAndPrinted()
+        {
+            int order = new Random().Next(50000, 60000);
+            foreach (var kit in new[] { new { Id = order, Name = "Jan", Vendor = "Apple" }, new { Id = order + 1, Name = "Eva", Vendor = "Samsung" } })
+            {
+                Call("/api/blSelsaNor_BPostShipment/CreateShipmentOrderBPost?EnterprisePartnerID=1&CacheManagerID=43", new { EnterprisePartnerID = 1, LanguageID = 1, OrderDetailId = kit.Id, LogisticChoiceKey = "ReturnShippingKit", FirstName = kit.Name, DeviceModelName = "Phone", DeviceVendor = kit.Vendor, fromName = kit.Name + " Peeters", fromAddress1 = "Kerkstraat", fromPostcode = "2000", fromCity = "Antwerpen", fromCountry = "BE", items = new[] { new { itemReference = "R" + kit.Id } } });
+            }
+            string kitText = DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "DownloadShipmentDocument" + Partner, new { OrderDetailID = order })));
+            Assert.Contains("Your return kit for trade-in " + order + " Dear Jan", kitText);
+            Assert.Contains("Switch off Find My iPhone", kitText);
+            Assert.Contains("From: Jan Peeters Kerkstraat", kitText);
+            string printed = DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "GetPrintingDocumentPDF" + Partner, new[] { new { OrderDetailID = order }, new { OrderDetailID = order + 1 } })));
+            Assert.Contains("Transaction ID : " + order, printed);
+            Assert.Contains("Dear Eva", printed);
+            Assert.Equal("", (string)Call(Shipment + "DownloadShipmentDocument" + Partner, new { OrderDetailID = 1 }));
+        }
+
+        [Fact]
+        public void DocumentsToPrintAreListedUntilMarkedDownloaded()
+        {
+            JToken waiting = Call(Shipment + "GetShipmentDocumentDetails" + Partner, new { EnterprisePartnerList = new[] { 1 } });
+            Assert.Equal(new[] { "Apple iPhone X 64 GB", "Samsung Galaxy S9 64 GB" }, waiting.Select(d => (string)d["DeviceModel"]));
+            Assert.Equal("R58M12345", (string)waiting[1]["IMEI"]);
+            Assert.Empty(Call(Shipment + "GetShipmentDocumentDetails" + Partner, new { EnterprisePartnerList = new[] { 9 } }));
+            Call(Shipment + "UpdateShipmentDocumentStatus" + Partner, new[] { new { OrderDetailID = 5201, IsDocumentGenerated = "true", IsUploaded = "true" } });
+            Assert.Equal(new[] { 5201 }, Call(Shipment + "GetShipmentDownloadedDocument" + Partner, new { EnterprisePartnerList = new[] { 1 } }).Select(d => (int)d["OrderDetailID"]));
+            Assert.Empty(Call(Shipment + "GetShipmentDocumentStatus" + Partner, new[] { new { OrderDetailID = 5202, IsDocumentGenerated = "true", EnterprisePartnerList = new[] { 1 } } }));
+            Assert.Equal("Kim", (string)Call(Shipment + "GetReturnShipmentBatchOrderDetail" + Partner, new { OrderDetailID = 5203 }).Single()["FirstName"]);
+        }
+
+        [Fact]
+        public void ACourierGuyCollectionIsQuotedBookedAndLabelled()
+        {
+            const string CourierGuy = "/api/blSelsaNor_CourierGuyParcelPost/";
+            int order = new Random().Next(60000, 70000);
+            JToken booked = Call(CourierGuy + "CreateCourierGuyParcelPost?EnterprisePartnerID=1&CacheManagerID=44", new { EnterprisePartnerID = 1, OrderDetailId = order, fromName = "Thabo Nkosi", fromAddress1 = "12 Long Street", fromPhone = "0211234567", fromPostcode = "8001", fromPlaceNumber = 4002, items = new[] { new { itemReference = "IMEI 356938035643809" } } });
+            Assert.Equal(0, (int)booked["errorcode"]);
+            string waybill = (string)booked["results"][0]["waybillno"];
+            string label = DocumentTests.PdfText(File.ReadAllBytes(SftpHome + "ShipmentLabels/" + order + ".pdf"));
+            Assert.Contains("Courier Guy waybill " + waybill, label);
+            Assert.Contains("From: Thabo Nkosi, 12 Long Street, 8001 To: SelsaNor Returns, 4 Depot Road, CAPE TOWN, 7441", label);
+            Assert.Contains("transaction " + order, label);
+            Assert.Equal(waybill, (string)Records("AusPostShipment").Last(s => (string)s["shipments"][0]["shipment_reference"] == order.ToString())["shipments"][0]["ItemRes"][0]["BarcodeId"]);
+            Assert.Equal(new[] { 4001 }, Call(CourierGuy + "getPlacesByPostcode?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { postcode = "7441" }, EnterprisePartnerID = 1 })["PlaceList"].Select(p => (int)p));
+            Assert.Equal(new[] { 4001, 4002 }, Call(CourierGuy + "getPlacesByName?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { name = "cape town" }, EnterprisePartnerID = 1 })["PlaceList"].Select(p => (int)p));
+            Assert.False((bool)Call(CourierGuy + "getPlacesByName?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { name = "Nowhere" }, EnterprisePartnerID = 1 })["found"]);
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", blSelsaNor_CourierGuyParcelPost.MD5Hash("abc"));
         }
     }
 }

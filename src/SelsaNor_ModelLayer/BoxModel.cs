@@ -14,6 +14,6 @@ namespace SelsaNor_ModelLayer
         public string PostCode { get; set; }
         public string ContactNumber { get; set; }
         public int LanguageID { get; set; }
-        public string CountryID { get; set; }
+        public int CountryID { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the company's data microservices (Transaction, EnterprisesConfiguration, DeviceMaster, PriceConfiguration,
 // SupportTool, Mcheck, PaymentGeneration, the mail queue) and the device services (mCheck 2.0/3.0, the FMIP and
-// lost-stolen wrapper API, fmipApi, Recipero): an HTTP record store on 127.0.0.1, seeded from data.json.
+// lost-stolen wrapper API, fmipApi, Recipero): an HTTP record store on 127.0.0.1, seeded from data.json. The carriers
+// (Carriers.cs) answer in the same program.
 // operations.json says, for each operation the clients call, which table it reads or writes and the shape of its reply.
 using System;
 using System.Collections.Generic;
@@ -16,7 +17,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Services
 {
-    public static class Program
+    public static partial class Program
     {
         private static readonly object storeLock = new object();
         private static JObject tables;
@@ -44,6 +45,7 @@ namespace Services
             string path = context.Request.Url.AbsolutePath.Trim('/');
             string reply;
             int status = 200;
+            string contentType = "application/json";
             try
             {
                 string body;
@@ -51,7 +53,7 @@ namespace Services
                 {
                     body = reader.ReadToEnd();
                 }
-                reply = Answer(context.Request.HttpMethod, path, context.Request.QueryString, context.Request.ContentType, body);
+                reply = Carrier(context.Request, path, body, ref status, ref contentType) ?? Answer(context.Request.HttpMethod, path, context.Request.QueryString, context.Request.ContentType, body);
                 if (reply == null)
                 {
                     status = 404;
@@ -68,7 +70,7 @@ namespace Services
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(reply);
                 context.Response.StatusCode = status;
-                context.Response.ContentType = "application/json";
+                context.Response.ContentType = contentType;
                 context.Response.ContentLength64 = bytes.Length;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
@@ -202,13 +204,13 @@ namespace Services
                     if (condition.Contains(" in "))
                     {
                         string listColumn = condition.Substring(0, condition.IndexOf(" in ")), listField = condition.Substring(condition.IndexOf(" in ") + 4);
-                        // "Field in listField", or "Field in listField.Member" for the members of the request's list of records
+                        // "Field in listField" (a list, or a comma-separated text), or "Field in listField.Member" for the members of the request's list of records
                         string[] path = listField.Split('.');
                         JToken list;
                         fields.TryGetValue(path[0], out list);
-                        if (path.Length > 1)
+                        if (list is JArray || path.Length > 1)
                         {
-                            list = list is JArray ? string.Join(",", list.Select(item => Text(item[path[1]]))) : null;
+                            list = list is JArray ? string.Join(",", list.Select(item => Text(path.Length > 1 ? item[path[1]] : item))) : null;
                         }
                         if (HasValue(list))
                         {

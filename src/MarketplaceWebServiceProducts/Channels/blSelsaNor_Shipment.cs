@@ -252,6 +252,7 @@ namespace BussinessLayer.Channels
 
                 foreach (var item in obj.items)
                 {
+                    itm = new Item();
                     shipment.movement_type = "RETURN";
                     itm.product_id = "PR";
                     itm.item_reference = item.itemReference;
