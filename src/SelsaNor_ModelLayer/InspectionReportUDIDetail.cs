@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
 namespace SelsaNor_ModelLayer
 {
     public class InspectionReportUDIDetail
@@ -6,5 +10,8 @@ namespace SelsaNor_ModelLayer
         public string EnterPriseClientBeforeInspectionTypeID { get; set; }
         public string UDIAfterInspection { get; set; }
         public string EnterPriseClientAfterInspectionTypeID { get; set; }
+
+        [JsonExtensionData]
+        public IDictionary<string, JToken> Fields { get; set; }
     }
 }
