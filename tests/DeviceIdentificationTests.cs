@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -95,11 +96,12 @@ namespace BussinessLayer.Tests
         [Fact]
         public void AnUnpricedDeviceIsNotTradableAndMailsSupport()
         {
-            int mails = Records("MailQueue").Count;
+            Func<int> mails = () => Records("MailQueue").Count(m => ((string)m["EmailSubject"]).StartsWith("Device not tradeable") && ((string)m["EmailBodyContent"]).Contains("490154203237518"));
+            int before = mails();
             JToken result = Call(Common + "GetReciperoModel", new { obj = new { IMEI = "490154203237518", Make = "Samsung", Model = "S9", Capacity = "64 GB", EnterprisePartnerID = 1 }, _listTradeInProPrice = Prices, _ChaneelDetails = new { EnterprisePartnerID = 1, IsRecipero = true } });
             Assert.False((bool)result["IsSuccess"]);
             Assert.Equal("Your device is not tradable in our system", (string)result["Message"]);
-            Assert.Equal(mails + 1, Records("MailQueue").Count);
+            Assert.Equal(before + 1, mails());
         }
 
         [Fact]
