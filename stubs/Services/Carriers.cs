@@ -139,7 +139,7 @@ namespace Services
                 string salt;
                 if (account == null || !salts.TryGetValue(get("email"), out salt) || Md5((string)account["Password"] + salt) != get("password"))
                 {
-                    return Soap(operation, 1, "Invalid email or password", null);
+                    return Soap(operation, 1, "Invalid email or password");
                 }
                 string token = Guid.NewGuid().ToString("N");
                 tokens.Add(token);
@@ -147,7 +147,7 @@ namespace Services
             }
             if (!tokens.Contains(get("token_id")))
             {
-                return Soap(operation, 3, "Invalid token", null);
+                return Soap(operation, 3, "Invalid token");
             }
             if (operation == "Quote_getPlacesByPostcode" || operation == "Quote_getPlacesByName")
             {
@@ -159,7 +159,7 @@ namespace Services
             {
                 if (new[] { "", "0" }.Contains(get("destplace")) || new[] { "", "0" }.Contains(get("origplace")))
                 {
-                    return Soap(operation, 2, "Origin and destination places are required", null);
+                    return Soap(operation, 2, "Origin and destination places are required");
                 }
                 string quote = "Q" + Next();
                 quotes[quote] = values;
@@ -168,7 +168,7 @@ namespace Services
             Dictionary<string, string> quoted;
             if (!quotes.TryGetValue(get("quoteno"), out quoted))
             {
-                return Soap(operation, 4, "No quote " + get("quoteno"), null);
+                return Soap(operation, 4, "No quote " + get("quoteno"));
             }
             if (operation == "Quote_updateService")
             {
@@ -190,8 +190,8 @@ namespace Services
             XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/", enc = "http://schemas.xmlsoap.org/soap/encoding/", xsi = "http://www.w3.org/2001/XMLSchema-instance",
                 types = "http://zenvobex.pperfect.com/soap/EcomSoapService", pps = "http://example.org/PPS";
             Func<JToken, XAttribute> type = v => new XAttribute(xsi + "type", v.Type == JTokenType.Integer ? "xsd:int" : "xsd:string");
-            XElement array = new XElement("results", new XAttribute(xsi + "type", "enc:Array"), new XAttribute(enc + "arrayType", "tns:" + operation + "_Results[" + (results ?? new JObject[0]).Length + "]"),
-                (results ?? new JObject[0]).Select(r => new XElement("item", new XAttribute(xsi + "type", "tns:" + operation + "_Results"), r.Properties().Select(p => new XElement(p.Name, type(p.Value), (string)p.Value)))));
+            XElement array = new XElement("results", new XAttribute(xsi + "type", "enc:Array"), new XAttribute(enc + "arrayType", "tns:" + operation + "_Results[" + results.Length + "]"),
+                results.Select(r => new XElement("item", new XAttribute(xsi + "type", "tns:" + operation + "_Results"), r.Properties().Select(p => new XElement(p.Name, type(p.Value), (string)p.Value)))));
             XElement response = new XElement("response", new XAttribute(xsi + "type", "tns:" + operation + "_Response"),
                 new XElement("errorcode", new XAttribute(xsi + "type", "xsd:int"), errorcode), new XElement("errormessage", new XAttribute(xsi + "type", "xsd:string"), errormessage), array);
             return new XDocument(new XElement(soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", soap), new XAttribute(XNamespace.Xmlns + "enc", enc), new XAttribute(XNamespace.Xmlns + "xsi", xsi),
