@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 namespace Api
 {
     /// <summary>
-    /// POST /api/{class}/{method}: creates the channel class of the business layer, binds the JSON body to the method's
+    /// POST /api/{class}/{method}: creates the channel class of the business layer (or of this web layer), binds the JSON body to the method's
     /// parameters, calls it and writes its result as JSON
     /// </summary>
     public class GatewayHandler : IHttpHandler
@@ -34,7 +34,7 @@ namespace Api
                 Write(context, 404, new { Message = "Use POST /api/{class}/{method}" });
                 return;
             }
-            Type channel = BusinessLayer.GetExportedTypes().FirstOrDefault(t => t.Name.Equals(parts[1], StringComparison.OrdinalIgnoreCase) && t.IsClass);
+            Type channel = BusinessLayer.GetExportedTypes().Concat(typeof(GatewayHandler).Assembly.GetExportedTypes()).FirstOrDefault(t => t.Name.Equals(parts[1], StringComparison.OrdinalIgnoreCase) && t.IsClass);
             if (channel == null)
             {
                 Write(context, 404, new { Message = "No class " + parts[1] });
@@ -70,7 +70,7 @@ namespace Api
                 }
                 Write(context, 200, result);
             }
-            catch (TargetInvocationException ex)
+            catch (Exception ex) when (ex is TargetInvocationException || ex is AggregateException)
             {
                 Write(context, 500, new { Message = ex.InnerException.Message, Type = ex.InnerException.GetType().FullName });
             }

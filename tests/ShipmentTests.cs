@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using BussinessLayer.Channels;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SelsaNor_ModelLayer;
 using Xunit;
 using static BussinessLayer.Tests.Gateway;
 
@@ -60,22 +58,20 @@ namespace BussinessLayer.Tests
         [Fact]
         public void AnAustraliaPostReturnIsBookedWithAnArticleForEachItemAndLabelled()
         {
-            // the web layer that runs this sequence on one instance is not in the first commit, so the test runs it
             int order = new Random().Next(40000, 50000);
-            blSelsaNor_Shipment ausPost = new blSelsaNor_Shipment(1, order);
-            CreateShipmentOrder request = new CreateShipmentOrder { OrderDetailId = order, fromName = "Liam Smith", fromAddress1 = "10 Lygon St", fromSuburb = "Carlton", fromState = "vic", fromPostcode = "3053", fromEmail = "liam@example.com", fromPhone = "0390001111", items = new List<ItemResponseModel> { new ItemResponseModel { itemReference = "IMEI 356938035643809", itemDescription = "iPhone X" }, new ItemResponseModel { itemReference = "IMEI 352099001761481", itemDescription = "Galaxy S9" } } };
-            CreateShipmentsModel shipments = new CreateShipmentsModel();
-            ausPost.GetShipmentDetailsForApi(request, shipments, new CreateLabelModel());
-            CreateShipmentsModel created = JsonConvert.DeserializeObject<CreateShipmentsModel>(ausPost.PostShipment("shipments", shipments));
-            Assert.Equal(new[] { "IMEI 356938035643809", "IMEI 352099001761481" }, created.shipments[0].items.Select(i => i.item_reference));
-            Assert.Equal("CARLTON", created.shipments[0].from.suburb);
-            Assert.Equal("MELBOURNE", created.shipments[0].to.suburb);
-            Assert.Equal(2, created.shipments[0].items.Select(i => i.tracking_details.article_id).Distinct().Count());
-            Assert.True(ausPost.AddShipmentDetails(created) > 0);
-            Assert.Contains("NO_ITEMS", ausPost.PostShipment("shipments", new { shipments = new[] { new { shipment_reference = "empty", items = new object[0] } } }));
+            const string BookReturn = "/api/AustraliaPost/BookReturn?EnterprisePartnerID=1&CacheManagerID=32";
+            JToken created = Call(BookReturn, new { OrderDetailId = order, fromName = "Liam Smith", fromAddress1 = "10 Lygon St", fromSuburb = "Carlton", fromState = "vic", fromPostcode = "3053", fromEmail = "liam@example.com", fromPhone = "0390001111", items = new[] { new { itemReference = "IMEI 356938035643809", itemDescription = "iPhone X" }, new { itemReference = "IMEI 352099001761481", itemDescription = "Galaxy S9" } } });
+            JToken shipment = created["shipments"][0];
+            Assert.Equal(new[] { "IMEI 356938035643809", "IMEI 352099001761481" }, shipment["items"].Select(i => (string)i["item_reference"]));
+            Assert.Equal("CARLTON", (string)shipment["from"]["suburb"]);
+            Assert.Equal("MELBOURNE", (string)shipment["to"]["suburb"]);
+            Assert.Equal(2, shipment["items"].Select(i => (string)i["tracking_details"]["article_id"]).Distinct().Count());
+            JToken stored = Call(Shipment + "GetShipmentDetails" + Partner, new { ShipmentID = (int)created["ShipmentID"] }).Single()["shipments"][0];
+            Assert.Equal(shipment["items"].Select(i => (string)i["tracking_details"]["article_id"]), stored["ItemRes"].Select(i => (string)i["ArticleId"]));
+            Assert.Equal("NO_ITEMS", (string)Call(BookReturn, new { OrderDetailId = order, fromName = "Liam Smith", fromSuburb = "Carlton", fromState = "vic", items = new object[0] })["errors"][0]["name"]);
             string label = (string)Call(Shipment + "CreateCustomLabelForAustralianPost" + Partner, new { obj = created, OrderDetailId = order, DefaultPrefixString = "" });
             Assert.Equal("Label Generated", (string)Call(Shipment + "UploadtoSftp" + Partner, new { base64LogisticLabel = label + "#", OrderDetailId = order.ToString(), labelId = "L1" })["LabelStatus"]);
-            Assert.Contains(created.shipments[0].items[0].tracking_details.article_id, DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "GetShipmentLabel" + Partner, new { OrderDetailId = order }))));
+            Assert.Contains((string)shipment["items"][0]["tracking_details"]["article_id"], DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "GetShipmentLabel" + Partner, new { OrderDetailId = order }))));
         }
 
         [Fact]
@@ -145,6 +141,9 @@ namespace BussinessLayer.Tests
             Assert.Equal(new[] { 4001, 4002 }, Call(CourierGuy + "getPlacesByName?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { name = "cape town" }, EnterprisePartnerID = 1 })["PlaceList"].Select(p => (int)p));
             Assert.False((bool)Call(CourierGuy + "getPlacesByName?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { name = "Nowhere" }, EnterprisePartnerID = 1 })["found"]);
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", blSelsaNor_CourierGuyParcelPost.MD5Hash("abc"));
+            // without a place the carrier quotes nothing and the async method throws: a 500, as a sync method's throw
+            WebException unquoted = Assert.Throws<WebException>(() => Call(CourierGuy + "CreateCourierGuyParcelPost?EnterprisePartnerID=1&CacheManagerID=44", new { EnterprisePartnerID = 1, OrderDetailId = order + 1, fromName = "X", fromPlaceNumber = 0, items = new[] { new { itemReference = "X" } } }));
+            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)unquoted.Response).StatusCode);
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Brother b-PAC COM interop (bpac), a printer SDK: the interop types that CreateBPACLabel uses, so the code compiles.
-// COM cannot start under Mono, so Type.GetTypeFromCLSID finds no b-PAC class here and the label job stops before it reaches these types.
+// COM cannot start under Mono: Activator.CreateInstance of the b-PAC class fails (ole32.dll not found), so the label job stops before it reaches these types.
 namespace bpac
 {
     public enum ExportType
