@@ -12,11 +12,14 @@ namespace BussinessLayer.Tests
         [Fact]
         public void AQuoteOrderIsPlacedConfirmedAndTransacted()
         {
-            int order = (int)Call(Corporate + "QuoteOrderCompleteTransaction", new { EnterprisePartnerID = 1, EnterpriseID = 1, CustomerID = 1, QuotedValue = "410" })[0]["OrderID"];
+            string name = Unique("Quoter");
+            int customer = (int)Call(Corporate + "AddCustomer", new { FirstName = name, EmailAddress = name + "@example.com", EnterprisePartnerID = 1, UserName = name })[0]["CustomerID"];
+            int order = (int)Call(Corporate + "QuoteOrderCompleteTransaction", new { EnterprisePartnerID = 1, EnterpriseID = 1, CustomerID = customer, SKUID = 103, DeviceQuantity = "2", QuotedValue = "500" })[0]["OrderID"];
+            Assert.Equal("Samsung Galaxy S9 64 GB", (string)Call(Corporate + "GetQuoteHistory", new { OrderID = order }).Single()["DeviceName"]);
             Assert.Equal("Confirmed", (string)Call(Corporate + "QuoteOrderConfirmComplete", new { OrderID = order })[0]["Orderstatus"]);
             Assert.Equal("Closed", (string)Call(Corporate + "QuoteOrderTransact", new { OrderID = order })[0]["BasketOrderStatus"]);
             Assert.Equal(0, (int)Call(Corporate + "QuoteOrderConfirmComplete", new { OrderID = 999 })[0]["OrderID"]);
-            JToken quote = Call(Corporate + "GetQuoteValue", new { EnterprisePartnerID = 1, FirstName = "Eva" }).Single(q => (int)q["OrderID"] == order);
+            JToken quote = Call(Corporate + "GetQuoteValue", new { EnterprisePartnerID = 1, FirstName = name }).Single();
             Assert.Equal("EUR", (string)quote["CurrencySymbol"]);
             Assert.Equal("Confirmed", (string)quote["Orderstatus"]);
         }

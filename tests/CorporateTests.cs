@@ -82,8 +82,18 @@ namespace BussinessLayer.Tests
         [Fact]
         public void DashboardsOfThePartner()
         {
-            Assert.Equal(2, (int)Call(Corporate + "GetPartnerDashboardData", new { EnterprisePartnerID = 1 })[0]["Stores"]);
-            Assert.Equal(4, (int)Call(Corporate + "GetTransactionDashboardData", new { EnterprisePartnerID = 1 })[0]["Orders"]);
+            // a partner of this test alone: its figures count what the test adds
+            int partner = new System.Random().Next(1000, 100000);
+            Call("/api/blEnterPrise/CreateStore", new { StoreName = "Dashboard store", StoreType = "Retail", EnterprisePartnerID = partner });
+            Call(Corporate + "QuoteOrderCompleteTransaction", new { EnterprisePartnerID = partner, CustomerID = 1, QuotedValue = "100" });
+            int order = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = partner, CustomerID = 1, QuotedPrice = 150 })[0]["OrderDetailID"];
+            Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = partner, CustomerID = 1, QuotedPrice = 90 });
+            Call("/api/blCellDe_Online/AddCustomerPaymentInformation", new { OrderDetailID = order, EnterprisePartnerID = partner, Amount = 150 });
+            JToken partnerFigures = Call(Corporate + "GetPartnerDashboardData", new { EnterprisePartnerID = partner })[0];
+            Assert.Equal(new[] { 1, 0, 1 }, new[] { (int)partnerFigures["Stores"], (int)partnerFigures["Customers"], (int)partnerFigures["OpenQuotes"] });
+            JToken transactions = Call(Corporate + "GetTransactionDashboardData", new { EnterprisePartnerID = partner })[0];
+            Assert.Equal(2, (int)transactions["Orders"]);
+            Assert.Equal(150, (double)transactions["TotalPaid"]);
         }
     }
 }

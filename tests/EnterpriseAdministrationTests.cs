@@ -21,6 +21,7 @@ namespace BussinessLayer.Tests
             string name = Unique("Store");
             int storeId = (int)Call("/api/blEnterPrise/CreateStore", new { StoreName = name, StoreType = "Retail", EnterprisePartnerID = 1 })[0]["StoreID"];
             Assert.False((bool)Call("/api/blEnterPrise/IsActiveUpdate", new { StoreID = storeId, IsActive = false })[0]["IsActive"]);
+            Assert.Empty(Call("/api/blEnterPrise/IsActiveUpdate", new { StoreID = 98765, IsActive = false }));
             JToken store = Call("/api/blEnterPrise/GetStores", new { EnterprisePartnerID = 1 }).Single(s => (int)s["StoreID"] == storeId);
             Assert.Equal(name, (string)store["StoreName"]);
             Assert.False((bool)store["IsActive"]);

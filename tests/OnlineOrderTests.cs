@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -20,6 +21,10 @@ namespace BussinessLayer.Tests
             JToken saved = orders.Single(o => (int)o["OrderDetailID"] == (int)first["OrderDetailID"]);
             Assert.Equal((int)saved["CustomerID"], (int)orders.Single(o => (int)o["OrderDetailID"] == (int)second["OrderDetailID"])["CustomerID"]);
             Assert.Equal(email, (string)Records("Customer").Single(c => (int)c["CustomerID"] == (int)saved["CustomerID"])["EmailAddress"]);
+            string typed = "35" + DateTime.UtcNow.Ticks.ToString().Substring(5);
+            Assert.True((bool)Call(Online + "SaveImeiManually", new { OrderDetailID = (int)second["OrderDetailID"], IMEI = typed }));
+            Assert.Equal((int)second["OrderDetailID"], (int)Call("/api/blCellDe_Warehouse_x/getOrderDetailFromIMEI", new { IMEI1 = typed })["OrderDetailID"]);
+            Assert.False((bool)Call(Online + "SaveImeiManually", new { }));
             JToken failed = Call(Online + "OnlineOrderCompleteTransaction", new { EnterprisePartnerID = 1, EmailAddress = email })[0];
             Assert.Equal("Failed", (string)failed["OrderStatus"]);
         }
@@ -55,7 +60,6 @@ namespace BussinessLayer.Tests
             Call(Online + "CapturingConditionImages", new { OrderDetailID = orderDetail, Condition = "Scratch" });
             Call(Online + "CapturingConditionImages", new { OrderDetailID = orderDetail, Condition = "Dent" });
             Assert.Equal(new[] { "Scratch", "Dent" }, Call(Online + "GetImageCapturedReportByID", new { OrderDetailID = orderDetail }).Select(i => (string)i["Condition"]));
-            Assert.True((bool)Call(Online + "SaveImeiManually", new { OrderDetailID = orderDetail, IMEI = "356938035643809" }));
         }
 
         [Fact]

@@ -24,7 +24,12 @@ namespace BussinessLayer.Tests
             Assert.Equal("Holm", (string)Call(Warehouse + "GetQuotedHistoryReportCustomerData", new { OrderID = 32 }).Single()["LastName"]);
             Assert.Equal(new[] { "Shelf A", "Shelf B" }, Call(Warehouse + "GetLocationHistoryReport", new { OrderDetailID = 1 }).Select(l => (string)l["ToLocation"]));
             Assert.Equal("175", (string)Call(Warehouse + "GetVarianceReport", new { OrderDetailID = 2 }).Single()["InspectedValue"]);
-            Assert.Equal(8, (int)Call(Warehouse + "GetReInspectionReport", new { }).Single()["OrderDetailID"]);
+            int reInspected = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = 1, CustomerID = 2, SKUID = 101, QuotedPrice = 410, CatalogPartnerPricingID = 3, OrderDate = "2026-12-07" })[0]["OrderDetailID"];
+            Call(Warehouse + "SaveInspection", new { OrderDetailID = reInspected, EnterpriseID = 1, EnterprisePartnerID = 1, CustomerID = 2, DeviceCategoryID = 1, LanguageID = 1, SKUID = 101, CatalogPartnerPricingID = 3, QuotedPrice = 410, FailedTest = "3", PassedTest = "1,2", OrderDetailStatus = "ReInspection" });
+            Assert.Equal(348, (int)Call(Warehouse + "GetReInspectionReport", new { SearchText = reInspected.ToString() }).Single()["InspectedValue"]);
+            string mail = (string)Records("MailQueue").Single(m => (int?)m["OrderDetailID"] == reInspected && ((string)m["EmailSubject"]).Contains("re-inspected"))["EmailBodyContent"];
+            Assert.Contains("410", mail);
+            Assert.DoesNotContain("272", mail);
             Assert.Equal(new[] { "Nordic Refurb AS", "Baltic Phones OU" }, Call(Warehouse + "GetDeviceSalesReport", new { EnterprisePartnerID = 1 }).Select(s => (string)s["Buyer"]));
             int order = new Random().Next(70000, 80000);
             Call("/api/blCellDe_Online/CapturingConditionImages", new { OrderDetailID = order, Condition = "Cracked back" });
@@ -46,11 +51,18 @@ namespace BussinessLayer.Tests
         public void WarehouseXReportsShowTheScannedDevicesAndTheLiteInspections()
         {
             string imei = "35" + DateTime.UtcNow.Ticks.ToString().Substring(5);
-            Call(WarehouseX + "SaveDeviceInformation_Warehouse_X_Lite", new { IMEI1 = imei, Manufacturer = "Apple", modelnumber = "iPhone X", storagePercent = "64 GB", IsOrderDetailCheck = false, EnterprisePartnerList = new[] { 1 }, EnterpriseID = 1 });
-            Assert.Equal("iPhone X", (string)Call(WarehouseX + "GetWarehouse_xReport", new { EnterpriseID = 1, IMEI1 = imei }).Single()["modelnumber"]);
-            Assert.Single(Call(WarehouseX + "GetWarehouse_x_Lite_Full_Report", new { EnterpriseID = 1, IMEI1 = imei }));
-            Assert.Equal(new[] { "Apple", "Samsung" }, Call(WarehouseX + "GetAverageReport", new { EnterpriseID = 1 }).Select(a => (string)a["Make"]));
-            Assert.Equal(new[] { 9, 10, 11 }, Call(WarehouseX + "GetHourlyReport", new { EnterpriseID = 1, Day = "2026-12-08" }).Select(h => (int)h["Hour"]));
+            // an enterprise of this test alone: the figures are those of its devices
+            int enterprise = new Random().Next(1000, 100000);
+            string day = DateTime.UtcNow.ToString("yyyy-MM-dd");
+            Call(WarehouseX + "SaveDeviceInformation_Warehouse_X_Lite", new { IMEI1 = imei, Manufacturer = "Apple", modelnumber = "iPhone X", storagePercent = "64 GB", IsOrderDetailCheck = false, EnterprisePartnerList = new[] { 1 }, EnterpriseID = enterprise, InspectionStartTime = "10:00:00", InspectionEndTime = "10:05:00" });
+            Call(WarehouseX + "SaveDeviceInformation_Warehouse_X_Lite", new { IMEI1 = imei + "1", Manufacturer = "Apple", modelnumber = "iPhone X", storagePercent = "64 GB", IsOrderDetailCheck = false, EnterprisePartnerList = new[] { 1 }, EnterpriseID = enterprise, InspectionStartTime = "11:00:00", InspectionEndTime = "11:03:00" });
+            Call(WarehouseX + "SaveDeviceInformation_Warehouse_X_Lite", new { IMEI1 = imei + "2", Manufacturer = "Samsung", modelnumber = "Galaxy S9", storagePercent = "64 GB", IsOrderDetailCheck = false, EnterprisePartnerList = new[] { 1 }, EnterpriseID = enterprise });
+            Assert.Equal("iPhone X", (string)Call(WarehouseX + "GetWarehouse_xReport", new { EnterpriseID = enterprise, IMEI1 = imei }).Single()["modelnumber"]);
+            Assert.Single(Call(WarehouseX + "GetWarehouse_x_Lite_Full_Report", new { EnterpriseID = enterprise, IMEI1 = imei }));
+            JToken average = Call(WarehouseX + "GetAverageReport", new { EnterpriseID = enterprise });
+            Assert.Equal(new[] { "Apple:2:240", "Samsung:1:" }, average.Select(a => a["Manufacturer"] + ":" + a["Devices"] + ":" + a["AverageInspectionSeconds"]));
+            Assert.Equal(3, Call(WarehouseX + "GetHourlyReport", new { EnterpriseID = enterprise, Day = day }).Sum(h => (int)h["Devices"]));
+            Assert.Empty(Call(WarehouseX + "GetHourlyReport", new { EnterpriseID = enterprise, Day = "2026-12-08" }));
             JToken inspections = Call(WarehouseX + "GetWarehouse_xliteReport", new { DeviceID = "L-1" });
             Assert.True((bool)inspections[0]["IsSuccess"]);
             Assert.Equal("1", (string)inspections[0]["EnterPriseClientInspectionTypeID"]);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -12,9 +13,11 @@ namespace BussinessLayer.Tests
         [Fact]
         public void AStoreOrderIsSavedAndLostOrAssetDevicesAreRecorded()
         {
-            int orderDetail = (int)Call(Retail + "OrderCompleteTransaction", new { EnterprisePartnerID = 2, CustomerID = 1, IMEI = "356938035643809", QuotedPrice = 320 })[0]["OrderDetailID"];
-            Assert.Equal("356938035643809", (string)Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == orderDetail)["IMEI"]);
-            Assert.Equal("Success", (string)Call(Retail + "SaveLostDevice", new { OrderDetailID = orderDetail, Reason = "Missing at box close" })[0]["OrderStatus"]);
+            int orderDetail = (int)Call(Retail + "OrderCompleteTransaction", new { EnterprisePartnerID = 2, CustomerID = 1, SKUID = 101, IMEI = "356938035643809", QuotedPrice = 320 })[0]["OrderDetailID"];
+            Assert.Equal("Apple iPhone X 64 GB", (string)Call(Retail + "GetEnterpriseStoreOrderDetails", new { EnterprisePartnerID = 2, SearchBy = "OrderID", SearchText = orderDetail.ToString() }).Single()["DeviceModel"]);
+            int store = new Random().Next(100, 1000);
+            Assert.Equal("Success", (string)Call(Retail + "SaveLostDevice", new { OrderDetailID = orderDetail, StoreID = store, IMEI = "356938035643809", Reason = "Missing at box close" })[0]["OrderStatus"]);
+            Assert.Equal(orderDetail, (int)Call(Retail + "GetLostDevices", new { StoreID = store }).Single()["OrderDetailID"]);
             Assert.Equal(orderDetail, (int)Call(Retail + "SaveAssetsDetails", new { OrderDetailID = orderDetail, AssetTag = "AS-1001" })[0]["OrderDetailID"]);
         }
 

@@ -45,6 +45,7 @@ namespace BussinessLayer.Tests
         public void ATestGroupDeductionIsUpdated()
         {
             Assert.Equal("25", (string)Call(Tool + "updateSelsaNorGroups", new { TestGroupID = 2, Deduction = "25" })[0]["Deduction"]);
+            Assert.Empty(Call(Tool + "updateSelsaNorGroups", new { TestGroupID = 98765, Deduction = "25" }));
             Assert.Equal("25", (string)Call(Tool + "SelsaNorTestGroups", new { EnterprisePartnerID = 1 })["Data"]["CelldeTestGroup"]["Table"][1]["Deduction"]);
         }
 
@@ -80,6 +81,7 @@ namespace BussinessLayer.Tests
         public void WarehouseTestGroupsAreListedAndUpdated()
         {
             Assert.Equal("Cosmetic check", (string)Call(Tool + "updateWarehouseGroups", new { WarehouseTestGroupID = 2, TestGroup = "Cosmetic check" })[0]["TestGroup"]);
+            Assert.Empty(Call(Tool + "updateWarehouseGroups", new { WarehouseTestGroupID = 98765, TestGroup = "Cosmetic check" }));
             Assert.Equal(new[] { "Functional", "Cosmetic check" }, Call(Tool + "WarehouseTestGroups", new { EnterprisePartnerID = 1 }).Select(g => (string)g["TestGroup"]));
         }
     }

@@ -90,11 +90,13 @@ namespace BussinessLayer.Tests
             Assert.True((bool)Call(Warehouse + "UpdateEraserStartDate", new { OrderDetailID = 8 })[0]["Status"]);
             Call(Warehouse + "UpdateInspectStartDate", new { OrderDetailID = 8 });
             Call(Warehouse + "UpdateErasedStatus", new { OrderDetailID = 8, IsErased = true });
+            Call(Warehouse + "UpdateContentAfterErase", new { OrderDetailID = 8, EraseStatus = "Photos found after erase" });
             Call(Warehouse + "UpdateDevicesColor", new { OrderDetailID = 8, DeviceColor = "Silver" });
             Call(Warehouse + "UpdateCustomIMEI", new { OrderDetailID = 8, IMEI = "356938035643809" });
             JToken order = Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == 8);
             Assert.NotNull((string)order["EraseStartDate"]);
             Assert.True((bool)order["IsErased"]);
+            Assert.Equal("Photos found after erase", (string)order["EraseStatus"]);
             Assert.Equal("Silver", (string)order["DeviceColor"]);
             Assert.Equal("Received", (string)Call(Warehouse + "WarehouseResetDevice", new { OrderDetailID = 8 })[0]["OrderDetailStatus"]);
             Assert.Equal(JTokenType.Null, Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == 8)["EraseStartDate"].Type);

@@ -31,6 +31,7 @@ namespace BussinessLayer.Tests
             int teamId = (int)Call("/api/blSelsaNor_Warehouse/AddUpdateTeams", new { TeamName = name, WarehouseID = "2" })[0]["TeamID"];
             Assert.True((bool)Call("/api/blSelsaNor_Warehouse/GetAllTeams", new { WarehouseID = "2" }).Single(t => (int)t["TeamID"] == teamId)["IsActive"]);
             Assert.False((bool)Call("/api/blSelsaNor_Warehouse/ResetTeam", new { TeamID = teamId })[0]["IsActive"]);
+            Assert.Empty(Call("/api/blSelsaNor_Warehouse/ResetTeam", new { TeamID = 98765 }));
             Assert.DoesNotContain(Call("/api/blSelsaNor_Warehouse/GetAllTeams", new { WarehouseID = "1" }), t => (int)t["TeamID"] == teamId);
         }
 

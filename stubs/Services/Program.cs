@@ -181,6 +181,14 @@ namespace Services
             {
                 rows = Select(table, operation, fields);
             }
+            if (operation["then"] != null)
+            {
+                // a write that is also recorded in another table: "then" runs on each written record
+                foreach (JObject row in rows)
+                {
+                    Run((JObject)operation["then"], row.Properties().ToDictionary(p => p.Name, p => p.Value, StringComparer.OrdinalIgnoreCase));
+                }
+            }
             if (operation["thenSelect"] != null)
             {
                 JObject then = (JObject)operation["thenSelect"];
@@ -346,6 +354,23 @@ namespace Services
                 }
                 return copy;
             }).ToList();
+            if (operation["group"] != null)
+            {
+                // the rows summed up per value of a field: "by" names it, "count" the number of rows, "average" {name: [start, end]} the mean seconds between two times
+                JObject group = (JObject)operation["group"];
+                string by = (string)group["by"];
+                result = result.GroupBy(r => Text(Field(r, by))).Select(g =>
+                {
+                    JObject sum = new JObject { [by] = g.Key, [(string)group["count"]] = g.Count() };
+                    foreach (JProperty average in ((JObject)group["average"] ?? new JObject()).Properties())
+                    {
+                        List<double> seconds = g.Where(r => HasValue(Field(r, (string)average.Value[0])) && HasValue(Field(r, (string)average.Value[1])))
+                            .Select(r => (DateTime.Parse(Text(Field(r, (string)average.Value[1])), CultureInfo.InvariantCulture) - DateTime.Parse(Text(Field(r, (string)average.Value[0])), CultureInfo.InvariantCulture)).TotalSeconds).ToList();
+                        sum[average.Name] = seconds.Count == 0 ? JValue.CreateNull() : new JValue(Math.Round(seconds.Average()));
+                    }
+                    return sum;
+                }).ToList();
+            }
             if (result.Count == 0 && operation["empty"] != null)
             {
                 return Fill(operation["empty"], new JObject(), fields);
@@ -369,7 +394,7 @@ namespace Services
 
         /// <summary>
         /// fills a template: a string "{{Name}}" takes the row's field (or the request's, as {{request.Name}}; {{row}} and
-        /// {{rows}} are the first row and all rows, {{rows:Field}} the field of all rows joined by commas) with its type;
+        /// {{rows}} are the first row and all rows, {{rows:Field}} the field of all rows joined by commas, {{now:format}} the time, {{count:...}} and {{sum:...}} figures of a table) with its type;
         /// other strings have their {{...}} replaced by text; "thenSelect" answers a write with a read of another table
         /// </summary>
         private static JToken Fill(JToken template, JObject row, Dictionary<string, JToken> fields)
@@ -387,12 +412,12 @@ namespace Services
                 return template.DeepClone();
             }
             string text = (string)template;
-            Match whole = Regex.Match(text, @"^\{\{([\w.:]+)}}$");
+            Match whole = Regex.Match(text, @"^\{\{([^{}]+)}}$");
             if (whole.Success)
             {
                 return Lookup(whole.Groups[1].Value, row, fields) ?? JValue.CreateNull();
             }
-            return Regex.Replace(text, @"\{\{([\w.:]+)}}", m => Text(Lookup(m.Groups[1].Value, row, fields)));
+            return Regex.Replace(text, @"\{\{([^{}]+)}}", m => Text(Lookup(m.Groups[1].Value, row, fields)));
         }
 
         private static JToken Lookup(string name, JObject row, Dictionary<string, JToken> fields)
@@ -414,9 +439,20 @@ namespace Services
             {
                 return row;
             }
-            if (name == "now")
+            if (name == "now" || name.StartsWith("now:"))
             {
-                return DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+                return DateTime.UtcNow.ToString(name == "now" ? "yyyy-MM-ddTHH:mm:ss" : name.Substring(4), CultureInfo.InvariantCulture);
+            }
+            if (name.StartsWith("count:") || name.StartsWith("sum:"))
+            {
+                // the rows of a table that share the request's fields: {{count:Table:Field=value:Field}} counts those with the values (or any value) named, {{sum:Table:Field}} adds up a field of them
+                string[] parts = name.Split(':');
+                List<JObject> rows = Select((JArray)tables[parts[1]] ?? new JArray(), new JObject(), fields);
+                if (parts[0] == "sum")
+                {
+                    return rows.Sum(r => (double?)Field(r, parts[2]) ?? 0);
+                }
+                return rows.Count(r => parts.Skip(2).All(c => c.Contains("=") ? Text(Field(r, c.Split('=')[0])) == c.Split('=')[1] : HasValue(Field(r, c))));
             }
             return Field(row, name);
         }
