@@ -364,8 +364,9 @@ namespace Services
                     JObject sum = new JObject { [by] = g.Key, [(string)group["count"]] = g.Count() };
                     foreach (JProperty average in ((JObject)group["average"] ?? new JObject()).Properties())
                     {
-                        List<double> seconds = g.Where(r => HasValue(Field(r, (string)average.Value[0])) && HasValue(Field(r, (string)average.Value[1])))
-                            .Select(r => (DateTime.Parse(Text(Field(r, (string)average.Value[1])), CultureInfo.InvariantCulture) - DateTime.Parse(Text(Field(r, (string)average.Value[0])), CultureInfo.InvariantCulture)).TotalSeconds).ToList();
+                        string start = (string)average.Value[0], end = (string)average.Value[1];
+                        List<double> seconds = g.Where(r => HasValue(Field(r, start)) && HasValue(Field(r, end)))
+                            .Select(r => (DateTime.Parse(Text(Field(r, end)), CultureInfo.InvariantCulture) - DateTime.Parse(Text(Field(r, start)), CultureInfo.InvariantCulture)).TotalSeconds).ToList();
                         sum[average.Name] = seconds.Count == 0 ? JValue.CreateNull() : new JValue(Math.Round(seconds.Average()));
                     }
                     return sum;
@@ -445,14 +446,14 @@ namespace Services
             }
             if (name.StartsWith("count:") || name.StartsWith("sum:"))
             {
-                // the rows of a table that share the request's fields: {{count:Table:Field=value:Field}} counts those with the values (or any value) named, {{sum:Table:Field}} adds up a field of them
+                // the rows of a table that share the request's fields: {{count:Table:Field==value:Field}} counts those with the values (or any value) named, as "match" writes a fixed value, {{sum:Table:Field}} adds up a field of them
                 string[] parts = name.Split(':');
                 List<JObject> rows = Select((JArray)tables[parts[1]] ?? new JArray(), new JObject(), fields);
                 if (parts[0] == "sum")
                 {
                     return rows.Sum(r => (double?)Field(r, parts[2]) ?? 0);
                 }
-                return rows.Count(r => parts.Skip(2).All(c => c.Contains("=") ? Text(Field(r, c.Split('=')[0])) == c.Split('=')[1] : HasValue(Field(r, c))));
+                return rows.Count(r => parts.Skip(2).All(c => c.Contains("==") ? Text(Field(r, c.Substring(0, c.IndexOf("==")))) == c.Substring(c.IndexOf("==") + 2) : HasValue(Field(r, c))));
             }
             return Field(row, name);
         }
