@@ -22,6 +22,8 @@ namespace Services
         private static readonly object storeLock = new object();
         private static JObject tables;
         private static JObject operations;
+        // the last key given in each table: as a database's identity, a key is not given again after its record is deleted
+        private static readonly Dictionary<JArray, long> lastKeys = new Dictionary<JArray, long>();
 
         public static void Main(string[] args)
         {
@@ -261,7 +263,7 @@ namespace Services
 
         /// <summary>
         /// inserts the request as a record, or updates the record that "match" finds (else the one with the same key);
-        /// a new record gets the next key; with "updateOnly" nothing is inserted; fields sent as null are left as they are,
+        /// a new record gets the next key, never one given before; with "updateOnly" nothing is inserted; fields sent as null are left as they are,
         /// and with "only" just the fields it names are written
         /// </summary>
         private static JObject Upsert(JArray table, JObject operation, Dictionary<string, JToken> fields)
@@ -287,7 +289,10 @@ namespace Services
                 row = new JObject();
                 if (key != null)
                 {
-                    row[key] = table.Children<JObject>().Select(r => (long?)Field(r, key) ?? 0).DefaultIfEmpty(0).Max() + 1;
+                    long lastKey;
+                    lastKeys.TryGetValue(table, out lastKey);
+                    lastKeys[table] = Math.Max(lastKey, table.Children<JObject>().Select(r => (long?)Field(r, key) ?? 0).DefaultIfEmpty(0).Max()) + 1;
+                    row[key] = lastKeys[table];
                 }
                 if (operation["defaults"] != null)
                 {
