@@ -65,9 +65,10 @@ namespace BussinessLayer.Tests
             Assert.True((bool)Call("/api/blCellDe_Online/UploadWarehouiseLabeltoSftp", new { base64LogisticLabel = "JVBERi0xLjQK", OrderDetailId = order }));
             Assert.True((bool)Call("/api/blCellDe_Online/UploadSalesAggrementtoSftp", new { base64LogisticLabel = "JVBERi0xLjQK", OrderDetailId = order }));
             Assert.True(File.Exists(SftpHome + "OrderLabels/" + order + ".pdf") && File.Exists(SftpHome + "InspectedLabels/" + order + ".pdf") && File.Exists(SftpHome + "OrderLabels/SaleAgreement_" + order + ".pdf"));
-            Assert.True((bool)Call("/api/blCellDe_Online/SaveLabelPDF", new { obj = new { EnterprisePartnerID = 1, LanguageID = 1, FirstName = "Ola", LastName = "Nord", Address1 = "Storgata 1", City = "Oslo", PostCode = "0155", IMEI = "356938035643809", Make = "Apple", Model = "iPhone X" }, OrderDetailId = order + 1, _WarehouseDetail = new { Warehouse = "Oslo warehouse", Address1 = "Lagerveien 10", City = "Oslo", PostCode = "0668" }, ftpFolder = "OrderLabels" }));
+            Assert.True((bool)Call("/api/blCellDe_Online/SaveLabelPDF", new { obj = new { EnterprisePartnerID = 1, LanguageID = 1, FirstName = "Ola", LastName = "Nord", Address1 = "Storgata 1", City = "Oslo", PostCode = "0155", IMEI = "356938035643809", Make = "Apple", Model = "iPhone X", Capacity = "1 TB" }, OrderDetailId = order + 1, _WarehouseDetail = new { Warehouse = "Oslo warehouse", Address1 = "Lagerveien 10", City = "Oslo", PostCode = "0668" }, ftpFolder = "OrderLabels" }));
             string label = PdfText(File.ReadAllBytes(SftpHome + "OrderLabels/" + (order + 1) + ".pdf"));
             Assert.Contains("Ola Nord", label);
+            Assert.Contains("Apple iPhone X 1 TB", label);
             Assert.Contains("Oslo warehouse Lagerveien 10", label);
             Assert.Contains("0668", label);
             Assert.True((bool)Call("/api/blCellDe_Online/SaveWarehouseLabelPDF", new { obj = new { OrderDetailID = order + 2, EnterprisePartnerID = 1, LanguageID = 1, IMEI = "352099001761481", DeviceModel = "Galaxy S9", DeviceLocation = "Shelf B", PhoneGrade = "B" }, OrderDetailId = order + 2 }));
@@ -89,6 +90,11 @@ namespace BussinessLayer.Tests
             Assert.True((bool)Call("/api/blCellDe_Online/DeviceSaleContract", new { obj = noCapacity, orderdetailsObj = new { OrderDetailID = order + 1 }, OrderDetailId = (order + 1).ToString() }));
             contract = PdfText(File.ReadAllBytes(SftpHome + "OrderLabels/SaleAgreement_" + (order + 1) + ".pdf"));
             Assert.Contains("Samsung Galaxy S9 IMEI N/A Serial number R58M", contract);
+            var marked = new { EnterprisePartnerID = 1, LanguageID = 1, FirstName = "Kari <K>", LastName = "Lund", Capacity = "1 TB", Make = "Apple", Model = "iPad Pro" };
+            Assert.True((bool)Call("/api/blCellDe_Online/DeviceSaleContract", new { obj = marked, orderdetailsObj = new { OrderDetailID = order + 2 }, OrderDetailId = (order + 2).ToString() }));
+            contract = PdfText(File.ReadAllBytes(SftpHome + "OrderLabels/SaleAgreement_" + (order + 2) + ".pdf"));
+            Assert.Contains("Seller Kari <K> Lund", contract);
+            Assert.Contains("Apple iPad Pro 1 TB", contract);
         }
 
         [Fact]

@@ -75,9 +75,9 @@ namespace BussinessLayer.Channels
                     contract = contract.Replace("{{WrapperData.OrderDetailID}}", orderdetailsObj.OrderDetailID.ToString());
                 }
                 contract = contract.Replace("{{appBaseUrl}}", websiteBaseURL);
-                contract = contract.Replace("{{WrapperData.FirstName}}", obj.FirstName);
-                contract = contract.Replace("{{WrapperData.LastName}}", obj.LastName);
-                contract = contract.Replace("{{WrapperData.EmailAddress}}", obj.EmailAddress);
+                contract = contract.Replace("{{WrapperData.FirstName}}", HttpUtility.HtmlEncode(obj.FirstName));
+                contract = contract.Replace("{{WrapperData.LastName}}", HttpUtility.HtmlEncode(obj.LastName));
+                contract = contract.Replace("{{WrapperData.EmailAddress}}", HttpUtility.HtmlEncode(obj.EmailAddress));
                 contract = contract.Replace("{{appBaseUrl}}", websiteBaseURL);
                 contract = contract.Replace("{{appBaseUrl}}", websiteBaseURL);
                 #endregion
@@ -85,22 +85,22 @@ namespace BussinessLayer.Channels
                 #region capacity
                 if (!string.IsNullOrEmpty(obj.Capacity) && obj.Capacity != "0 GB")
                 {
-                    contract = contract.Replace("{{WrapperData.Capacity}}", Convert.ToInt32(obj.Capacity.Replace("GB", "").Trim()) > 0 ? obj.Capacity : "");
+                    contract = contract.Replace("{{WrapperData.Capacity}}", Convert.ToDecimal(System.Text.RegularExpressions.Regex.Replace(obj.Capacity, "[^0-9.]", ""), System.Globalization.CultureInfo.InvariantCulture) > 0 ? obj.Capacity : "");
                 }
                 else
                 {
                     contract = contract.Replace("{{WrapperData.Capacity}}", "");
                 }
                 #endregion
-                contract = contract.Replace("{{WrapperData.IdentityType}}", obj.IdentityValue);
-                contract = contract.Replace("{{WrapperData.ContactNumber}}", Convert.ToString(obj.ContactNumber));
+                contract = contract.Replace("{{WrapperData.IdentityType}}", HttpUtility.HtmlEncode(obj.IdentityValue));
+                contract = contract.Replace("{{WrapperData.ContactNumber}}", HttpUtility.HtmlEncode(Convert.ToString(obj.ContactNumber)));
 
 
                 contract = contract.Replace("{{WrapperData.OrderDetailID}}", Convert.ToString(orderdetailsObj.OrderDetailID));
                 contract = contract.Replace("{{WrapperData.Make}}", Convert.ToString(obj.Make));
                 contract = contract.Replace("{{WrapperData.Model}}", obj.Model);
-                contract = contract.Replace("{{WrapperData.SerialNumber}}", (obj.SerialNumber== null) ? "N/A" : obj.SerialNumber);
-                contract = contract.Replace("{{WrapperData.IMEI}}", (obj.IMEI == null) ? "N/A" : obj.IMEI);
+                contract = contract.Replace("{{WrapperData.SerialNumber}}", (obj.SerialNumber== null) ? "N/A" : HttpUtility.HtmlEncode(obj.SerialNumber));
+                contract = contract.Replace("{{WrapperData.IMEI}}", (obj.IMEI == null) ? "N/A" : HttpUtility.HtmlEncode(obj.IMEI));
                 contract = contract.Replace("{{WrapperData.CurrencySymbol}}", obj.CurrencySymbol);
                 contract = contract.Replace(" {{WrapperData.QuotedPrice}}", obj.QuotedPrice);
                 contract = contract.Replace("{{StoreInfo.StoreID}}", Convert.ToString(obj.StoreID));

@@ -175,7 +175,7 @@ namespace BussinessLayer.Channels
 
                 var deviceCategory = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
                 var filePath = HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID + '/' + LanguageID + deviceCategory + "/WebsiteURL.json");
-                var jsonTxt = new System.IO.StreamReader(filePath, System.Text.Encoding.GetEncoding("iso-8859-1")).ReadToEnd();
+                var jsonTxt = System.IO.File.ReadAllText(filePath, System.Text.Encoding.GetEncoding("iso-8859-1"));
                 WebsiteCommon E_WebsiteURL = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
                 EmailQueue modelEmailQueue = new EmailQueue();
                 modelEmailQueue.EmailTo = obj.EmailAddress;
@@ -283,7 +283,7 @@ namespace BussinessLayer.Channels
               
                 if (!string.IsNullOrEmpty(obj.Capacity) && obj.Capacity != "0 GB")
                 {
-                    EmailTemplate = EmailTemplate.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model + " " + (Convert.ToInt32(obj.Capacity.Replace("GB", "").Trim()) > 0 ? obj.Capacity : "")));
+                    EmailTemplate = EmailTemplate.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model + " " + (Convert.ToDecimal(System.Text.RegularExpressions.Regex.Replace(obj.Capacity, "[^0-9.]", ""), System.Globalization.CultureInfo.InvariantCulture) > 0 ? obj.Capacity : "")));
                 }
                 else
                 {
