@@ -22,6 +22,8 @@ namespace BussinessLayer.Tests
             JToken quote = Call(Corporate + "GetQuoteValue", new { EnterprisePartnerID = 1, FirstName = name }).Single();
             Assert.Equal("EUR", (string)quote["CurrencySymbol"]);
             Assert.Equal("Confirmed", (string)quote["Orderstatus"]);
+            Call(Corporate + "DeleteCustomer", new { CustomerID = customer });
+            Assert.DoesNotContain(Call(Corporate + "GetQuoteValue", new { EnterprisePartnerID = 1, FirstName = "Eva" }), q => (int)q["CustomerID"] == customer);
         }
 
         [Fact]

@@ -18,7 +18,8 @@ namespace BussinessLayer.Tests
             JToken customer = Call(Corporate + "GetCustomerDetails", new { EnterprisePartnerID = 1 }).Single(c => (string)c["EmailAddress"] == email);
             Assert.Equal((int)added["CustomerID"], (int)customer["CustomerID"]);
             Assert.Equal(user, (string)customer["UserName"]);
-            Assert.Equal("3333", (string)customer["Passcode"]);
+            Assert.Null(customer["Passcode"]);
+            Assert.Null(customer["Password"]);
             Assert.Equal("Belgium", (string)customer["Country"]);
         }
 

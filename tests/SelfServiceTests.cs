@@ -34,6 +34,8 @@ namespace BussinessLayer.Tests
             Assert.Equal("Camera", (string)inspection["FailedTestNames"]);
             Assert.Equal("Samsung Galaxy S9 64 GB", (string)inspection["ModelName"]);
             Assert.Equal(new[] { "2_camera.jpg:Camera", "2_screen.jpg:Screen" }, Call(Ssp + "GetWarehouseUploadedImages", new { OrderDetailID = 2, EnterpriseID = 1, EnterprisePartnerID = 1, DeviceCategoryID = 1, LanguageID = 1 }).Select(i => i["FileName"] + ":" + i["TestName"]));
+            Assert.Equal("8_battery.jpg:", Call(Ssp + "GetWarehouseUploadedImages", new { OrderDetailID = 8, EnterpriseID = 1, EnterprisePartnerID = 1, DeviceCategoryID = 1, LanguageID = 1 }).Select(i => i["FileName"] + ":" + i["TestName"]).Single());
+            Assert.Empty(Call(Ssp + "GetInspectionHistory", new { OrderDetailID = 99 }));
         }
 
         [Fact]
@@ -41,6 +43,8 @@ namespace BussinessLayer.Tests
         {
             Assert.Equal("Screen, Rear camera", (string)Call(Ssp + "GetFailedTestNames", new { failedChildIDs = "2,5,9", failedChildNames = "Touch screen,Rear camera,Skipped", failedParentIDs = "2", obj = new { } }));
             Assert.Equal(" Rear camera", (string)Call(Ssp + "GetFailedTestNames", new { failedChildIDs = "2,5", failedChildNames = "Touch screen,Rear camera", failedParentIDs = "", obj = new { } }));
+            Assert.Equal(" Rear camera", (string)Call(Ssp + "GetFailedTestNames", new { failedChildIDs = "5", failedChildNames = "Rear camera", failedParentIDs = "12", obj = new { } }));
+            Assert.Equal(" Battery, Rear camera", (string)Call(Ssp + "GetFailedTestNames", new { failedChildIDs = "1,5", failedChildNames = "Battery,Rear camera", failedParentIDs = "", obj = new { } }));
         }
 
         [Fact]

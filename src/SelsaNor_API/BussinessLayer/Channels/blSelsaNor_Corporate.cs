@@ -56,8 +56,6 @@ namespace BussinessLayer.Channels
                         a.e.Address3,
                         a.e.City,
                         a.e.PostCode,
-                        a.f.Passcode,
-                        a.f.Password,
                         a.f.QuoteQuantityLimit,
                         a.f.Supervisor_UserID,
                         a.f.StoreID,
@@ -179,7 +177,7 @@ namespace BussinessLayer.Channels
             var _FirstName = obj.FirstName.Value;
             var result = Master.Join(CustomerEnterprise, e => e.CustomerID, f => f.CustomerID,
                     (e, f) => new { e, f })
-                    .Where(a => (a.f.EnterprisePartner.Contains(_FirstName) || a.f.FirstName.Contains(_FirstName)))
+                    .Where(a => (a.f.EnterprisePartner.Contains(_FirstName) || (a.f.FirstName != null && a.f.FirstName.Contains(_FirstName))))
                     .Select(a => new {
                         BasketID = a.e.BasketID,
                         OrderID = a.e.OrderID,

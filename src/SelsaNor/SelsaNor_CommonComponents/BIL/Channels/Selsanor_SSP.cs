@@ -105,7 +105,7 @@ namespace BussinessLayer.Channels
             msTransaction_MS objms_transaction = new msTransaction_MS();
             dynamic obj_detailid = objms_transaction.GetInspectionHistoryDetails(obj);
             List<InspectionHistoryModel> data = JsonConvert.DeserializeObject<List<InspectionHistoryModel>>(obj_detailid);
-            var failedTestNames = data[0].FailedTestNames;
+            var failedTestNames = data.Count > 0 ? data[0].FailedTestNames : null;
             blCellDe_Common obj_common = new blCellDe_Common();
             List<PhoneModel> DeviceModelData = obj_common.GetDeviceModel(null);
             var bm = (from e in data
@@ -146,7 +146,7 @@ namespace BussinessLayer.Channels
 
             // Loop through the failed test IDs and add corresponding test names to the list
             for (int i = 0; i < failedTestIds.Length; i++)
-                if (!(skippedTests.Contains(failedTestIds[i])))
+                if (failedTestIds[i] != "" && !(skippedTests.Split(',').Contains(failedTestIds[i])))
                     failedTest.Add(new WarehouseGrading() { Test = failedTests[i], TestID = Convert.ToInt16(failedTestIds[i]) });
 
             // Load the test mapping
@@ -171,9 +171,9 @@ namespace BussinessLayer.Channels
 
             // Filtering failed parent tests
             var failedResultParentTests = "";
-            if (parentTestFailed.Any(x => failedParentIDs.Contains(x.TestID.ToString())))
+            if (parentTestFailed.Any(x => failedParentIDs.Split(',').Contains(x.TestID.ToString())))
             {
-                failedResultParentTests = string.Join(", ", parentTestFailed.Where(y => failedParentIDs.Contains(y.TestID.ToString())).Select(x => x.Test));
+                failedResultParentTests = string.Join(", ", parentTestFailed.Where(y => failedParentIDs.Split(',').Contains(y.TestID.ToString())).Select(x => x.Test));
             }
 
             var failedResultChildTests = string.Join(", ", failedTest.Select(x => x.Test).ToList());
@@ -208,7 +208,7 @@ namespace BussinessLayer.Channels
                 {
                     AttachmentsFiles file = new AttachmentsFiles();
                     file.FileName = item.ImageName;
-                    file.TestName = warehouseGrading.FirstOrDefault(r => r.TestID == item.TestID).Test;
+                    file.TestName = warehouseGrading.FirstOrDefault(r => r.TestID == item.TestID)?.Test;
                     attachmentsFiles.Add(file);
                 }
             }
