@@ -63,6 +63,25 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void ABulkEntryWithoutATechnicalNameIsNotMatchedAndTheBatchGoesOn()
+        {
+            string[] devices = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                string imei = "35" + DateTime.UtcNow.Ticks.ToString().Substring(5);
+                NewOrder(imei);
+                devices[i] = (string)Call(WarehouseX + "SaveDeviceInformation_Warehouse_X_Lite", new { IMEI1 = imei, Manufacturer = "Samsung", modelnumber = "Galaxy S9", storagePercent = "64 GB", IsOrderDetailCheck = true, EnterprisePartnerList = new[] { 1 }, EnterpriseID = 1 })["DeviceID"];
+            }
+            var bulk = new { EnterprisePartnerList = new[] { 1 }, EnterpriseID = 1, UserID = 21, WarehouseID = "1", SubscriberProductID = "1", BatchManagementID = "BATCH-002", IsStolenCheck = true, IsOrderDetailCheck = true, bulkOrderDetail = new object[] { new { DeviceID = devices[0], MarketingName = "Galaxy S9 64GB", storagePercent = "64 GB" }, new { DeviceID = devices[1], MarketingName = "Samsung Galaxy S9 64GB", TechnicalName = "Galaxy S9", storagePercent = "64 GB" } } };
+            foreach (string job in new[] { "getOrderDetailsFromIMEIOrOrderDetailID", "UpdateLostStolenStatus" })
+            {
+                JToken found = Call(WarehouseX + job, bulk);
+                Assert.False((bool)found.Single(o => (string)o["DeviceID"] == devices[0])["IsModelMatch"]);
+                Assert.True((bool)found.Single(o => (string)o["DeviceID"] == devices[1])["IsModelMatch"]);
+            }
+        }
+
+        [Fact]
         public void DiagnosticsAreMappedToTestsGradedAndLabelled()
         {
             int orderDetail = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = 1, CustomerID = 2, SKUID = 101, QuotedPrice = 320, OrderDate = "2026-12-08" })[0]["OrderDetailID"];

@@ -94,9 +94,9 @@ namespace BussinessLayer.Channels
                             {
                                 foreach (var matchedSku in matchedSkus)
                                 {
-                                    var modelmatch = !String.IsNullOrEmpty(matchedSku.DeviceModel) && !String.IsNullOrEmpty(bulkOrderDetailModel.MarketingName)
+                                    var modelmatch = !String.IsNullOrEmpty(matchedSku.DeviceModel) && !String.IsNullOrEmpty(bulkOrderDetailModel?.MarketingName)
                                         && (matchedSku.DeviceModel.ToLower() == bulkOrderDetailModel.MarketingName.ToLower()
-                                        || (!String.IsNullOrEmpty(matchedSku.ModelAlias) && (matchedSku.ModelAlias.ToLower() == bulkOrderDetailModel.MarketingName.ToLower() || matchedSku.ModelAlias.ToLower() == bulkOrderDetailModel.TechnicalName.ToLower())));
+                                        || (!String.IsNullOrEmpty(matchedSku.ModelAlias) && (matchedSku.ModelAlias.ToLower() == bulkOrderDetailModel.MarketingName.ToLower() || matchedSku.ModelAlias.ToLower() == bulkOrderDetailModel.TechnicalName?.ToLower())));
 
                                     if (modelmatch && (matchedSku.StorageCapacity == 0 || (!String.IsNullOrEmpty(matchedSku.StorageCapacity.ToString()) && !String.IsNullOrEmpty(bulkOrderDetailModel.storagePercent) && matchedSku.StorageCapacity == Convert.ToInt16(Regex.Match(bulkOrderDetailModel.storagePercent, @"\d+").Value))))
                                     {

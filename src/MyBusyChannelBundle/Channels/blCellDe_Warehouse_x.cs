@@ -68,7 +68,7 @@ namespace BussinessLayer.Channels
                                 List<PhoneModel> modelList = phones.Where(x => x.SKUID == item.SKUID).ToList();
                                 foreach (var phone in modelList)
                                 {
-                                    if (!string.IsNullOrEmpty(phone.DeviceModel) && !string.IsNullOrEmpty(tac.MarketingName) && (phone.DeviceModel.ToLower() == tac.MarketingName.ToLower() || (!string.IsNullOrEmpty(phone.ModelAlias) && (phone.ModelAlias.ToLower() == tac.MarketingName.ToLower() || phone.ModelAlias.ToLower() == tac.TechnicalName.ToLower()))))
+                                    if (!string.IsNullOrEmpty(phone.DeviceModel) && !string.IsNullOrEmpty(tac?.MarketingName) && (phone.DeviceModel.ToLower() == tac.MarketingName.ToLower() || (!string.IsNullOrEmpty(phone.ModelAlias) && (phone.ModelAlias.ToLower() == tac.MarketingName.ToLower() || phone.ModelAlias.ToLower() == tac.TechnicalName?.ToLower()))))
                                     {
                                         if ((phone.StorageCapacity == 0 || !string.IsNullOrEmpty(phone.StorageCapacity.ToString()) && !string.IsNullOrEmpty(tac.storagePercent) && phone.StorageCapacity == Convert.ToInt16(Regex.Match(tac.storagePercent, @"\d+").Value)))
                                         {
