@@ -101,6 +101,9 @@ namespace BussinessLayer.Tests
             JToken mcheck = Call("/api/blSelsaNor_Warehouse/MCheckDetails", ((int)result["McheckInformationID"]).ToString()).Single();
             Assert.Equal("64", (string)mcheck["Capacity"]);
             Assert.Equal("Completed", (string)Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == orderDetail)["DiagnosticStatus"]);
+            diagnostics["StorageCapacity"] = "64 GB";
+            Assert.True((bool)Call(WarehouseX + "InsertDiagnosticsTests", diagnostics)["IsSuccess"]);
+            Assert.Equal(64, (int)Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == orderDetail)["StorageCapacity"]);
             diagnostics["OrderDetailID"] = 999999;
             Assert.False((bool)Call(WarehouseX + "InsertDiagnosticsTests", diagnostics)["IsSuccess"]);
         }

@@ -205,6 +205,7 @@ namespace BussinessLayer.Channels
                 else
                 {
                     logger.LogMessage(methodName + "Failed To Get Warehouse_X Cellde Mapped Tests", MessageType.Error);
+                    return response;
                 }
                 logger.LogMessage(methodName + "Calculating Failed and Pass Tests", MessageType.Debug);
 
@@ -351,7 +352,7 @@ namespace BussinessLayer.Channels
                     EnterpriseID = responseMessage.EnterpriseID,
                     DeviceModel = responseMessage.DeviceModel,
                     DeviceColor = responseMessage.DeviceColor,
-                    StorageCapacity = Convert.ToInt16(responseMessage.StorageCapacity),
+                    StorageCapacity = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(responseMessage.StorageCapacity, @"\d+").Value),
                     MeasurementUnitType = responseMessage.StorageCapacity.Contains("TB") == true ? "TB" : "GB",
                     CustomerID = responseMessage.CustomerID,
                     SerialNumber = string.IsNullOrEmpty(responseMessage.originalserialNo) ? responseMessage.SerialNumber : responseMessage.originalserialNo,
