@@ -120,7 +120,7 @@ namespace BussinessLayer.Channels
                                             logger.LogMessage("API:CelleDe_Gateway, Method : getOrderDetailsFromIMEIOrOrderDetailID , Call To Warehouse Device Receive API", MessageType.debug);
                                             var deviceReceiveResponse = bl.UpdateOrderDetailStatus(deviceReceiveObj);                                            
                                             List<Warehouse_xResponseMessage> receiveResponseList = deviceReceiveResponse != null ? JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(deviceReceiveResponse) : deviceReceiveResponse;
-                                            if (receiveResponseList != null && receiveResponseList[0].IsSuccess)
+                                            if (receiveResponseList != null && receiveResponseList.Count > 0 && receiveResponseList[0].IsSuccess)
                                             {
                                                 logger.LogMessage("API:CelleDe_Gateway, Method : getOrderDetailsFromIMEIOrOrderDetailID ,Success Received Device in Warehouse OrderdetailID : " + item.OrderDetailID, MessageType.info);
 

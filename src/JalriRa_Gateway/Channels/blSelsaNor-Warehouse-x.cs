@@ -302,8 +302,8 @@ namespace BussinessLayer.Channels
                     deviceReceiveRequestModel.UserId = obj.VendorId;
                     logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Warehouse Device Receive API", MessageType.Information);
                     var resultdata = blceldewarehouse.UpdateOrderDetailStatus(deviceReceiveRequestModel);
-                    List<Warehouse_xResponseMessage> success = JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(resultdata);
-                    if (success != null && success[0].IsSuccess)
+                    List<Warehouse_xResponseMessage> success = resultdata == null ? null : JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(resultdata);
+                    if (success != null && success.Count > 0 && success[0].IsSuccess)
                     {
                         logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation ,Success Recived Device in Warehouse", MessageType.Success);
                         device.DeviceAlreadyProcessed = 0;
@@ -344,7 +344,6 @@ namespace BussinessLayer.Channels
                 device.IsSuccess = false;
                 device.Message = "UDIID Not Generated";
             }
-            device.DeviceAlreadyProcessed = 0;
             device.IsMOdelExistsInDB = IsModelExistInDb;
             return device;
         }

@@ -80,7 +80,7 @@ namespace BussinessLayer.Channels
                                                 logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus , Call To Warehouse Device Receive API", FileLogger.MessageType.Debug);
                                                 var resReceive = ob.UpdateOrderDetailStatus(deviceReceive);
                                                 List<Warehouse_xResponseMessage> responseReceive = resReceive == null ? null : JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(resReceive);
-                                                if (responseReceive != null && responseReceive[0].IsSuccess)
+                                                if (responseReceive != null && responseReceive.Count > 0 && responseReceive[0].IsSuccess)
                                                 {
                                                     logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Success Received Device in Warehouse OrderdetailID : " + item.OrderDetailID, FileLogger.MessageType.Success);
                                                     WarehouseProcessRequestLogModel processRequestLogModel = new WarehouseProcessRequestLogModel { Apllication = "Warehouse-x", OrderDetailID = item.OrderDetailID, Process = Enums.WarehouseStatus.WarehouseReceived.ToString() };

@@ -288,8 +288,8 @@ namespace BussinessLayer.Channels
                     };
                     logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Warehouse Device Receive API",MessageType.Information);
                     var DeviceReceive_Response = BL_selsanor_warehouse.UpdateOrderDetailStatus(WmsDeviceReceive_Msg);
-                    List<Warehouse_xResponseMessage> res = JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(DeviceReceive_Response);
-                    if (res != null && res[0].IsSuccess)
+                    List<Warehouse_xResponseMessage> res = DeviceReceive_Response != null ? JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(DeviceReceive_Response) : null;
+                    if (res != null && res.Count > 0 && res[0].IsSuccess)
                     {
                         logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation ,Success Recived Device in Warehouse",MessageType.Response);
                         warehouse_device_res.DeviceAlreadyProcessed = 0;
@@ -335,7 +335,6 @@ namespace BussinessLayer.Channels
                 warehouse_device_res.Message = "UDIID Not Generated";
             }
             #endregion
-            warehouse_device_res.DeviceAlreadyProcessed = 0;
             return warehouse_device_res;
         }
     }
