@@ -213,18 +213,18 @@ namespace Services
         }
 
         /// <summary>
-        /// a one-page PDF (A4, Helvetica) with a line of text for each line given, in base64
+        /// a one-page PDF (A4, Helvetica, Latin-1 text) with a line of text for each line given, in base64
         /// </summary>
         private static string LabelPdf(params string[] lines)
         {
-            string text = "BT /F1 12 Tf 40 800 Td 18 TL" + string.Concat(lines.Select(l => " (" + Regex.Replace(l, @"[^\x20-\x7e]", "?").Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") '")) + " ET";
+            string text = "BT /F1 12 Tf 40 800 Td 18 TL" + string.Concat(lines.Select(l => " (" + Regex.Replace(l, @"[^\x20-\x7e\xa0-\xff]", "?").Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") '")) + " ET";
             string[] objects =
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",
                 "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
                 "<< /Length " + text.Length + " >>\nstream\n" + text + "\nendstream",
-                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>"
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"
             };
             StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
             List<int> offsets = new List<int>();
@@ -240,7 +240,7 @@ namespace Services
                 pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
             }
             pdf.Append("trailer\n<< /Size ").Append(objects.Length + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-            return Convert.ToBase64String(Encoding.ASCII.GetBytes(pdf.ToString()));
+            return Convert.ToBase64String(Encoding.GetEncoding(28591).GetBytes(pdf.ToString()));
         }
     }
 }
