@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text.RegularExpressions;
 using BussinessLayer.Channels;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -23,6 +25,8 @@ namespace BussinessLayer.Tests
                 Assert.Equal("CARLTON", (string)Call(Shipment + "ValidateSuburbAddress" + Partner, new { suburb = "Carlton", state = "vic", postcode = "3053" })["results"].Single()["suburb"]);
             }
             Assert.False((bool)Call(Shipment + "ValidateSuburbAddress" + Partner, new { suburb = "Nowhere", state = "VIC", postcode = "3000" })["found"]);
+            // partner 2's carrier does not answer: no address, and no crash
+            Assert.Equal("", (string)Call(Shipment + "ValidateSuburbAddress?EnterprisePartnerID=2&CacheManagerID=31", new { suburb = "Carlton", state = "vic", postcode = "3053" }));
         }
 
         [Fact]
@@ -69,9 +73,18 @@ namespace BussinessLayer.Tests
             JToken stored = Call(Shipment + "GetShipmentDetails" + Partner, new { ShipmentID = (int)created["ShipmentID"] }).Single()["shipments"][0];
             Assert.Equal(shipment["items"].Select(i => (string)i["tracking_details"]["article_id"]), stored["ItemRes"].Select(i => (string)i["ArticleId"]));
             Assert.Equal("NO_ITEMS", (string)Call(BookReturn, new { OrderDetailId = order, fromName = "Liam Smith", fromSuburb = "Carlton", fromState = "vic", items = new object[0] })["errors"][0]["name"]);
+            Assert.Equal("Zoë Lefèvre", (string)Call(BookReturn, new { OrderDetailId = order + 1, fromName = "Zoë Lefèvre", fromSuburb = "Carlton", fromState = "vic", items = new[] { new { itemReference = "IMEI 356938035643809", itemDescription = "iPhone X" } } })["shipments"][0]["from"]["name"]);
+            WebException unbuilt = Assert.Throws<WebException>(() => Call(BookReturn, new { OrderDetailId = order + 1, fromName = "Liam Smith", fromState = "vic", items = new[] { new { itemReference = "IMEI 356938035643809" } } }));
+            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)unbuilt.Response).StatusCode);
+            Assert.Equal("", (string)Call("/api/AustraliaPost/BookReturn?EnterprisePartnerID=2&CacheManagerID=32", new { OrderDetailId = order + 1, fromName = "Liam Smith", fromSuburb = "Carlton", fromState = "vic", items = new[] { new { itemReference = "IMEI 356938035643809" } } }));
             string label = (string)Call(Shipment + "CreateCustomLabelForAustralianPost" + Partner, new { obj = created, OrderDetailId = order, DefaultPrefixString = "" });
             Assert.Equal("Label Generated", (string)Call(Shipment + "UploadtoSftp" + Partner, new { base64LogisticLabel = label + "#", OrderDetailId = order.ToString(), labelId = "L1" })["LabelStatus"]);
             Assert.Contains((string)shipment["items"][0]["tracking_details"]["article_id"], DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "GetShipmentLabel" + Partner, new { OrderDetailId = order }))));
+            Call(Shipment + "UploadtoSftp" + Partner, new { base64LogisticLabel = label + "#JVBERi0xLjQK#", OrderDetailId = (order + 1).ToString(), labelId = "L2" });
+            Assert.Contains((string)shipment["items"][0]["tracking_details"]["article_id"], DocumentTests.PdfText(File.ReadAllBytes(SftpHome + "ShipmentLabels/" + (order + 1) + ".pdf")));
+            Assert.Equal("%PDF-1.4\n", File.ReadAllText(SftpHome + "ShipmentLabels/" + (order + 1) + "_2.pdf"));
+            WebException unstored = Assert.Throws<WebException>(() => Call(Shipment + "UploadtoSftp" + Partner, new { base64LogisticLabel = "data:application/pdf;base64," + label, OrderDetailId = (order + 2).ToString(), labelId = "L3" }));
+            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)unstored.Response).StatusCode);
         }
 
         [Fact]
@@ -85,6 +98,7 @@ namespace BussinessLayer.Tests
             Assert.Contains("Box ID :" + closed, label);
             JToken stored = Records("AusPostShipment").Last(s => (string)s["shipments"][0]["shipment_reference"] == closed.ToString())["shipments"][0];
             Assert.Contains((string)stored["ItemRes"][0]["BarcodeId"], label);
+            Assert.InRange(DateTime.UtcNow - DateTime.ParseExact((string)stored["shipment_creation_date"], "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture), TimeSpan.Zero, TimeSpan.FromMinutes(2));
             int unlabelled = (int)Call("/api/blCellDe_Retail/getBoxClose", new { IsShippingLabelGenerate = false, EnterprisePartnerID = 1, Name = "Store B", CountryID = 2 })[0]["OrderID"];
             Assert.False(File.Exists(SftpHome + "ShipmentLabels/" + unlabelled + ".pdf"));
             const string BPost = "/api/blSelsaNor_BPostShipment/CreateShipMentInstructionPDF?EnterprisePartnerID=1&CacheManagerID=42";
@@ -109,6 +123,14 @@ namespace BussinessLayer.Tests
             Assert.Contains("Transaction ID : " + order, printed);
             Assert.Contains("Dear Eva", printed);
             Assert.Equal("", (string)Call(Shipment + "DownloadShipmentDocument" + Partner, new { OrderDetailID = 1 }));
+            string skipped = DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "GetPrintingDocumentPDF" + Partner, new[] { new { OrderDetailID = 1 }, new { OrderDetailID = order + 1 }, new { OrderDetailID = 1 } })));
+            Assert.Single(Regex.Matches(skipped, "Dear Eva"));
+            Call("/api/blSelsaNor_BPostShipment/CreateShipmentOrderBPost?EnterprisePartnerID=1&CacheManagerID=43", new { EnterprisePartnerID = 1, LanguageID = 1, OrderDetailId = order + 2, LogisticChoiceKey = "ReturnShippingKit", FirstName = "Zoë", LastName = "Lefèvre", DeviceModelName = "Phone", DeviceVendor = "Apple", fromName = "Zoë Lefèvre", fromAddress1 = "Kerkstraat", fromAddress2 = "Bus 2 <rear entrance>", fromPostcode = "2000", fromCity = "Antwerpen", fromCountry = "BE", items = new[] { new { itemReference = "R" + (order + 2) } } });
+            string accented = DocumentTests.PdfText(Convert.FromBase64String((string)Call(Shipment + "DownloadShipmentDocument" + Partner, new { OrderDetailID = order + 2 })));
+            Assert.Contains("From: Zoë Lefèvre Kerkstraat", accented);
+            Assert.Equal(2, Regex.Matches(accented, "Bus 2 <rear entrance>").Count);
+            WebException untemplated = Assert.Throws<WebException>(() => Call("/api/blSelsaNor_BPostShipment/CreateShipmentOrderBPost?EnterprisePartnerID=1&CacheManagerID=43", new { EnterprisePartnerID = 1, LanguageID = 7, OrderDetailId = order + 3, LogisticChoiceKey = "ReturnShippingKit", FirstName = "Jan", DeviceModelName = "Phone", DeviceVendor = "Apple", fromName = "Jan Peeters", fromAddress1 = "Kerkstraat", fromPostcode = "2000", fromCity = "Antwerpen", fromCountry = "BE", items = new[] { new { itemReference = "R" + (order + 3) } } }));
+            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)untemplated.Response).StatusCode);
         }
 
         [Fact]

@@ -129,7 +129,7 @@ namespace BussinessLayer.Channels
             catch (WebException ex)
             {
 
-                using (StreamReader sr = new StreamReader(ex.Response.GetResponseStream()))
+                using (StreamReader sr = new StreamReader(ex.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     response_text = sr.ReadToEnd();
                 }
@@ -280,6 +280,7 @@ namespace BussinessLayer.Channels
             catch (Exception ex)
             {
                 loger.LogMessage("blSelsaNor_Shipment, Method: GetShipmentDetailsForApi, Exception: " + ex.Message.ToString(), FileLogger.MessageType.Exception);
+                throw;
             }
         }
 
@@ -300,7 +301,7 @@ namespace BussinessLayer.Channels
                 httprequest.Headers["Authorization"] = "Basic " + encoded;
 
                 dynamic jsonObject = JsonConvert.SerializeObject(obj);
-                var byteArray = Encoding.ASCII.GetBytes(jsonObject);
+                var byteArray = Encoding.UTF8.GetBytes(jsonObject);
                 httprequest.ContentLength = byteArray.Length;
                 using (Stream stream_Data = httprequest.GetRequestStream())
                 {
@@ -313,7 +314,7 @@ namespace BussinessLayer.Channels
             }
             catch (WebException ex)
             {
-                using (StreamReader sr = new StreamReader(ex.Response.GetResponseStream()))
+                using (StreamReader sr = new StreamReader(ex.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     response_text = sr.ReadToEnd();
                 }
@@ -340,10 +341,11 @@ namespace BussinessLayer.Channels
             ShipmentResponseModel shipmentResponseModel = new ShipmentResponseModel();
             string fileName = string.Empty;
             string uploadedSftpFileName = "";
+            int part = 0;
             foreach (string singleBase64String in allBase64StringArray)
             {
                 string shipmentFileExtension = "pdf";
-                fileName = OrderDetailId + "." + shipmentFileExtension;
+                fileName = OrderDetailId + (++part > 1 ? "_" + part : "") + "." + shipmentFileExtension;
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
                 {
@@ -368,6 +370,7 @@ namespace BussinessLayer.Channels
                     catch (Exception ex)
                     {
                         loger.LogMessage("blSelsaNor_Shipment, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), FileLogger.MessageType.Exception);
+                        throw;
                     }
                     finally
                     {
@@ -389,7 +392,7 @@ namespace BussinessLayer.Channels
             try
             {
                 string jsonRequest = JsonConvert.SerializeObject(obj);
-                string ftpFolder = System.IO.Path.Combine(ShipmentAppSettings.ftpFolderName, obj.imageName.ToString());
+                string ftpFolder = ShipmentAppSettings.ftpFolderName + "/" + obj.imageName.ToString();
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
                 {
@@ -433,7 +436,7 @@ namespace BussinessLayer.Channels
             try
             {
                 string jsonRequest = JsonConvert.SerializeObject(obj);
-                string ftpFolder = System.IO.Path.Combine(ShipmentAppSettings.ftpFolder, obj.OrderDetailId.ToString() + ".pdf");
+                string ftpFolder = ShipmentAppSettings.ftpFolder + "/" + obj.OrderDetailId.ToString() + ".pdf";
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
                 {
@@ -520,7 +523,7 @@ namespace BussinessLayer.Channels
             try
             {
                 string jsonRequest = JsonConvert.SerializeObject(obj);
-                string ftpFolder = System.IO.Path.Combine(ShipmentAppSettings.ftpDocumentprintingFolder, obj.OrderDetailID.ToString() + ".pdf");
+                string ftpFolder = ShipmentAppSettings.ftpDocumentprintingFolder + "/" + obj.OrderDetailID.ToString() + ".pdf";
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
                 {
@@ -574,7 +577,7 @@ namespace BussinessLayer.Channels
                     for (int x = 0; x < objList.Count; x++)
                     {
                         string orderDetailId = objList[x].OrderDetailID.ToString();
-                        string ftpPath = System.IO.Path.Combine(ftpFolder, orderDetailId + ".pdf");
+                        string ftpPath = ftpFolder + "/" + orderDetailId + ".pdf";
 
                         using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                            ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
@@ -599,6 +602,7 @@ namespace BussinessLayer.Channels
                             catch (Exception ex)
                             {
                                 loger.LogMessage("blSelsaNor_Shipment, Method : GetPrintingDocumentPDF, Exception: " + ex.Message.ToString(), FileLogger.MessageType.Exception);
+                                continue;
                             }
                             finally
                             {
@@ -764,7 +768,7 @@ namespace BussinessLayer.Channels
 
                 string returnTypeBarcode = Common.BarcodeAsBytes(item.OrderDetailId.ToString(), BarcodeType.CODE128, "100");
 
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{CustomerName}}", item.FirstName);
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{CustomerName}}", HttpUtility.HtmlEncode(item.FirstName));
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{OrderDetailID}}", item.OrderDetailId.ToString());
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{Model}}", item.DeviceModelName);
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{CurrencySymbol}}", item.CurrencySymbol);
@@ -775,13 +779,13 @@ namespace BussinessLayer.Channels
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{appBaseUrl}}", appBaseUrl);
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{IsFMIPDisplay}}", item.DeviceVendor.Contains("Apple") ? "table-row" : "none");
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{DisplayMemoryCard}}", item.DeviceVendor.Contains("Apple") ? "none" : "table-row");
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FirstName}}", item.FirstName);
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{LastName}}", item.LastName);
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromAddress1}}", item.fromAddress1);
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromAddress2}}", item.fromAddress2);
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromCity}}", item.fromCity);
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromState}}", item.fromState);
-                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromPostCode}}", item.fromPostcode);
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FirstName}}", HttpUtility.HtmlEncode(item.FirstName));
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{LastName}}", HttpUtility.HtmlEncode(item.LastName));
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromAddress1}}", HttpUtility.HtmlEncode(item.fromAddress1));
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromAddress2}}", HttpUtility.HtmlEncode(item.fromAddress2));
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromCity}}", HttpUtility.HtmlEncode(item.fromCity));
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromState}}", HttpUtility.HtmlEncode(item.fromState));
+                firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromPostCode}}", HttpUtility.HtmlEncode(item.fromPostcode));
                 firstPageHtmlContent = firstPageHtmlContent.Replace("{{FromCountry}}", item.CountryName);
                 secondPageHtmlContent = secondPageHtmlContent.Replace("{{SwissPostShipmentLabel}}", "data:image/png;base64," + base64LogisticLabel);
 
@@ -824,12 +828,15 @@ namespace BussinessLayer.Channels
                 }
 
                 var encdocstring = System.Convert.ToBase64String(buffer);
-                MergedDocUploadtoSftp(encdocstring, item.OrderDetailId);
+                if (!MergedDocUploadtoSftp(encdocstring, item.OrderDetailId))
+                {
+                    throw new Exception("the document of " + item.OrderDetailId + " was not uploaded");
+                }
             }
             catch (Exception ex)
             {
                 loger.LogMessage("blSelsaNor_Shipment, Method: UpdateShipmentDocument SET, Exception: " + ex.Message, FileLogger.MessageType.Exception);
-                return;
+                throw;
             }
             return;
         }

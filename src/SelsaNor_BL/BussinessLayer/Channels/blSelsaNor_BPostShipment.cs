@@ -76,6 +76,7 @@ namespace BussinessLayer.Channels
             catch (Exception ex)
             {
                 loger.LogMessage("ShipmentController, Method: CreateShipmentOrderSwissPost, Exception: " + ex.Message.ToString(), MessageType.Error);
+                throw;
             }
         }
 
@@ -222,6 +223,7 @@ namespace BussinessLayer.Channels
                     loger.LogMessage("blSelsaNor_BPostShipment, Method: Post, Exception: " + ex.Message.ToString(), MessageType.Error);
                 }
             }
+            responsePostShipment?.Close();
             #endregion
             FileLogger.FileLogger.SingleInstance.LogMessage("END : blSelsaNor_BPostShipment, Method : CreateShipment", MessageType.Debug);
             return responseLabel;
@@ -292,7 +294,7 @@ namespace BussinessLayer.Channels
             _CreateShipment.shipments = new List<Shipment>();
             Shipment _Shipment = new Shipment();
             _Shipment.shipment_id = refrenceID;
-            _Shipment.shipment_creation_date = DateTime.UtcNow.ToString("yyyy-MM-dd HH:MM");
+            _Shipment.shipment_creation_date = DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm");
             _Shipment.EnterprisePartnerID = objmodel.EnterprisePartnerID;
             _Shipment.shipment_reference = objmodel.OrderDetailId.ToString();
             _Shipment.shipment_summary = new ShipmentSummary();
@@ -363,7 +365,7 @@ namespace BussinessLayer.Channels
                 _RequestPerameter = _RequestPerameter.Replace("{{ContactNumber}}", EscapeXml(_model.ContactNumber));
                 _RequestPerameter = _RequestPerameter.Replace("{{Remark}}", EscapeXml(_model.Remark));
 
-                byte[] byteArray = Encoding.ASCII.GetBytes(_RequestPerameter);
+                byte[] byteArray = Encoding.UTF8.GetBytes(_RequestPerameter);
                 using (Stream dataStream = httpRequest.GetRequestStream())
                 {
                     dataStream.Write(byteArray, 0, byteArray.Length);
@@ -376,7 +378,7 @@ namespace BussinessLayer.Channels
             }
             catch (WebException ex)
             {
-                using (var streamReader = new StreamReader(ex.Response.GetResponseStream()))
+                using (var streamReader = new StreamReader(ex.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     responseResult = streamReader.ReadToEnd();
                 }
@@ -426,7 +428,7 @@ namespace BussinessLayer.Channels
             }
             catch (WebException ex)
             {
-                using (StreamReader streamReader = new StreamReader(ex.Response.GetResponseStream()))
+                using (StreamReader streamReader = new StreamReader(ex.Response?.GetResponseStream() ?? Stream.Null))
                 {
                     responseResult = streamReader.ReadToEnd();
                 }
@@ -474,10 +476,11 @@ namespace BussinessLayer.Channels
             ShipmentResponseModel _ShipmentResponseModel = new ShipmentResponseModel();
             var fileName = string.Empty;
             var _OrderDetailIdWithImageExt = "";
+            int part = 0;
             foreach (String str in bytes)
             {
                 string imageType = "pdf";
-                fileName = OrderDetailId + "." + imageType;
+                fileName = OrderDetailId + (++part > 1 ? "_" + part : "") + "." + imageType;
                 using (Renci.SshNet.SftpClient sshnetClient = new Renci.SshNet.SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort, ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
                 {
                     try
@@ -501,6 +504,7 @@ namespace BussinessLayer.Channels
                     catch (Exception ex)
                     {
                         loger.LogMessage("beSelsaNor_SwissShipment, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), MessageType.Error);
+                        throw;
                     }
                     finally
                     {
