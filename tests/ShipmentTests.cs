@@ -163,9 +163,9 @@ namespace BussinessLayer.Tests
             Assert.Equal(new[] { 4001, 4002 }, Call(CourierGuy + "getPlacesByName?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { name = "cape town" }, EnterprisePartnerID = 1 })["PlaceList"].Select(p => (int)p));
             Assert.False((bool)Call(CourierGuy + "getPlacesByName?EnterprisePartnerID=1&CacheManagerID=45", new { obj = new { name = "Nowhere" }, EnterprisePartnerID = 1 })["found"]);
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", blSelsaNor_CourierGuyParcelPost.MD5Hash("abc"));
-            // without a place the carrier quotes nothing and the async method throws: a 500, as a sync method's throw
-            WebException unquoted = Assert.Throws<WebException>(() => Call(CourierGuy + "CreateCourierGuyParcelPost?EnterprisePartnerID=1&CacheManagerID=44", new { EnterprisePartnerID = 1, OrderDetailId = order + 1, fromName = "X", fromPlaceNumber = 0, items = new[] { new { itemReference = "X" } } }));
-            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)unquoted.Response).StatusCode);
+            // without a place the carrier quotes nothing: no collection, so no shipment is stored
+            Assert.Equal(JTokenType.Null, Call(CourierGuy + "CreateCourierGuyParcelPost?EnterprisePartnerID=1&CacheManagerID=44", new { EnterprisePartnerID = 1, OrderDetailId = order + 1, fromName = "X", fromPlaceNumber = 0, items = new[] { new { itemReference = "X" } } }).Type);
+            Assert.DoesNotContain(Records("AusPostShipment"), s => (string)s["shipments"][0]["shipment_reference"] == (order + 1).ToString());
         }
     }
 }

@@ -55,7 +55,7 @@ namespace BussinessLayer.Channels
             await SaveLogisticRequestResponse(JsonConvert.SerializeObject(obj), "POST", "Request", "Shipment", obj.OrderDetailId).ConfigureAwait(false);
             blSelsaNor_VATForm blvat = new blSelsaNor_VATForm();
             Collection_quoteToCollection_Response objClientResponse = requestQuote(obj);
-            if (objClientResponse.errorcode > 0)
+            if (objClientResponse != null && objClientResponse.errorcode > 0)
             {
                 ErrorModel error = new ErrorModel();
                 error.code = objClientResponse.errorcode.ToString();
@@ -63,10 +63,10 @@ namespace BussinessLayer.Channels
                 error.OrderDetailId = obj.OrderDetailId;
                 LogError(error);
             }
-            int addshipment = AddShipmentDetails(objClientResponse, obj);
-            var base64LogisticLabel = objClientResponse.results[0].labelsBase64;           
             if (objClientResponse != null && objClientResponse.errorcode == 0)
             {
+                int addshipment = AddShipmentDetails(objClientResponse, obj);
+                var base64LogisticLabel = objClientResponse.results[0].labelsBase64;
                 var uploadsftp = UploadtoSftp(base64LogisticLabel, obj.OrderDetailId.ToString());
             }
             return objClientResponse;
@@ -374,10 +374,11 @@ namespace BussinessLayer.Channels
             ShipmentResponseModel obj = new ShipmentResponseModel();
             string fileName = string.Empty;
             string LabelPath = string.Empty;
+            int part = 0;
             foreach (var item in files)
             {
                 string extension = "pdf";
-                fileName = OrderDetailId + "." + extension;
+                fileName = OrderDetailId + (++part > 1 ? "_" + part : "") + "." + extension;
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort, ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
                 {
                     try
@@ -401,6 +402,7 @@ namespace BussinessLayer.Channels
                     catch (Exception ex)
                     {
                         loger.LogMessage("blSelsaNor_CourierGuyParcelPost, Method : UploadtoSftp, Exception: " + ex.Message.ToString(), MessageType.Error);
+                        throw;
                     }
                     finally
                     {
