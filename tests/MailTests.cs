@@ -47,6 +47,19 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void AQuoteOfTensOfThousandsIsWrittenInTheWarehouseMails()
+        {
+            int orderDetail = new Random().Next(12000, 15000);
+            JObject inspected = Inspected(orderDetail);
+            inspected["QuoteAmount"] = 40000;
+            Call(Warehouse + "SendFMIPLockedMail", inspected);
+            Call(Warehouse + "SendUnExpectedMail", inspected);
+            JToken[] mails = MailsOf(orderDetail);
+            Assert.Equal(2, mails.Length);
+            Assert.All(mails, m => Assert.Contains("EUR 40000", (string)m["EmailBodyContent"]));
+        }
+
+        [Fact]
         public void ReInspectionMailsListEveryCycle()
         {
             int orderDetail = new Random().Next(9000, 12000);

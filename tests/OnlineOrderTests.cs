@@ -97,6 +97,9 @@ namespace BussinessLayer.Tests
             Assert.Equal("eva.lind@example.com", (string)acceptedMail["EmailTo"]);
             Assert.Contains("Samsung Galaxy S9 64 GB", (string)acceptedMail["EmailBodyContent"]);
             Assert.Equal("per.holm@example.com", (string)mails.Single(m => ((string)m["EmailSubject"]).Contains("rejected"))["EmailTo"]);
+            int count = Records("MailQueue").Count;
+            Call(Online + "WarehouseQuoteAcceptReject", new { EnterPrisePartnerID = 1, obj = new { OrderDetailID = 2, CustomerID = 1, EnterprisePartnerID = 1, SKUID = 103, StatusType = true, QuotedPrice = "40000", InspectedPrice = "35000", CurrencySymbol = "EUR", DeviceCategoryID = 1 } });
+            Assert.Contains(Records("MailQueue").Skip(count), m => (int?)m["OrderDetailID"] == 2 && ((string)m["EmailBodyContent"]).Contains("quoted EUR 40000, inspected EUR 35000"));
             Assert.Equal("160", (string)Call(Online + "WarehouseUnexpectedQuoteAcceptReject", new { EnterPrisePartnerID = 1, obj = new { OrderDetailID = 2, StatusType = false, InspectedPrice = "160" } })["InspectedPrice"]);
         }
     }

@@ -459,7 +459,7 @@ namespace BussinessLayer
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{DeviceQuoted}}", obj.DeviceQuoted);
-                _html = _html.Replace("{{QuotedPrice}}", Convert.ToInt16(obj.QuoteAmount).ToString());
+                _html = _html.Replace("{{QuotedPrice}}", Convert.ToInt64(obj.QuoteAmount).ToString());
                 _html = _html.Replace("{{appBaseUrl}}", baseUrl + (MailTempPath.TrimStart('~', '/')) + obj.EnterprisePartnerID + "/" + _LanguageID);
                 _html = _html.Replace("{{UserEmail}}", obj.EmailAddress);
                 _html = _html.Replace("{{WebsiteURL}}", WebsiteURL);
@@ -514,7 +514,7 @@ namespace BussinessLayer
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{DeviceQuoted}}", obj.DeviceQuoted);
-                _html = _html.Replace("{{QuotedPrice}}", Convert.ToInt16(obj.QuoteAmount).ToString());
+                _html = _html.Replace("{{QuotedPrice}}", Convert.ToInt64(obj.QuoteAmount).ToString());
                 _html = _html.Replace("{{appBaseUrl}}", baseUrl + (MailTempPath.TrimStart('~', '/')) + obj.EnterprisePartnerID + "/" + _LanguageID);
                 _html = _html.Replace("{{UserEmail}}", obj.EmailAddress);
                 _html = _html.Replace("{{WebsiteURL}}", WebsiteURL);
@@ -720,8 +720,8 @@ namespace BussinessLayer
                 _html = _html.Replace("{{FailedTest}}", obj.FailedTest);
                 _html = _html.Replace("{{CurrencySymbol}}", obj.CurrencySymbol);
                 _html = _html.Replace("{{DeviceQuoted}}", obj.DeviceQuoted);
-                _html = _html.Replace("{{QuotedPrice}}", !string.IsNullOrEmpty(obj.QuotedPrice) ? Convert.ToInt16(Convert.ToDouble(obj.QuotedPrice)).ToString() : obj.QuotedPrice);
-                _html = _html.Replace("{{Inspected}}", !string.IsNullOrEmpty(obj.InspectedPrice) ? Convert.ToInt16(Convert.ToDouble(obj.InspectedPrice)).ToString() : obj.InspectedPrice);
+                _html = _html.Replace("{{QuotedPrice}}", !string.IsNullOrEmpty(obj.QuotedPrice) ? Convert.ToInt64(Convert.ToDouble(obj.QuotedPrice)).ToString() : obj.QuotedPrice);
+                _html = _html.Replace("{{Inspected}}", !string.IsNullOrEmpty(obj.InspectedPrice) ? Convert.ToInt64(Convert.ToDouble(obj.InspectedPrice)).ToString() : obj.InspectedPrice);
                 _html = _html.Replace("{{PaymentWithinDays}}", obj.PaymentWithinDays?.ToString());
                 _html = _html.Replace("{XXXX}", obj.OrderDetailID.ToString());
             }
