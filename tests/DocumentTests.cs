@@ -46,6 +46,15 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void APdfToolThatWritesMuchToStderrStillGivesThePdf()
+        {
+            string tool = Path.GetTempFileName() + ".sh";
+            File.WriteAllText(tool, "#!/bin/sh\nhead -c 200000 /dev/zero | tr '\\0' w >&2\nexec /usr/bin/wkhtmltopdf \"$@\"\n");
+            Process.Start("chmod", "+x " + tool).WaitForExit();
+            Assert.Contains("Order 43", PdfText(Pdf(Call("/api/Common/ConvertHtmlStringPDF", new { htmlCode = "<h1>Order 43</h1>", _htmltopdfexePath = tool, FullFilePath = "43.pdf" }))));
+        }
+
+        [Fact]
         public void CustomerDocumentsAndImagesAreUploaded()
         {
             string names = (string)Call("/api/blCellDe_Common/UploadtoSftpIdentity", new { base64CustomerDocument = "", watermarkedImages = new[] { "data:image/png;base64,aGVsbG8=#data:image/jpeg;base64,d29ybGQ=#" }, watermarkedImagePDF = new[] { "data:application/pdf;base64,JVBERi0=#" } });

@@ -848,6 +848,7 @@ namespace BussinessLayer
             var process = new Process { StartInfo = startInfo };
 
             process = Process.Start(startInfo);
+            process.BeginErrorReadLine();
 
             //write and close input
             using (StreamWriter streamWriter = new StreamWriter(process.StandardInput.BaseStream, Encoding.UTF8))
@@ -877,7 +878,11 @@ namespace BussinessLayer
             int timeoutInSeconds = 30;
             const int millisecondsInSecond = 1000;
             int timeoutMilliseconds = timeoutInSeconds * millisecondsInSecond;
-            process.WaitForExit(timeoutMilliseconds);
+            if (!process.WaitForExit(timeoutMilliseconds))
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
 
             // read the exit code, close process
             int returnCode = process.ExitCode;
