@@ -42,6 +42,19 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void AListWithANullablePropertyGoesToATableAndBack()
+        {
+            var devices = new List<GradedDevice> { new GradedDevice { IMEI = "356938035643809", Grade = 3 }, new GradedDevice { IMEI = "490154203237518" } };
+
+            DataTable table = devices.ListToDataTable("GradedDevices");
+
+            Assert.Equal(typeof(int), table.Columns["Grade"].DataType);
+            Assert.Equal(3, table.Rows[0]["Grade"]);
+            Assert.Equal(DBNull.Value, table.Rows[1]["Grade"]);
+            Assert.Equal(new int?[] { 3, null }, table.DataTableToList<GradedDevice>().ConvertAll(d => d.Grade));
+        }
+
+        [Fact]
         public void RowToObjectConvertsValuesLeavesEmptyNullablesAndSkipsMissingColumns()
         {
             var table = new DataTable();
@@ -62,6 +75,7 @@ namespace BussinessLayer.Tests
         {
             DataTable table = ObjectToDatable.GetDataTableFromObjects(new GradedDevice { IMEI = "356938035643809" }, "Devices");
 
+            Assert.Equal("Devices", table.TableName);
             Assert.Equal(1, table.Rows.Count);
             Assert.Equal(typeof(int), table.Columns["Grade"].DataType);
             Assert.Equal("356938035643809", table.Rows[0]["IMEI"]);

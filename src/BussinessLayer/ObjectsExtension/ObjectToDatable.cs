@@ -17,7 +17,7 @@ namespace BussinessLayer
             for (int i = 0; i < properties.Count; i++)
             {
                 PropertyDescriptor prop = properties[i];
-                table.Columns.Add(prop.Name, prop.PropertyType);
+                table.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
             object[] values = new object[properties.Count];
             foreach (T item in data)
@@ -36,7 +36,7 @@ namespace BussinessLayer
             if (objects != null)
             {
                 Type type = objects.GetType();
-                DataTable dataTable = new DataTable(type.Name);
+                DataTable dataTable = new DataTable(TableName);
 
                 // Get all the properties.
                 PropertyInfo[] props = type.GetProperties();
