@@ -34,7 +34,13 @@ namespace Api
                 Write(context, 404, new { Message = "Use POST /api/{class}/{method}" });
                 return;
             }
-            Type channel = BusinessLayer.GetExportedTypes().Concat(typeof(GatewayHandler).Assembly.GetExportedTypes()).FirstOrDefault(t => t.Name.Equals(parts[1], StringComparison.OrdinalIgnoreCase) && t.IsClass);
+            if (context.Request.HttpMethod != "POST")
+            {
+                context.Response.AppendHeader("Allow", "POST");
+                Write(context, 405, new { Message = "Use POST /api/{class}/{method}" });
+                return;
+            }
+            Type channel = BusinessLayer.GetExportedTypes().Where(t => t.Namespace == "BussinessLayer.Channels" || t.Namespace == "BusinessLayer.Channel" || t == typeof(BussinessLayer.Common)).Concat(new[] { typeof(AustraliaPost) }).FirstOrDefault(t => t.Name.Equals(parts[1], StringComparison.OrdinalIgnoreCase) && t.IsClass);
             if (channel == null)
             {
                 Write(context, 404, new { Message = "No class " + parts[1] });
@@ -47,8 +53,8 @@ namespace Api
                 body = string.IsNullOrWhiteSpace(text) ? new JObject() : JToken.Parse(text);
             }
             HttpRequestHeaders headers = RequestHeaders(context.Request);
-            MethodInfo method = channel.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-                .Where(m => m.Name.Equals(parts[2], StringComparison.OrdinalIgnoreCase))
+            MethodInfo method = channel.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)
+                .Where(m => !m.IsSpecialName && m.Name.Equals(parts[2], StringComparison.OrdinalIgnoreCase))
                 .OrderByDescending(m => m.Name == parts[2]).ThenByDescending(m => Bindable(m, body)).ThenByDescending(m => m.GetParameters().Length).FirstOrDefault();
             if (method == null)
             {

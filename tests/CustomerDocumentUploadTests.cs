@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -25,6 +26,18 @@ namespace BussinessLayer.Tests
             Assert.EndsWith(".pdf", names[1]);
             Assert.Equal(png, File.ReadAllBytes(Path.Combine(SftpFolder, names[0])));
             Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(SftpFolder, names[1])));
+        }
+
+        [Fact]
+        public void TheGatewayCallsOnlyTheDeclaredMethodsOfItsClassesAndOnlyByPost()
+        {
+            WebException get = Assert.Throws<WebException>(() => new WebClient().DownloadString(Gateway.Url + "/api/Common/Base64Encode"));
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, ((HttpWebResponse)get.Response).StatusCode);
+            foreach (string path in new[] { "/api/Crypto/EncryptString", "/api/blCellDe_Common/GetType" })
+            {
+                WebException missing = Assert.Throws<WebException>(() => Gateway.Post(path, "\"hello\""));
+                Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)missing.Response).StatusCode);
+            }
         }
     }
 }
