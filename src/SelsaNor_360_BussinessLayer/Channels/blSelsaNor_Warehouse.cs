@@ -56,7 +56,7 @@ namespace BussinessLayer.Channels
                 }
                 string BrareroExpressPartnerID = ConfigurationManager.AppSettings["RetailSites"];
                 string partnerId = Convert.ToString(obj.EnterprisePartnerID);
-                if (!BrareroExpressPartnerID.Contains(partnerId))
+                if (!BrareroExpressPartnerID.Split(',').Contains(partnerId))
                 {
                     SendUnExpectedMail(model);
                 }
@@ -111,7 +111,7 @@ namespace BussinessLayer.Channels
                 }
                 string BrareroExpressPartnerID = ConfigurationManager.AppSettings["RetailSites"];
                 string partnerId = Convert.ToString(obj.EnterprisePartnerID);
-                if (!BrareroExpressPartnerID.Contains(partnerId))
+                if (!BrareroExpressPartnerID.Split(',').Contains(partnerId))
                 {
                     SendUnExpectedMail(model);
                 }

@@ -275,7 +275,7 @@ namespace BussinessLayer.Channels
                 {
                     if (obj.QuotedPrice > obj.InspectedPrice)
                     {
-                        if (!retail_Sites.Contains(partnerId))
+                        if (!retail_Sites.Split(',').Contains(partnerId))
                         {
                             objinspect = GetWarehouseInspected(obj);
                             objinspect.DeviceCategoryID = obj.DeviceCategoryID; 
@@ -286,7 +286,7 @@ namespace BussinessLayer.Channels
                     }
                     else
                     {
-                        if (!retail_Sites.Contains(partnerId))
+                        if (!retail_Sites.Split(',').Contains(partnerId))
                         {
                             objinspect = GetWarehouseInspected(obj);
                             objinspect.PaymentWithinDays = objUserData?.PaymentWithinDays;
@@ -319,7 +319,7 @@ namespace BussinessLayer.Channels
                                                 FailedTest = f.FailedTest,
                                             }).ToList();
 
-                        if (!retail_Sites.Contains(partnerId))
+                        if (!retail_Sites.Split(',').Contains(partnerId))
                         {
                             objinspect = GetWarehouseInspected(obj);
                             objinspect.IsBER = isgradeBER;
@@ -329,7 +329,7 @@ namespace BussinessLayer.Channels
                     }
                     else
                     {
-                        if (!retail_Sites.Contains(partnerId))
+                        if (!retail_Sites.Split(',').Contains(partnerId))
                         {
                             objinspect = GetWarehouseInspected(obj);
                             SendWarehouseInspectedMail(objinspect);

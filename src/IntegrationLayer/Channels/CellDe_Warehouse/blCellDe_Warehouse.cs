@@ -268,7 +268,7 @@ namespace BussinessLayer.Channels
             objUpcomingExecution.OrderDetailStatus = obj.OrderDetailStatus;
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string orderDetailPartnerid = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Contains(orderDetailPartnerid))
+            if (!retailSites.Split(',').Contains(orderDetailPartnerid))
             {
                 SendFMIPLockedMail(objUpcomingExecution);
             }
@@ -340,7 +340,7 @@ namespace BussinessLayer.Channels
             var objUpcomingExecution = GetWarehouseInspected(obj);
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string orderDetailPartnerid = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Contains(orderDetailPartnerid) && obj.DeviceCategoryID == 1) //This check is applied because EOL job is concurrently doing the similar untz saved.
+            if (!retailSites.Split(',').Contains(orderDetailPartnerid) && obj.DeviceCategoryID == 1) //This check is applied because EOL job is concurrently doing the similar untz saved.
             {
                 SendStolenMail(objUpcomingExecution);
             }

@@ -192,7 +192,7 @@ namespace BussinessLayer.Channels
                 string EnterprisePartnerID = Convert.ToString(obj.EnterprisePartnerID);
                 if (obj.QuotedPrice > val)
                 {
-                    if (!RetailSiteList.Contains(EnterprisePartnerID))
+                    if (!RetailSiteList.Split(',').Contains(EnterprisePartnerID))
                     {
                         WarehouseInspected objWarehouseInspected = GetWarehouseInspected(obj);
                         SendQuoteAccept(objWarehouseInspected, obj.FailedTestNames);
@@ -200,7 +200,7 @@ namespace BussinessLayer.Channels
                 }
                 else
                 {
-                    if (!RetailSiteList.Contains(EnterprisePartnerID))
+                    if (!RetailSiteList.Split(',').Contains(EnterprisePartnerID))
                     {
                         WarehouseInspected objWarehouseInspected = GetWarehouseInspected(obj);
                         SendWarehouseInspectedMail(objWarehouseInspected);
@@ -225,7 +225,7 @@ namespace BussinessLayer.Channels
                         WarehouseINSPECTIONRESULT = objcomm.GetTestList(f.WarehouseINSPECTIONRESULT)
                     }).ToList();
 
-                    if (!RetailSiteList.Contains(EnterprisePartnerID))
+                    if (!RetailSiteList.Split(',').Contains(EnterprisePartnerID))
                     {
                         WarehouseInspected objWarehouseInspected = GetWarehouseInspected(obj);
                         SendWarehouseReInspectedMail(objWarehouseInspected, Re_Inspectionvariance);

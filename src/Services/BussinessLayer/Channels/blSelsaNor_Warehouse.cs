@@ -213,7 +213,7 @@ namespace BussinessLayer.Channels
             warehouseInspected.UnresolvedFMipDays = obj.UnresolvedFMipDays;
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string enterprise = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Contains(enterprise))
+            if (!retailSites.Split(',').Contains(enterprise))
             {
                 this.SendFMIPLockedMail(warehouseInspected);
             }
@@ -246,7 +246,7 @@ namespace BussinessLayer.Channels
             warehouseInspected.UnresolvedFMipDays = obj.UnresolvedFMipDays;
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string enterprise = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Contains(enterprise))
+            if (!retailSites.Split(',').Contains(enterprise))
             {
                 this.SendFMIPLockedMail(warehouseInspected);
             }
@@ -344,7 +344,7 @@ namespace BussinessLayer.Channels
             WarehouseInspected warehouseInspected = GetWarehouseInspected(obj);
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string enterprise = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Contains(enterprise) && obj.DeviceCategoryID == 1)
+            if (!retailSites.Split(',').Contains(enterprise) && obj.DeviceCategoryID == 1)
             {
                 this.SendStolenMail(warehouseInspected);
             }
@@ -385,7 +385,7 @@ namespace BussinessLayer.Channels
             WarehouseInspected warehouseInspected = GetWarehouseInspected(obj);
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string enterprise = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Contains(enterprise))
+            if (!retailSites.Split(',').Contains(enterprise))
             {
                 this.SendStolenMail(warehouseInspected);
             }

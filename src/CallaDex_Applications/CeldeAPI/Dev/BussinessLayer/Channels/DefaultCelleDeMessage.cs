@@ -220,14 +220,14 @@ namespace BussinessLayer.Channels
                 var _enterprisepartnerid = Convert.ToString(obj.EnterprisePartnerID);
                 if (obj.OrderDetailStatus != Convert.ToString(ConfigurationManager.AppSettings["ReInspection"]))
                 {
-                    if (obj.QuotedPrice > _price && !_retailsites.Contains(_enterprisepartnerid))
+                    if (obj.QuotedPrice > _price && !_retailsites.Split(',').Contains(_enterprisepartnerid))
                     {
                         var _data1 = GetWarehouseInspected(obj);
                         SendQuoteAccept(_data1, obj.FailedTestNames);
                     }
                     else
                     {
-                        if (!_retailsites.Contains(_enterprisepartnerid))
+                        if (!_retailsites.Split(',').Contains(_enterprisepartnerid))
                         {
                             var _data1 = GetWarehouseInspected(obj);
                             SendWarehouseInspectedMail(_data1);
@@ -256,7 +256,7 @@ namespace BussinessLayer.Channels
                                                                             WarehouseINSPECTIONRESULT = objcomm.GetTestList(f.WarehouseINSPECTIONRESULT, null),
                                                                             FailedTest = f.FailedTest
                                                                         }).ToList();
-                    if (!_retailsites.Contains(_enterprisepartnerid))
+                    if (!_retailsites.Split(',').Contains(_enterprisepartnerid))
                     {
                         var _data1 = GetWarehouseInspected(obj);
                         SendWarehouseReInspectedMail(_data1, _listvariancereport);
