@@ -34,6 +34,10 @@ namespace BussinessLayer.Tests
             JToken passed = Inspect("SaveInspection", orderDetail, "", "1,2,3");
             Assert.Equal(320, (int)passed["InspectedPrice"]);
             Assert.Equal("A", (string)passed["PhoneGrade"]);
+            int tablet = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = 1, CustomerID = 2, SKUID = 104, QuotedPrice = 180, OrderDate = "2026-12-07" })[0]["OrderDetailID"];
+            JToken housing = Inspect("SaveInspection", tablet, "4", "", new { DeviceCategoryID = 2, SKUID = 104, CatalogPartnerPricingID = 5, QuotedPrice = 180, DeviceModel = "iPad Air 2" });
+            Assert.Equal(162, (int)housing["InspectedPrice"]);
+            Assert.Equal("A", (string)housing["PhoneGrade"]);
         }
 
         [Fact]
@@ -46,6 +50,9 @@ namespace BussinessLayer.Tests
             JToken tortevio = Inspect("SaveInspection_Tortevio", orderDetail, "3", "1,2", new { ExtraPriseValue = 10, CosmeticGradeID = 2 });
             Assert.Equal(300, (int)tortevio["InspectedPrice"]);
             Assert.Equal(272, (int)Records("OrderDetail").Single(o => (int)o["OrderDetailID"] == orderDetail)["ActualQuotedPrice"]);
+            Assert.Equal(300, (int)Inspect("SaveInspection_Tortevio", orderDetail, "3", "1,2", new { ExtraPriseValue = 10, CosmeticGradeID = 4 })["InspectedPrice"]);
+            int tablet = (int)Call("/api/blCellDe_Retail/OrderCompleteTransaction", new { EnterprisePartnerID = 1, CustomerID = 2, SKUID = 104, QuotedPrice = 180, OrderDate = "2026-12-07" })[0]["OrderDetailID"];
+            Assert.Equal(162, (int)Inspect("SaveInspection_Frank", tablet, "4", "", new { DeviceCategoryID = 2, SKUID = 104, CatalogPartnerPricingID = 5, QuotedPrice = 180, DeviceModel = "iPad Air 2", CosmeticGradeID = 4 })["InspectedPrice"]);
         }
 
         [Fact]

@@ -206,8 +206,8 @@ namespace BussinessLayer.Channels
                                           Test = resultlist.DefectCategory
                                       }).ToList();
 
-                    objlocation.GradeID = lstWarehouse_InspectionGrade.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault().GradeID;
-                    objlocation.Grade = lstWarehouse_InspectionGrade.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault().GradeName;
+                    objlocation.GradeID = lstWarehouse_InspectionGrade.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault()?.GradeID ?? 0;
+                    objlocation.Grade = lstWarehouse_InspectionGrade.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault()?.GradeName;
                 }
 
                 LocationModel location = GetDeviceLocation_Tortevio(objlocation);

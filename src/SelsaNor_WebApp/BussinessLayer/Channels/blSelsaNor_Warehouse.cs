@@ -90,7 +90,7 @@ namespace BussinessLayer.Channels
                                             join d in TestData on e.TestID equals d.TestID
                                             where !(d.TestResult)
                                             select new DeviceInspectionGrade { TestID = e.TestID, GradeID = e.GradeID, GradeName = e.GradeName, TestGradeSequence = e.TestGradeSequence, PercentageDeduction = e.PercentageDeduction })
-                                    .Min(x => x.TestGradeSequence);
+                                    .Min(x => (int?)x.TestGradeSequence) ?? InspectionDeviceInspectionGradeDetailsResult.Max(x => x.TestGradeSequence);
                     MinGradeSequence = InspectionDeviceInspectionGradeDetailsResult.Where(x => x.TestGradeSequence == MaxGradeSequence).FirstOrDefault();
                 }
                 else

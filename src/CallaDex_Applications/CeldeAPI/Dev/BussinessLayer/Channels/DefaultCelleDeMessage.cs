@@ -179,8 +179,8 @@ namespace BussinessLayer.Channels
                 loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  Location Model  : " + msg, MessageType.Info);
                 if (_gradelist != null && _gradelist.Count > 0)
                 {
-                    _location.GradeID = _gradelist.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault().GradeID;
-                    _location.Grade = _gradelist.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault().GradeName;
+                    _location.GradeID = _gradelist.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault()?.GradeID ?? 0;
+                    _location.Grade = _gradelist.Where(x => x.TestID == obj.CosmeticGradeID).FirstOrDefault()?.GradeName;
                 }
                 msg = JsonConvert.SerializeObject(_location);
                 loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  Location Model With Grade  : " + msg, MessageType.Info);
