@@ -35,6 +35,7 @@ namespace BussinessLayer.Tests
             JToken clean = Scan("SearchOrderDetailsMiddleCode", 8);
             Assert.False((bool)clean["IsFMIPLocked"] || (bool)clean["IsLostStolen"]);
             Assert.Empty(Call(Warehouse + "SearchOrderDetailsMiddleCode", new { OrderDetailID = 999, SkipWarehouseInspection = true }));
+            Assert.Empty(Call(Warehouse + "SearchOrderDetailsMiddleCode", new { OrderDetailID = 999, SkipWarehouseInspection = true, IsWarehouse_xRequest = true }));
         }
 
         [Fact]

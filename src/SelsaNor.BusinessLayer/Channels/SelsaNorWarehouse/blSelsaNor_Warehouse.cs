@@ -119,7 +119,7 @@ namespace BussinessLayer.Channels
                     }
                 }
             }
-            if (Convert.ToBoolean(obj.IsWarehouse_xRequest))
+            if (Convert.ToBoolean(obj.IsWarehouse_xRequest) && orderList.Count > 0)
             {
                 if (orderList[orderList.Count-1].IsFMIPLocked || orderList[orderList.Count - 1].IsLostStolen || (orderList[orderList.Count - 1].IsZeroValue && orderList[orderList.Count - 1].IsZeroValuePDF))
                 {
