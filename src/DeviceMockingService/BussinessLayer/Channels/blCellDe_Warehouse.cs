@@ -115,7 +115,7 @@ namespace BussinessLayer.Channels
                         objmodleData.ApplicationID = objDueDiligence.ApplicationID;
                         objmodleData.IMEI = objDueDiligence.IMEI;
                         objmodleData.SerialNumber = objDueDiligence.SerialNumber;
-                        objmodleData.IsStolen = objFmips.isLocked;
+                        objmodleData.IsStolen = objFmips != null && objFmips.isLocked;
 
 
 
@@ -140,9 +140,12 @@ namespace BussinessLayer.Channels
                         {
                             obj.IsReciproWorking = true;
                         }
-                        objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
-                        objDeviceMaster.SaveFMIPLogs(objFmips);
-                        FMIPResultFailed(obj, objFmips);
+                        if (objFmips != null)
+                        {
+                            objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
+                            objDeviceMaster.SaveFMIPLogs(objFmips);
+                            FMIPResultFailed(obj, objFmips);
+                        }
                     }
                 }
             }
@@ -255,7 +258,7 @@ namespace BussinessLayer.Channels
                         objmodleData.ApplicationID = objDueDiligence.ApplicationID;
                         objmodleData.IMEI = objDueDiligence.IMEI;
                         objmodleData.SerialNumber = objDueDiligence.SerialNumber;
-                        objmodleData.IsStolen = objFmips.isLocked;
+                        objmodleData.IsStolen = objFmips != null && objFmips.isLocked;
 
 
 
@@ -280,9 +283,12 @@ namespace BussinessLayer.Channels
                         {
                             obj.IsReciproWorking = true;
                         }
-                        objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
-                        objDeviceMaster.SaveFMIPLogs(objFmips);
-                        FMIPResultFailed_Frank(obj, objFmips);
+                        if (objFmips != null)
+                        {
+                            objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
+                            objDeviceMaster.SaveFMIPLogs(objFmips);
+                            FMIPResultFailed_Frank(obj, objFmips);
+                        }
                     }
                 }
             }

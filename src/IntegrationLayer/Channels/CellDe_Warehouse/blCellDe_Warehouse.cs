@@ -104,7 +104,7 @@ namespace BussinessLayer.Channels
                         duediligenceAPIData.ApplicationID = obj1.ApplicationID;
                         duediligenceAPIData.IMEI = obj1.IMEI;
                         duediligenceAPIData.SerialNumber = obj1.SerialNumber;
-                        duediligenceAPIData.IsStolen = result.isLocked;
+                        duediligenceAPIData.IsStolen = result != null && result.isLocked;
                         duediligenceAPIData.OrderDetailID = obj.OrderDetailID;
                         duediligenceAPIData.ReciprostoreID = ReciperoStoreID;
                         objBssomanager.SETDuediligenceMaster((object)duediligenceAPIData);
