@@ -31,7 +31,11 @@ namespace BussinessLayer.Channels
                     result = GetWarehouseData();
                     orderdetails = ObjectToDatable.DataTableToList<Warehouse>(JsonConvert.DeserializeObject<DataTable>(result));
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    loger.LogMessage("BusinessLayer:blCellDe_Warehouse, Method : SearchOrderDetailsForWarehouse, Exception : " + ex.Message, FileLogger.MessageType.Error);
+                    throw;
+                }
             }
             else
             {
