@@ -50,6 +50,13 @@ namespace BussinessLayer.Tests
             Assert.Equal(30, (int)Call(Common + "CalculatePricingByPassTestID", new { obj = new { PassTestIDs = "" }, _listPricing = FailedTests })[0]["PercentageDeduction"]);
         }
 
+        [Fact]
+        public void AnEmptyPriceListQuotesNothing()
+        {
+            Assert.Empty((JArray)Call(Common + "CalculatePricingByPassTestID", new { obj = new { PassTestIDs = "1,3" }, _listPricing = new object[0] }));
+            Assert.Empty((JArray)Call(Common + "CalculatePricingByPassTestID_Tortevio", new { obj = new { PassTestIDs = "1,3" }, _listPricing = new object[0] }));
+        }
+
         private static object Diagnostics(int skuid)
         {
             return new

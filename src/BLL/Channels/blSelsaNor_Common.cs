@@ -34,6 +34,10 @@ namespace BussinessLayer.Channels
                     {
                         var MaxPercentOfferPlat = _listPricing.Where(x => (bool)obj.PassTestIDs.Value.ToLower().Contains(x.TestID.ToString().ToLower())).ToList()
                                          .FirstOrDefault();
+                        if (MaxPercentOfferPlat == null)
+                        {
+                            return _listCalPricing;
+                        }
                         dynamic price = MaxPercentOfferPlat.DeviceFullPrice;
                         MaxPercentOfferPlat.QuotedPrice = Convert.ToString(price);
                         MaxPercentOfferPlat.PercentageDeduction = 0;

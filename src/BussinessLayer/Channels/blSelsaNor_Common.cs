@@ -52,6 +52,10 @@ namespace BussinessLayer.Channels
                     else
                     {
                         var data = _listPricing.Where(x => (bool)obj.PassTestIDs.Value.ToLower().Contains(x.TestID.ToString().ToLower())).ToList().FirstOrDefault();
+                        if (data == null)
+                        {
+                            return _listCalPricing;
+                        }
 
                         var deviceFullPrice = data.DeviceFullPrice;
                         var dataApp = data;

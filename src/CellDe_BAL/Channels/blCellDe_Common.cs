@@ -50,10 +50,10 @@ namespace BussinessLayer.Channels
                             EndDate = a.a.f.EndDate,
                             DeviceModelID = a.a.s.DeviceModelID,
                             SKUID = a.a.s.SKUID,
-                            TestID = _GradingTestType.Count == 0 ? 0 : g.TestID,
-                            Test = _GradingTestType.Count == 0 ? "" : g.Test,
-                            TestSequenceID = _GradingTestType.Count == 0 ? 0 : g.TestSequenceID,
-                            PercentageDeduction = _GradingTestType.Count == 0 ? 0 : g.PercentageDeduction,
+                            TestID = g == null ? 0 : g.TestID,
+                            Test = g == null ? "" : g.Test,
+                            TestSequenceID = g == null ? 0 : g.TestSequenceID,
+                            PercentageDeduction = g == null ? 0 : g.PercentageDeduction,
                             PassTestIDs = (string)obj.PassTestIDs,
                         }
                     ).Distinct().ToList();
@@ -85,8 +85,9 @@ namespace BussinessLayer.Channels
                 }
                 return PriceListFinal;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.LogMessage("blCellDe_Common, Method: GetAllPhonePriceList_Tortevio, Exception: " + ex.Message, FileLogger.MessageType.Error);
                 return null;
             }
         }
