@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static BussinessLayer.Tests.Gateway;
@@ -18,6 +19,13 @@ namespace BussinessLayer.Tests
             Call(Common + "uploadPrice", new { EnterprisePartnerID = 3, SKUID = 101, DeviceModelID = 1, DeviceFullPrice = "280", StartDate = "2019-01-01T00:00:00", EndDate = "2021-12-31T00:00:00" });
             JToken prices = Call(Common + "GetPartnerPriceList?EnterprisePartnerID=3&CacheManagerID=41", new { EnterprisePartnerID = 3 });
             Assert.Equal(new[] { "240" }, prices.Select(p => (string)p["DeviceFullPrice"]));
+        }
+
+        [Fact]
+        public void WithoutItsCacheThePriceListFailsRatherThanListAnExpiredPrice()
+        {
+            Call(Common + "uploadPrice", new { EnterprisePartnerID = 6, SKUID = 101, DeviceModelID = 1, DeviceFullPrice = "199", StartDate = "2019-01-01T00:00:00", EndDate = "2021-12-31T00:00:00" });
+            Assert.Throws<WebException>(() => Call(Common + "GetPartnerPriceList", new { EnterprisePartnerID = 6 }));
         }
 
         [Fact]

@@ -89,6 +89,7 @@ namespace BussinessLayer.Channels
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
                 else

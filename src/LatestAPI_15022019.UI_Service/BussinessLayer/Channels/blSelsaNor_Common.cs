@@ -55,11 +55,12 @@ namespace BussinessLayer.Channels
                 return (from f in models
                         join s in deviceModelResponses on f.SKUID equals s.StorageModelID into gr
                         from a in gr.DefaultIfEmpty()
-                        select f).ToList();
+                        select f).Distinct().ToList();
 
             }
             catch (Exception ex)
             {
+                logger.LogMessage("blSelsaNor_Common, Method: getModelDetailsForPrice, Exception: " + ex.Message, FileLogger.MessageType.Error);
                 return null;
             }
         }

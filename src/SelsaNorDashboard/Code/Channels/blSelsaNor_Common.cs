@@ -60,8 +60,9 @@ namespace BussinessLayer.Channels
                 }
                 return JSresult;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.LogMessage("blSelsaNor_Common, Method: getZerovaluePrice, Exception: " + ex.Message, FileLogger.MessageType.Error);
                 return null;
             }
         }
