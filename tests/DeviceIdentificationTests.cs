@@ -105,6 +105,17 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void ADeviceReciperoKnowsNoMakesOfIsNotTradableAndMailsSupport()
+        {
+            Func<int> mails = () => Records("MailQueue").Count(m => ((string)m["EmailSubject"]).StartsWith("Device not tradeable") && ((string)m["EmailBodyContent"]).Contains("358240051111110"));
+            int before = mails();
+            JToken result = Call(Common + "GetReciperoModel", new { obj = new { IMEI = "358240051111110", Make = "Nokia", Model = "3310", Capacity = "16 GB", EnterprisePartnerID = 1 }, _listTradeInProPrice = Prices, _ChaneelDetails = new { EnterprisePartnerID = 1, IsRecipero = true } });
+            Assert.False((bool)result["IsMakeModelExists"]);
+            Assert.Equal("Your device is not tradable in our system", (string)result["Message"]);
+            Assert.Equal(before + 1, mails());
+        }
+
+        [Fact]
         public void WarehouseXTradeabilityAndVendors()
         {
             JToken tradeable = Call("/api/blCellDe_Warehouse_x/Warehouse_xCheckTradeability", new { Make = "Samsung", Model = "Galaxy S9", Capacity = "64 GB" });

@@ -39,6 +39,13 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void AUdiWhoseCapacityCannotBeReadGivesNoHalfReadDevice()
+        {
+            JToken info = Call(Common + "DetailsFromUDI", new { McheckAPI = 2, UDIRefcode = "UDI-0002", RequestProductURL = "trade-in", SubscriberProductCode = "WX-1", Auth = "mcheck-token-store1", StoreID = "1" });
+            Assert.Equal(JTokenType.Null, info.Type);
+        }
+
+        [Fact]
         public void InformationIsQueuedAndTestResultsMapped()
         {
             string udi = Unique("UDI-");

@@ -24,7 +24,7 @@ namespace BussinessLayer.Channels
             try
             {
                 PhoneModel phoneModel = new PhoneModel();
-                phoneModel.DeviceModel = iMEIData.DeviceModelID;
+                phoneModel.DeviceModelID = (int?)iMEIData.DeviceModelID ?? 0;
                 phoneModel.DeviceModel = iMEIData.ModelName;
                 phoneModel.DeviceVendor = iMEIData.BrandName;
                 string[] storageCapacity = iMEIData.Capacity.Value.Split(' ');

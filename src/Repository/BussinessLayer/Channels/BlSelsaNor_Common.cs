@@ -253,9 +253,10 @@ namespace BussinessLayer.Channels
                 }
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-               
+                logger.LogMessage("blSelsaNor_Common, Method: DetailsFromUDI, Exception: " + ex.Message.ToString(), MessageType.Error);
+                return null;
             }
 
             return _McheckInformation;

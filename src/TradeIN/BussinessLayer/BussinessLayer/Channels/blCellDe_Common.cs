@@ -56,7 +56,7 @@ namespace BussinessLayer.Channels
                             if (!string.IsNullOrEmpty(obj.IMEI))
                             {
                                 GetModelResponse res2 = oReciperoManager.GetAllModels(obj.IMEI);
-                                logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, res.makes.Count: " + res2.makes.Count(), MessageType.Normal);
+                                logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, res.makes.Count: " + res2?.makes?.Count(), MessageType.Normal);
                                 if (res2 != null && res2.makes != null && res2.makes.Count() > 0)
                                 {
                                     {
