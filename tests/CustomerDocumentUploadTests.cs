@@ -12,6 +12,16 @@ namespace BussinessLayer.Tests
         private const string SftpFolder = "/home/gatewaysftp/CustomerDocuments";
 
         [Fact]
+        public void ADocumentWithoutAMediaTypeIsSkippedAndTheOthersUploaded()
+        {
+            string reply = JsonConvert.DeserializeObject<string>(Gateway.Post("/api/blCellDe_Common/UploadtoSftp", JsonConvert.SerializeObject("aGVsbG8=#data:text/plain;base64,ZGVudA==#")));
+
+            string[] names = reply.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.EndsWith(".plain", names.Single());
+            Assert.Equal("dent", File.ReadAllText(Path.Combine(SftpFolder, names[0])));
+        }
+
+        [Fact]
         public void BothDocumentsOfTheUploadLandInTheSftpUsersFolder()
         {
             byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3 };

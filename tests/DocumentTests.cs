@@ -67,6 +67,13 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
+        public void AConditionImageWithoutAMediaTypeIsSkippedAndTheOthersUploaded()
+        {
+            string image = ((string)Call("/api/blCellDe_Common/UploadCapturingconditionImagestoSftp", "\"aGVsbG8=#data:image/jpeg;base64,ZGVudA==#\"")).TrimEnd('/');
+            Assert.Equal("dent", File.ReadAllText(SftpHome + "ConditionImages/" + image));
+        }
+
+        [Fact]
         public void OrderLabelsAndAgreementsAreUploaded()
         {
             int order = new Random().Next(20000, 30000);

@@ -128,12 +128,12 @@ namespace BussinessLayer.Channels
             string DocumentFiles = "";
             foreach (var base64Img in inputBase64Imgs)
             {
-                string extension = base64Img.Split(';')[0].Split('/')[1];
-                string random_filename = Common.RandomString(10) + "." + extension;
                 using (SftpClient client = new SftpClient(ftp, ftpPort, ftpUserName, ftpPassword))
                 {
                     try
                     {
+                        string extension = base64Img.Split(';')[0].Split('/')[1];
+                        string random_filename = Common.RandomString(10) + "." + extension;
                         client.Connect();
                         byte[] byteArray = Convert.FromBase64String(base64Img.Split(',')[1]);
                         if (!client.Exists(ftpFolder))

@@ -24,12 +24,12 @@ namespace BussinessLayer.Channels
 
             foreach (var item in img)
             {
-                string fileExtn = item.Split(';')[0].Split('/')[1];
-                string fileNameRand = Common.RandomString(10) + "." + fileExtn;
                 using (var client = new SftpClient(ftp, ftpPort, ftpUserName, ftpPassword))
                 {
                     try
                     {
+                        string fileExtn = item.Split(';')[0].Split('/')[1];
+                        string fileNameRand = Common.RandomString(10) + "." + fileExtn;
                         client.Connect();
                         byte[] documentData = Convert.FromBase64String(item.Split(',')[1]);
 
