@@ -33,7 +33,7 @@ namespace BussinessLayer.Channels
                     string[] arrWarehouseUserEmails= System.Configuration.ConfigurationManager.AppSettings["warehouse_Users"].ToString().Split(',');
                     int WL = obj.LanguageID == 0 ? 1 : obj.LanguageID;
                     string itad = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
-                    var weburl= JsonConvert.DeserializeObject<WebsiteCommon>(new StreamReader(HttpContext.Current.Server.MapPath(templateFolder + obj.EnterprisePartnerID +"/"+ WL + itad + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")).ReadToEnd());
+                    var weburl= JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(templateFolder + obj.EnterprisePartnerID +"/"+ WL + itad + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")));
                     string strMsgSubject = string.Empty;
                     strMsgSubject= weburl.LocationNotificationSubject;
                     emailQueue.EventId = Convert.ToInt32(Events.LocationNotificationSent);

@@ -50,7 +50,7 @@ namespace BussinessLayer.Channels
 
                 string itadSuffix = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
 
-                WebsiteCommon WebsiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(new StreamReader(HttpContext.Current.Server.MapPath(MailtemplateFolder + obj.EnterprisePartnerID + "/" + languageID + itadSuffix + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")).ReadToEnd());
+                WebsiteCommon WebsiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(MailtemplateFolder + obj.EnterprisePartnerID + "/" + languageID + itadSuffix + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")));
                 string emailSubject = string.Empty;
 
                 
