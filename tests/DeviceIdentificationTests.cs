@@ -113,6 +113,7 @@ namespace BussinessLayer.Tests
             Assert.False((bool)result["IsMakeModelExists"]);
             Assert.Equal("Your device is not tradable in our system", (string)result["Message"]);
             Assert.Equal(before + 1, mails());
+            Assert.Contains(Records("MailQueue"), m => ((string)m["EmailBodyContent"]).Contains("358240051111110") && ((string)m["EmailBodyContent"]).Contains("<td>Model does not exists</td>"));
         }
 
         [Fact]

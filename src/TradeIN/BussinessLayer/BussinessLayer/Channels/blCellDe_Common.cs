@@ -196,7 +196,7 @@ namespace BussinessLayer.Channels
             ((Tradebility)objemailTemplate).DeviceModel = obj.Make + " " + obj.Model + " " + obj.Capacity;
             ((Tradebility)objemailTemplate).EmailID = "";
             ((Tradebility)objemailTemplate).IMEI = obj.IMEI;
-            ((Tradebility)objemailTemplate).Comments = "";
+            ((Tradebility)objemailTemplate).Comments = obj.Comments;
 
             EmailQueue en = new EmailQueue();
             en.EmailTo = Convert.ToString(objemailTemplate.SupportEmail);
