@@ -94,25 +94,20 @@ namespace BussinessLayer.Tests
         }
 
         [Fact]
-        public void AnUnpricedDeviceIsNotTradableAndMailsSupport()
+        public void AnUnpricedOrUnknownDeviceIsNotTradableAndMailsSupport()
         {
-            Func<int> mails = () => Records("MailQueue").Count(m => ((string)m["EmailSubject"]).StartsWith("Device not tradeable") && ((string)m["EmailBodyContent"]).Contains("490154203237518"));
-            int before = mails();
+            Func<string, int> mails = imei => Records("MailQueue").Count(m => ((string)m["EmailSubject"]).StartsWith("Device not tradeable") && ((string)m["EmailBodyContent"]).Contains(imei));
+            int before = mails("490154203237518");
             JToken result = Call(Common + "GetReciperoModel", new { obj = new { IMEI = "490154203237518", Make = "Samsung", Model = "S9", Capacity = "64 GB", EnterprisePartnerID = 1 }, _listTradeInProPrice = Prices, _ChaneelDetails = new { EnterprisePartnerID = 1, IsRecipero = true } });
             Assert.False((bool)result["IsSuccess"]);
             Assert.Equal("Your device is not tradable in our system", (string)result["Message"]);
-            Assert.Equal(before + 1, mails());
-        }
-
-        [Fact]
-        public void ADeviceReciperoKnowsNoMakesOfIsNotTradableAndMailsSupport()
-        {
-            Func<int> mails = () => Records("MailQueue").Count(m => ((string)m["EmailSubject"]).StartsWith("Device not tradeable") && ((string)m["EmailBodyContent"]).Contains("358240051111110"));
-            int before = mails();
-            JToken result = Call(Common + "GetReciperoModel", new { obj = new { IMEI = "358240051111110", Make = "Nokia", Model = "3310", Capacity = "16 GB", EnterprisePartnerID = 1 }, _listTradeInProPrice = Prices, _ChaneelDetails = new { EnterprisePartnerID = 1, IsRecipero = true } });
+            Assert.Equal(before + 1, mails("490154203237518"));
+            // a device that Recipero knows no makes of
+            before = mails("358240051111110");
+            result = Call(Common + "GetReciperoModel", new { obj = new { IMEI = "358240051111110", Make = "Nokia", Model = "3310", Capacity = "16 GB", EnterprisePartnerID = 1 }, _listTradeInProPrice = Prices, _ChaneelDetails = new { EnterprisePartnerID = 1, IsRecipero = true } });
             Assert.False((bool)result["IsMakeModelExists"]);
             Assert.Equal("Your device is not tradable in our system", (string)result["Message"]);
-            Assert.Equal(before + 1, mails());
+            Assert.Equal(before + 1, mails("358240051111110"));
             Assert.Contains(Records("MailQueue"), m => ((string)m["EmailBodyContent"]).Contains("358240051111110") && ((string)m["EmailBodyContent"]).Contains("<td>Model does not exists</td>"));
         }
 
