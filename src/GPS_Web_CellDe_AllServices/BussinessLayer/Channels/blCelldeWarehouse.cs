@@ -242,11 +242,7 @@ namespace BussinessLayer.Channels
                 string isITAD = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
 
                 string strPath1 = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                WebsiteCommon websitecommon;
-                using (StreamReader sr1 = new StreamReader(HttpContext.Current.Server.MapPath(strPath1 + obj.EnterprisePartnerID + "/" + TopPriceChannelId + isITAD + "/WebsiteURL.json"), System.Text.Encoding.GetEncoding("iso-8859-1")))
-                {
-                    websitecommon = JsonConvert.DeserializeObject<WebsiteCommon>(sr1.ReadToEnd());
-                }
+                var websitecommon = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(strPath1 + obj.EnterprisePartnerID + "/" + TopPriceChannelId + isITAD + "/WebsiteURL.json"), System.Text.Encoding.GetEncoding("iso-8859-1")));
 
                 obj.FailedTestNames = ((ListtestResult.Count > 0 ? websitecommon.FunctionalContent +
                                        string.Join(", ", ListtestResult.Select(x => x.Test).ToList()) + "<br/>" : "")
