@@ -26,30 +26,28 @@ namespace BussinessLayer.Channels
 
         public blSelsaNor_Warehouse(dynamic obj)
         {
-            int EnterpriseID = Convert.ToInt32(obj.CacheManagerID);
+            int CacheManagerID = Convert.ToInt32(obj.CacheManagerID);
             EnterprisePartnerID = Convert.ToInt32(obj.EnterprisePartnerID);
-            cm = new ManageCache(EnterpriseID, EnterprisePartnerID, 0);
+            cm = new ManageCache(CacheManagerID, EnterprisePartnerID, 0);
         }
 
         public List<WarehouseGrading> InspectionTestDetails(int EnterpriseID, int EnterprisePartnerID, int McheckInformationID, int DeviceCategoryID, int DeviceCategoryType, string OrderDate, int LanguageID = 1)
         {
             msEnterprisesConfiguration ms = new msEnterprisesConfiguration();
-            List<WarehouseGrading> lstWarehouseGrading = new List<WarehouseGrading>();
 
-            dynamic logValue = ms.InspectionTestDetails(EnterpriseID, EnterprisePartnerID, McheckInformationID, DeviceCategoryID, DeviceCategoryType, OrderDate, LanguageID);
+            dynamic result = ms.InspectionTestDetails(EnterpriseID, EnterprisePartnerID, McheckInformationID, DeviceCategoryID, DeviceCategoryType, OrderDate, LanguageID);
 
-            return JsonConvert.DeserializeObject<List<WarehouseGrading>>(logValue);
+            return JsonConvert.DeserializeObject<List<WarehouseGrading>>(result);
         }
 
         public List<DeviceInspectionGrade> InspectionDeviceInspectionGradeDetails(int EnterpriseID, int EnterprisePartnerID, int McheckInformationID)
         {
             try {
                 msEnterprisesConfiguration ms = new msEnterprisesConfiguration();
-                List<DeviceInspectionGrade> lstWarehouseGrading = new List<DeviceInspectionGrade>();
 
-                dynamic logValue = ms.InspectionDeviceInspectionGradeDetails(EnterpriseID, EnterprisePartnerID, McheckInformationID);
+                dynamic result = ms.InspectionDeviceInspectionGradeDetails(EnterpriseID, EnterprisePartnerID, McheckInformationID);
 
-                return JsonConvert.DeserializeObject<List<DeviceInspectionGrade>>(logValue);
+                return JsonConvert.DeserializeObject<List<DeviceInspectionGrade>>(result);
 
             }
             catch (Exception ex)
@@ -66,11 +64,10 @@ namespace BussinessLayer.Channels
             try
             {
                 msEnterprisesConfiguration ms = new msEnterprisesConfiguration();
-                List<DeviceInspectionGrade> lstWarehouseGrading = new List<DeviceInspectionGrade>();
 
-                dynamic logValue = ms.InspectionDeviceInspectionGradeDetails_Frank(EnterpriseID, EnterprisePartnerID, McheckInformationID);
+                dynamic result = ms.InspectionDeviceInspectionGradeDetails_Frank(EnterpriseID, EnterprisePartnerID, McheckInformationID);
 
-                return JsonConvert.DeserializeObject<List<DeviceInspectionGrade>>(logValue);
+                return JsonConvert.DeserializeObject<List<DeviceInspectionGrade>>(result);
 
             }
             catch (Exception ex)
@@ -88,12 +85,11 @@ namespace BussinessLayer.Channels
             try
             {
                 msEnterprisesConfiguration ms = new msEnterprisesConfiguration();
-                List<DeviceInspectionGrade> lstWarehouseGrading = new List<DeviceInspectionGrade>();
 
-                dynamic logValue = ms.InspectionDeviceInspectionGradeDetails_Tortevio(EnterpriseID, EnterprisePartnerID,
+                dynamic result = ms.InspectionDeviceInspectionGradeDetails_Tortevio(EnterpriseID, EnterprisePartnerID,
                     McheckInformationID, DeviceCategoryID);
 
-                return JsonConvert.DeserializeObject<List<DeviceInspectionGrade>>(logValue);
+                return JsonConvert.DeserializeObject<List<DeviceInspectionGrade>>(result);
 
             }
             catch (Exception ex)
@@ -121,7 +117,6 @@ namespace BussinessLayer.Channels
             if (Convert.ToBoolean(obj.IsFMIPStolenNeeded))
             {
                 obj.IMEI = null;
-                obj.SerialNumber = null;
                 obj.SerialNumber = null;
             }
             return ms.SearchOrderDetails(headers, obj);

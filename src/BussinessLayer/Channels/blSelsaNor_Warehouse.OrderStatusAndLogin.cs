@@ -16,7 +16,6 @@ namespace BussinessLayer.Channels
             {
                 obj.IMEI = null;
                 obj.SerialNumber = null;
-                obj.SerialNumber = null;
             }
             return transaction.ReinspectionIMEIDetails(headers, obj);
         }

@@ -41,10 +41,9 @@ namespace BussinessLayer.Channels
                     orderDetails[0].SerialNumber = String.IsNullOrEmpty(reinspectedIMEI[0].SerialNumber) ? "N/A" : reinspectedIMEI[0].SerialNumber;
                 }
             }
-            dynamic phoneCategory;
-            blCellDe_Common blCellDe_Common = new blCellDe_Common();
-            phoneCategory = blCellDe_Common.getPhoneModelList();
-            List<PhoneModel> result = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PhoneModel>>(phoneCategory);
+            blCellDe_Common objCommon = new blCellDe_Common();
+            dynamic phoneModelList = objCommon.getPhoneModelList();
+            List<PhoneModel> result = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PhoneModel>>(phoneModelList);
             List<OrderDetails> orderDetailsIMEI = orderDetails.Where(x => x.SKUID == 0).ToList();
             List<OrderDetails> orderDetailsPhone = orderDetails.Join(result, f => f.SKUID, s => s.SKUID, (f, s) => new OrderDetails
             {
@@ -78,10 +77,9 @@ namespace BussinessLayer.Channels
             }).ToList();
             orderDetailsPhone.AddRange(orderDetailsIMEI);
             orderDetailsPhone = orderDetailsPhone.OrderByDescending(x => x.OrderDetailID).ToList();
-            if (SkipWarehouseInspection == true)
+            if (SkipWarehouseInspection)
             {
-                int cnt = 0;
-                cnt = orderDetailsPhone.Count;
+                int cnt = orderDetailsPhone.Count;
                 for (int i = 0; i < cnt; i++)
                 {
                     if (i == cnt - 1 && String.IsNullOrEmpty(orderDetailsPhone[i].IsRecieved))
@@ -123,26 +121,26 @@ namespace BussinessLayer.Channels
                 if (orderDetailsPhone.Count > 0 && ((orderDetailsPhone[orderDetailsPhone.Count - 1].IsFMIPLocked || orderDetailsPhone[orderDetailsPhone.Count - 1].IsLostStolen) ||
                    ((orderDetailsPhone[orderDetailsPhone.Count - 1].IsZeroValue && orderDetailsPhone[orderDetailsPhone.Count - 1].IsZeroValuePDF))))
                 {
-                    blCellDe_Online blCellDe_Online = new blCellDe_Online();
-                    blSelsaNor_Shipment blSelsaNor_Shipment = new blSelsaNor_Shipment();
-                    OrderDetails normourl = orderDetailsPhone[orderDetailsPhone.Count - 1];
+                    blCellDe_Online objOnline = new blCellDe_Online();
+                    blSelsaNor_Shipment objShipment = new blSelsaNor_Shipment();
+                    OrderDetails Order = orderDetailsPhone[orderDetailsPhone.Count - 1];
 
                     if (orderDetailsPhone[orderDetailsPhone.Count - 1].IsFMIPLocked)
                     {
-                        normourl.FMIPMessage = "This device is FMIP locked.";
+                        Order.FMIPMessage = "This device is FMIP locked.";
                     }
                     else if (orderDetailsPhone[orderDetailsPhone.Count - 1].IsLostStolen)
                     {
-                        normourl.FMIPMessage = "This device has found Lost & Stolen.";
+                        Order.FMIPMessage = "This device has found Lost & Stolen.";
                     }
                     else if (orderDetailsPhone[orderDetailsPhone.Count - 1].IsZeroValue)
                     {
-                        normourl.FMIPMessage = "Recycled device - zero value scrap.";
+                        Order.FMIPMessage = "Recycled device - zero value scrap.";
                     }
 
-                    if (blCellDe_Online.SaveWarehouseLabelPDF(normourl, Convert.ToInt32(obj.OrderDetailID)))
+                    if (objOnline.SaveWarehouseLabelPDF(Order, Convert.ToInt32(obj.OrderDetailID)))
                     {
-                        string PDFimage = blSelsaNor_Shipment.GetPrintLabel(normourl, optionalheaders);
+                        string PDFimage = objShipment.GetPrintLabel(Order, optionalheaders);
                         orderDetailsPhone[orderDetailsPhone.Count - 1].PDFImage = PDFimage;
                     }
                 }

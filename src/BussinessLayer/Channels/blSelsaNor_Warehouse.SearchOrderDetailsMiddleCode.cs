@@ -27,18 +27,18 @@ namespace BussinessLayer.Channels
             bool IsEncrypted = Convert.ToBoolean(ConfigurationManager.AppSettings["IsEncrypted"]);
             obj.IsEncrypted = IsEncrypted;
 
-            dynamic outres = SearchOrderDetails(headers, obj);
+            dynamic result = SearchOrderDetails(headers, obj);
 
-            List<OrderDetails> res = Newtonsoft.Json.JsonConvert.DeserializeObject<List<OrderDetails>>(outres);
-            blCellDe_Common ddh = new blCellDe_Common();
+            List<OrderDetails> orderDetails = Newtonsoft.Json.JsonConvert.DeserializeObject<List<OrderDetails>>(result);
+            blCellDe_Common objCommon = new blCellDe_Common();
 
-            dynamic tbl1res = ddh.getPhoneModelList();
+            dynamic phoneModelList = objCommon.getPhoneModelList();
 
-            List<PhoneModel> phoneModel = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PhoneModel>>(tbl1res);
+            List<PhoneModel> phoneModel = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PhoneModel>>(phoneModelList);
 
-            List<OrderDetails> newOrders = res.Where(x => x.SKUID == 0).ToList();
+            List<OrderDetails> newOrders = orderDetails.Where(x => x.SKUID == 0).ToList();
 
-            List<OrderDetails> orderList = res.Join(phoneModel, f => f.SKUID, s => s.SKUID, (f, s) => new OrderDetails()
+            List<OrderDetails> orderList = orderDetails.Join(phoneModel, f => f.SKUID, s => s.SKUID, (f, s) => new OrderDetails()
             {
                 OrderID = f.OrderID,
                 OrderDetailID = f.OrderDetailID,
@@ -50,7 +50,7 @@ namespace BussinessLayer.Channels
                 IMEI = string.IsNullOrEmpty(f.IMEI) ? "N/A" : f.IMEI,
                 SerialNumber = string.IsNullOrEmpty(f.SerialNumber) ? "N/A" : f.SerialNumber,
                 DeviceVendorID = s.DeviceVendorID,
-                DeviceVendor = f.IsZeroValue == true ? f.DeviceVendor : s.DeviceVendor,
+                DeviceVendor = f.IsZeroValue ? f.DeviceVendor : s.DeviceVendor,
                 DeviceModelID = s.DeviceModelID,
                 DeviceModel = f.IsZeroValue ? SkipWarehouseInspection ? f.DeviceModel : f.DeviceModel.Split(',')[0] : s.DeviceModel,
                 StorageCapacity = s.StorageCapacity,
@@ -79,11 +79,10 @@ namespace BussinessLayer.Channels
 
             if (SkipWarehouseInspection)
             {
-                int count = 0;
-                count = orderList.Count;
+                int count = orderList.Count;
                 for (int i = 0; i < count; i++)
                 {
-                    if (i == count - 1 && string.IsNullOrEmpty(orderList[i].IsRecieved) == true)
+                    if (i == count - 1 && string.IsNullOrEmpty(orderList[i].IsRecieved))
                     {
                         if (orderList[i].IsZeroValue)
                         {
@@ -100,9 +99,9 @@ namespace BussinessLayer.Channels
                         }
                         else
                         {
-                            bool imeiornot = (!string.IsNullOrEmpty(orderList[i].SerialNumber) && orderList[i].SerialNumber != "N/A") || (!string.IsNullOrEmpty(orderList[i].IMEI) && orderList[i].IMEI != "N/A") ? true : false;
+                            bool hasIMEIOrSerial = (!string.IsNullOrEmpty(orderList[i].SerialNumber) && orderList[i].SerialNumber != "N/A") || (!string.IsNullOrEmpty(orderList[i].IMEI) && orderList[i].IMEI != "N/A");
 
-                            if (imeiornot || Convert.ToBoolean(obj.IsFMIPStolenNeeded))
+                            if (hasIMEIOrSerial || Convert.ToBoolean(obj.IsFMIPStolenNeeded))
                             {
                                 if (Convert.ToBoolean(obj.IsFMIPStolenNeeded))
                                 {
@@ -123,25 +122,25 @@ namespace BussinessLayer.Channels
             {
                 if (orderList[orderList.Count-1].IsFMIPLocked || orderList[orderList.Count - 1].IsLostStolen || (orderList[orderList.Count - 1].IsZeroValue && orderList[orderList.Count - 1].IsZeroValuePDF))
                 {
-                    blCellDe_Online ToolsBL = new blCellDe_Online();
+                    blCellDe_Online OnlineBL = new blCellDe_Online();
                     blSelsaNor_Shipment ShipmentBL = new blSelsaNor_Shipment();
-                    OrderDetails ses1 = orderList[orderList.Count - 1];
+                    OrderDetails Order = orderList[orderList.Count - 1];
 
                     if (orderList[orderList.Count - 1].IsFMIPLocked)
                     {
-                        ses1.FMIPMessage = "This device is FMIP locked.";
+                        Order.FMIPMessage = "This device is FMIP locked.";
                     }
                     else if (orderList[orderList.Count - 1].IsLostStolen)
                     {
-                        ses1.FMIPMessage = "This device has found Lost & Stolen.";
+                        Order.FMIPMessage = "This device has found Lost & Stolen.";
                     }
                     else if (orderList[orderList.Count - 1].IsZeroValue)
                     {
-                        ses1.FMIPMessage = "Recycled device - zero value scrap.";
+                        Order.FMIPMessage = "Recycled device - zero value scrap.";
                     }
-                    if (ToolsBL.SaveWarehouseLabelPDF(ses1, Convert.ToInt32(obj.OrderDetailID)))
+                    if (OnlineBL.SaveWarehouseLabelPDF(Order, Convert.ToInt32(obj.OrderDetailID)))
                     {
-                        string label = ShipmentBL.GetPrintLabel(ses1, optionalheaders);
+                        string label = ShipmentBL.GetPrintLabel(Order, optionalheaders);
                         orderList[orderList.Count - 1].PDFImage = label;
                     }
                 }

@@ -14,15 +14,15 @@ namespace BussinessLayer.Channels
     {
         public List<OrderDetails> SearchOrderDetailsMiddleCode_Tortevio(object headers, dynamic obj, HttpRequestHeaders optionalheaders = null)
         {
-            bool SkipWarehouseInspection = ((dynamic)obj).SkipWarehouseInspection;
-            string encryptedImei = string.Empty;
-            string encryptedSerialNumber = string.Empty;
+            bool SkipWarehouseInspection = obj.SkipWarehouseInspection;
+            string IMEI = string.Empty;
+            string SerialNumber = string.Empty;
             bool isManualIMEI = false;
-            if (Convert.ToBoolean((dynamic)obj.IsFMIPStolenNeeded))
+            if (Convert.ToBoolean(obj.IsFMIPStolenNeeded))
             {
-                encryptedImei = Convert.ToString((dynamic)obj.IMEI);
-                encryptedSerialNumber = Convert.ToString((dynamic)obj.SerialNumber);
-                isManualIMEI = Convert.ToBoolean((dynamic)obj.IsManualIMEI);
+                IMEI = Convert.ToString(obj.IMEI);
+                SerialNumber = Convert.ToString(obj.SerialNumber);
+                isManualIMEI = Convert.ToBoolean(obj.IsManualIMEI);
             }
             Boolean IsEncrypted = Convert.ToBoolean(ConfigurationManager.AppSettings["IsEncrypted"]);
             obj.IsEncrypted = IsEncrypted;
@@ -77,17 +77,17 @@ namespace BussinessLayer.Channels
                  McheckInformationID = f.McheckInformationID,
                  CatalogPartnerPricingID = f.CatalogPartnerPricingID,
                  CustomerID = f.CustomerID,
-                 UserID = (((dynamic)obj).UserID),
+                 UserID = obj.UserID,
                  DeviceColor = s.DeviceColor,
                  DeviceCategoryID = f.DeviceCategoryID,
                  DeviceCategoryType = (f.DeviceCategoryID == (int)SelsaNor_ModelLayer.Enums.DeviceCategory.Accessories) ? s.DeviceTypeID : 0,
-                 IsCustomFMIP = (((dynamic)obj).IsCustomFMIP),
-                 IsCustomLostStolen = (((dynamic)obj).IsCustomLostStolen),
-                 IsFMIPCustomaize = (((dynamic)obj).IsFMIPCustomaize),
-                 IsLostStolenCustomaize = (((dynamic)obj).IsLostStolenCustomaize),
+                 IsCustomFMIP = obj.IsCustomFMIP,
+                 IsCustomLostStolen = obj.IsCustomLostStolen,
+                 IsFMIPCustomaize = obj.IsFMIPCustomaize,
+                 IsLostStolenCustomaize = obj.IsLostStolenCustomaize,
                  LanguageID = f.LanguageID,
                  IsDummyIMEI=f.IsDummyIMEI,
-                 EnterpriseID= (((dynamic)obj).EnterpriseID),
+                 EnterpriseID= obj.EnterpriseID,
                  IsZeroValue = f.IsZeroValue,
                  ExtraPriseValue=f.ExtraPriseValue
              }
@@ -96,8 +96,7 @@ namespace BussinessLayer.Channels
             filteredQuery = filteredQuery.OrderByDescending(x => x.OrderDetailID).ToList();
             if (SkipWarehouseInspection)
             {
-                var ttlCount = 0;
-                ttlCount = filteredQuery.Count;
+                var ttlCount = filteredQuery.Count;
                 for (int i = 0; i < ttlCount; i++)
                 {
                     if (i == ttlCount - 1)
@@ -112,19 +111,19 @@ namespace BussinessLayer.Channels
                             }
                             else
                             {
-                                if ((!string.IsNullOrEmpty(filteredQuery[i].SerialNumber) && filteredQuery[i].SerialNumber != "N/A" || (!string.IsNullOrEmpty(filteredQuery[i].IMEI) && filteredQuery[i].IMEI != "N/A")) || Convert.ToBoolean((dynamic)obj.IsFMIPStolenNeeded))
+                                if ((!string.IsNullOrEmpty(filteredQuery[i].SerialNumber) && filteredQuery[i].SerialNumber != "N/A" || (!string.IsNullOrEmpty(filteredQuery[i].IMEI) && filteredQuery[i].IMEI != "N/A")) || Convert.ToBoolean(obj.IsFMIPStolenNeeded))
                                 {
-                                    if (Convert.ToBoolean((dynamic)obj.IsFMIPStolenNeeded))
+                                    if (Convert.ToBoolean(obj.IsFMIPStolenNeeded))
                                     {
-                                        filteredQuery[i].IMEI = String.IsNullOrEmpty(encryptedImei) ? null : encryptedImei;
-                                        filteredQuery[i].SerialNumber = String.IsNullOrEmpty(encryptedSerialNumber) ? null : encryptedSerialNumber;
+                                        filteredQuery[i].IMEI = String.IsNullOrEmpty(IMEI) ? null : IMEI;
+                                        filteredQuery[i].SerialNumber = String.IsNullOrEmpty(SerialNumber) ? null : SerialNumber;
                                         filteredQuery[i].IsManualIMEI = isManualIMEI;
                                         FMIPModel fmipmodel = new FMIPModel();
-                                        if ((!Convert.ToBoolean((dynamic)obj.IsFMIPCustomaize) || !Convert.ToBoolean((dynamic)obj.IsLostStolenCustomaize)) && !Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
+                                        if ((!Convert.ToBoolean(obj.IsFMIPCustomaize) || !Convert.ToBoolean(obj.IsLostStolenCustomaize)) && !Convert.ToBoolean(obj.IsCustomFMIP) && !Convert.ToBoolean(obj.IsCustomLostStolen) && !Convert.ToBoolean(obj.IsDummyIMEI))
                                             CheckLostandFMIP_Rematra(filteredQuery[i]);
-                                        else if (Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
+                                        else if (Convert.ToBoolean(obj.IsCustomFMIP) && !Convert.ToBoolean(obj.IsCustomLostStolen) && !Convert.ToBoolean(obj.IsDummyIMEI))
                                             CheckLostandFMIP_Rematra(filteredQuery[i]);
-                                        else if (Convert.ToBoolean((dynamic)obj.IsCustomLostStolen) && !Convert.ToBoolean((dynamic)obj.IsCustomFMIP) && !Convert.ToBoolean((dynamic)obj.IsDummyIMEI))
+                                        else if (Convert.ToBoolean(obj.IsCustomLostStolen) && !Convert.ToBoolean(obj.IsCustomFMIP) && !Convert.ToBoolean(obj.IsDummyIMEI))
                                         {
                                             fmipmodel.result = FmipResults.Locked.ToString();
                                             LostLostenDevice_Rematra(filteredQuery[i], fmipmodel);
@@ -139,7 +138,7 @@ namespace BussinessLayer.Channels
                 }
             }
 
-            if (Convert.ToBoolean((((dynamic)obj).IsWarehouse_xRequest)))
+            if (Convert.ToBoolean(obj.IsWarehouse_xRequest))
             {
                 if (filteredQuery != null && filteredQuery.Count > 0 && (filteredQuery[filteredQuery.Count - 1].IsFMIPLocked || filteredQuery[filteredQuery.Count - 1].IsLostStolen || (filteredQuery[filteredQuery.Count - 1].IsZeroValue && filteredQuery[filteredQuery.Count - 1].IsZeroValuePDF)))
                 {
@@ -158,7 +157,7 @@ namespace BussinessLayer.Channels
                     {
                         Order.FMIPMessage = "Recycled device - zero value scrap.";
                     }
-                    if (objcellde.SaveWarehouseLabelPDF(Order, Convert.ToInt32(((dynamic)obj).OrderDetailID)))
+                    if (objcellde.SaveWarehouseLabelPDF(Order, Convert.ToInt32(obj.OrderDetailID)))
                     {
                         string PDFImage = objShipment.GetPrintLabel(Order, optionalheaders);
                         filteredQuery[filteredQuery.Count - 1].PDFImage = PDFImage;
