@@ -16,7 +16,6 @@ namespace BussinessLayer.Channels
     {
      
 
-        #region CR [W1 Programming]
         public void CheckLostandFMIP(OrderDetails obj)
         {
             msDeviceMaster objDeviceMaster = new msDeviceMaster();
@@ -37,12 +36,11 @@ namespace BussinessLayer.Channels
 
                 if (Application != null)
                 {
-                    List<Duediligence> ApplicationData = new List<Duediligence>();
-                    ApplicationData = JsonConvert.DeserializeObject<List<Duediligence>>(Application);
+                    List<Duediligence> ApplicationData = JsonConvert.DeserializeObject<List<Duediligence>>(Application);
                     if (ApplicationData != null && ApplicationData.Count > 0 && ApplicationData[0].ApplicationID > 0)
                     {
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP,Application ID is not Null====== ", MessageType.Success);
-                        int ReCiproCode = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ReciperoStoreID"]);
+                        int ReciperoStoreID = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ReciperoStoreID"]);
 
                         objDueDiligence.ApplicationID = ApplicationData[0].ApplicationID;
                         objDueDiligence.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
@@ -50,8 +48,7 @@ namespace BussinessLayer.Channels
                         objDueDiligence.EnterPriseID = obj.EnterpriseID;
                         objDueDiligence.EnterPrisePartnerID = obj.EnterprisePartnerID;
                         var DueData = objDeviceMaster.GetApplicationDuediligenceConstraints(objDueDiligence);
-                        Duediligence objmodleData = new Duediligence();
-                        objmodleData = JsonConvert.DeserializeObject<Duediligence>(DueData);
+                        Duediligence objmodleData = JsonConvert.DeserializeObject<Duediligence>(DueData);
                         if (objmodleData != null)
                         {
                             if ((!string.IsNullOrEmpty(objmodleData.IMEI) && objmodleData.IMEI != "N/A" )|| (!string.IsNullOrEmpty(objmodleData.SerialNumber) && objmodleData.SerialNumber != "N/A"))
@@ -61,15 +58,12 @@ namespace BussinessLayer.Channels
                                 {
                                     loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP,IMEI/ Serial Number (Recipero) use from DB Caching====== ", MessageType.Success);
 
-                                    FMIPModel objFmip = new FMIPModel();
-
-                                    objFmip = objmodleData._Fmip;
-                                    FMIPResultFailed(obj, objFmip);
+                                    FMIPResultFailed(obj, objmodleData._Fmip);
 
 
                                     objmodleData.IsReciperoAPICalled = false;
                                     objmodleData.OrderDetailID = obj.OrderDetailID;
-                                    objmodleData.ReciprostoreID = ReCiproCode;
+                                    objmodleData.ReciprostoreID = ReciperoStoreID;
 
 
                                     SaveDuediligence(objmodleData);
@@ -96,7 +90,7 @@ namespace BussinessLayer.Channels
                             {
                                 obj.IsReciproWorking = true;
                             }
-                            objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
+                            objFmips.IsFmip = objFmips.fmip == "activated";
                             objDeviceMaster.SaveFMIPLogs(objFmips);
                             FMIPResultFailed(obj, objFmips);
                         }
@@ -105,9 +99,7 @@ namespace BussinessLayer.Channels
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP, SETDuediligenceMaster====== ", MessageType.Success);
                         objmodleData = new Duediligence();
 
-                        FMIPModel fmips = new FMIPModel();
-                        fmips = objFmips;
-                        objmodleData._Fmip = fmips;
+                        objmodleData._Fmip = objFmips;
                         objmodleData.IsReciperoAPICalled = true;
 
 
@@ -120,7 +112,7 @@ namespace BussinessLayer.Channels
 
 
                         objmodleData.OrderDetailID = obj.OrderDetailID;
-                        objmodleData.ReciprostoreID = ReCiproCode;
+                        objmodleData.ReciprostoreID = ReciperoStoreID;
                         msEnterprisesConfiguration.SETDuediligenceMaster(objmodleData);
                         SaveDuediligence(objmodleData);
                     }
@@ -142,7 +134,7 @@ namespace BussinessLayer.Channels
                         }
                         if (objFmips != null)
                         {
-                            objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
+                            objFmips.IsFmip = objFmips.fmip == "activated";
                             objDeviceMaster.SaveFMIPLogs(objFmips);
                             FMIPResultFailed(obj, objFmips);
                         }
@@ -155,9 +147,7 @@ namespace BussinessLayer.Channels
                 throw ex;
             }
         }
-        #endregion
 
-        #region CR [W1 Programming] 3.9
 
         public void CheckLostandFMIP_Frank(OrderDetails obj)
         {
@@ -179,12 +169,11 @@ namespace BussinessLayer.Channels
 
                 if (Application != null)
                 {
-                    List<Duediligence> ApplicationData = new List<Duediligence>();
-                    ApplicationData = JsonConvert.DeserializeObject<List<Duediligence>>(Application);
+                    List<Duediligence> ApplicationData = JsonConvert.DeserializeObject<List<Duediligence>>(Application);
                     if (ApplicationData != null && ApplicationData.Count > 0 && ApplicationData[0].ApplicationID > 0)
                     {
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Frank,Application ID is not Null====== ", MessageType.Success);
-                        int ReCiproCode = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ReciperoStoreID"]);
+                        int ReciperoStoreID = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ReciperoStoreID"]);
 
                         objDueDiligence.ApplicationID = ApplicationData[0].ApplicationID;
                         objDueDiligence.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
@@ -192,8 +181,7 @@ namespace BussinessLayer.Channels
                         objDueDiligence.EnterPriseID = obj.EnterpriseID;
                         objDueDiligence.EnterPrisePartnerID = obj.EnterprisePartnerID;
                         var DueData = objDeviceMaster.GetApplicationDuediligenceConstraints(objDueDiligence);
-                        Duediligence objmodleData = new Duediligence();
-                        objmodleData = JsonConvert.DeserializeObject<Duediligence>(DueData);
+                        Duediligence objmodleData = JsonConvert.DeserializeObject<Duediligence>(DueData);
                         if (objmodleData != null)
                         {
                             if ((!string.IsNullOrEmpty(objmodleData.IMEI) && objmodleData.IMEI != "N/A") || (!string.IsNullOrEmpty(objmodleData.SerialNumber) && objmodleData.SerialNumber != "N/A"))
@@ -204,15 +192,12 @@ namespace BussinessLayer.Channels
                                     loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Frank,IMEI/ Serial Number (Recipero) use from DB Caching====== ", MessageType.Success);
 
 
-                                    FMIPModel objFmip = new FMIPModel();
-
-                                    objFmip = objmodleData._Fmip;
-                                    FMIPResultFailed_Frank(obj, objFmip);
+                                    FMIPResultFailed_Frank(obj, objmodleData._Fmip);
 
 
                                     objmodleData.IsReciperoAPICalled = false;
                                     objmodleData.OrderDetailID = obj.OrderDetailID;
-                                    objmodleData.ReciprostoreID = ReCiproCode;
+                                    objmodleData.ReciprostoreID = ReciperoStoreID;
 
 
                                     SaveDuediligence(objmodleData);
@@ -239,7 +224,7 @@ namespace BussinessLayer.Channels
                             {
                                 obj.IsReciproWorking = true;
                             }
-                            objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
+                            objFmips.IsFmip = objFmips.fmip == "activated";
                             objDeviceMaster.SaveFMIPLogs(objFmips);
                             FMIPResultFailed_Frank(obj, objFmips);
                         }
@@ -248,9 +233,7 @@ namespace BussinessLayer.Channels
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Frank, SETDuediligenceMaster====== ", MessageType.Success);
                         objmodleData = new Duediligence();
 
-                        FMIPModel fmips = new FMIPModel();
-                        fmips = objFmips;
-                        objmodleData._Fmip = fmips;
+                        objmodleData._Fmip = objFmips;
                         objmodleData.IsReciperoAPICalled = true;
 
 
@@ -263,7 +246,7 @@ namespace BussinessLayer.Channels
 
 
                         objmodleData.OrderDetailID = obj.OrderDetailID;
-                        objmodleData.ReciprostoreID = ReCiproCode;
+                        objmodleData.ReciprostoreID = ReciperoStoreID;
                         msEnterprisesConfiguration.SETDuediligenceMaster(objmodleData);
                         SaveDuediligence(objmodleData);
                     }
@@ -285,7 +268,7 @@ namespace BussinessLayer.Channels
                         }
                         if (objFmips != null)
                         {
-                            objFmips.IsFmip = objFmips.fmip == "activated" ? true : false;
+                            objFmips.IsFmip = objFmips.fmip == "activated";
                             objDeviceMaster.SaveFMIPLogs(objFmips);
                             FMIPResultFailed_Frank(obj, objFmips);
                         }
@@ -299,6 +282,5 @@ namespace BussinessLayer.Channels
             }
         }
 
-        #endregion
     }
 }

@@ -24,37 +24,33 @@ namespace BussinessLayer.Channels
         /// <param name="obj"></param>
         public void CheckLostandFMIP_Rematra(OrderDetails obj)
         {
-            var objdal = new msTransaction_MS();
-
             var objDeviceManager = new msDeviceMaster();
             var objCommon = new blCellDe_Common();
-            var obj1 = new SelsaNor_ModelLayer.Duediligence();
+            var objDueDiligence = new SelsaNor_ModelLayer.Duediligence();
             try
             {
-                obj1.IMEI = obj.IMEI;
-                obj1.SerialNumber = obj.SerialNumber;
-                obj1.EnterPriseID = obj.EnterpriseID;
-                obj1.EnterPrisePartnerID = obj.EnterprisePartnerID;
-                dynamic checkobj = objCommon.GetApplicationDetailsduediligence(obj1);
+                objDueDiligence.IMEI = obj.IMEI;
+                objDueDiligence.SerialNumber = obj.SerialNumber;
+                objDueDiligence.EnterPriseID = obj.EnterpriseID;
+                objDueDiligence.EnterPrisePartnerID = obj.EnterprisePartnerID;
+                dynamic Application = objCommon.GetApplicationDetailsduediligence(objDueDiligence);
 
                 obj.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
                 obj.SerialNumber = obj.SerialNumber == "N/A" ? null : obj.SerialNumber;
-                if (checkobj != null)
+                if (Application != null)
                 {
-                    List<Duediligence> getduediligenceapplication = new List<Duediligence>();
-                    getduediligenceapplication = JsonConvert.DeserializeObject<List<Duediligence>>(checkobj);
+                    List<Duediligence> getduediligenceapplication = JsonConvert.DeserializeObject<List<Duediligence>>(Application);
                     if (getduediligenceapplication != null && getduediligenceapplication.Count > 0 && getduediligenceapplication[0].ApplicationID > 0)
                     {
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Rematra,Application ID is not Null====== ", FileLogger.MessageType.Information);
                         int ReciperoStoreID = System.Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ReciperoStoreID"]);
-                        obj1.ApplicationID = getduediligenceapplication[0].ApplicationID;
-                        obj1.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
-                        obj1.SerialNumber = obj.SerialNumber == "N/A" ? null : obj.SerialNumber;
-                        obj1.EnterPriseID = obj.EnterpriseID;
-                        obj1.EnterPrisePartnerID = obj.EnterprisePartnerID;
-                        dynamic res2 = objDeviceManager.GetApplicationDuediligenceConstraints((object)obj1);
-                        var lostresult = new SelsaNor_ModelLayer.Duediligence();
-                        lostresult = JsonConvert.DeserializeObject<SelsaNor_ModelLayer.Duediligence>(res2);
+                        objDueDiligence.ApplicationID = getduediligenceapplication[0].ApplicationID;
+                        objDueDiligence.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
+                        objDueDiligence.SerialNumber = obj.SerialNumber == "N/A" ? null : obj.SerialNumber;
+                        objDueDiligence.EnterPriseID = obj.EnterpriseID;
+                        objDueDiligence.EnterPrisePartnerID = obj.EnterprisePartnerID;
+                        dynamic DueData = objDeviceManager.GetApplicationDuediligenceConstraints(objDueDiligence);
+                        SelsaNor_ModelLayer.Duediligence lostresult = JsonConvert.DeserializeObject<SelsaNor_ModelLayer.Duediligence>(DueData);
 
                         if (lostresult != null)
                         {
@@ -63,9 +59,7 @@ namespace BussinessLayer.Channels
                                 if (lostresult.ValidityMinute > 0)
                                 {
                                     loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Rematra,IMEI/ Serial Number (Recipero) use from DB Caching====== ", FileLogger.MessageType.Information);
-                                    var fmp = new SelsaNor_ModelLayer.FMIPModel();
-                                    fmp = lostresult._Fmip;
-                                    FMIPResultFailed_Rematra(obj, fmp);
+                                    FMIPResultFailed_Rematra(obj, lostresult._Fmip);
                                     lostresult.IsReciperoAPICalled = false;
                                     lostresult.OrderDetailID = obj.OrderDetailID;
                                     lostresult.ReciprostoreID = ReciperoStoreID;
@@ -90,24 +84,22 @@ namespace BussinessLayer.Channels
                             {
                                 obj.IsReciproWorking = true;
                             }
-                            result.IsFmip = result.fmip == "activated" ? true : false;
+                            result.IsFmip = result.fmip == "activated";
                             objDeviceManager.SaveFMIPLogs(result);
                             FMIPResultFailed_Rematra(obj, result);
                         }
-                        var objBssomanager = new msEnterprisesConfiguration();
+                        var objEnterprisesConfiguration = new msEnterprisesConfiguration();
                         loger.LogMessage("=============blCellde_Warehouse,Method:CheckLostandFMIP_Rematra, SETDuediligenceMaster====== ", FileLogger.MessageType.Information);
                         SelsaNor_ModelLayer.Duediligence duediligenceAPIData = new SelsaNor_ModelLayer.Duediligence();
-                        SelsaNor_ModelLayer.FMIPModel FMIPapi = new SelsaNor_ModelLayer.FMIPModel();
-                        FMIPapi = result;
-                        duediligenceAPIData._Fmip = FMIPapi;
+                        duediligenceAPIData._Fmip = result;
                         duediligenceAPIData.IsReciperoAPICalled = true;
-                        duediligenceAPIData.ApplicationID = obj1.ApplicationID;
-                        duediligenceAPIData.IMEI = obj1.IMEI;
-                        duediligenceAPIData.SerialNumber = obj1.SerialNumber;
+                        duediligenceAPIData.ApplicationID = objDueDiligence.ApplicationID;
+                        duediligenceAPIData.IMEI = objDueDiligence.IMEI;
+                        duediligenceAPIData.SerialNumber = objDueDiligence.SerialNumber;
                         duediligenceAPIData.IsStolen = result != null && result.isLocked;
                         duediligenceAPIData.OrderDetailID = obj.OrderDetailID;
                         duediligenceAPIData.ReciprostoreID = ReciperoStoreID;
-                        objBssomanager.SETDuediligenceMaster((object)duediligenceAPIData);
+                        objEnterprisesConfiguration.SETDuediligenceMaster(duediligenceAPIData);
                         SaveDuediligence(duediligenceAPIData);
                     }
                     else
@@ -133,7 +125,7 @@ namespace BussinessLayer.Channels
                             if (result != null && result.fmip != null)
                             {
                                 obj.IsReciproWorking = true;
-                                result.IsFmip = result.fmip == "activated" ? true : false;
+                                result.IsFmip = result.fmip == "activated";
                             }
                             else
                             {
@@ -162,12 +154,12 @@ namespace BussinessLayer.Channels
             {
                 if (fmipResult != null)
                 {
-                    var objblCellDe_Warehouse = new blCellDe_Common();
+                    var objblCellDe_Common = new blCellDe_Common();
                     var objenterpriseMappingModel = new EnterpriseChannelMappingDetails();
                     objenterpriseMappingModel.EnterprisePartnerID = obj.EnterprisePartnerID;
                     if (objenterpriseMappingModel.EnterprisePartnerID != 0)
                     {
-                        objenterpriseMappingModel = objblCellDe_Warehouse.GetEnterpriseChannelMappingDetails(objenterpriseMappingModel);
+                        objenterpriseMappingModel = objblCellDe_Common.GetEnterpriseChannelMappingDetails(objenterpriseMappingModel);
                         obj.UnresolvedFMipDays = objenterpriseMappingModel.UnresolvedFMipDays;
                     }
                     if (fmipResult.fmip == SelsaNor_ModelLayer.Enums.FmipDescription.activated.ToString())
@@ -191,12 +183,12 @@ namespace BussinessLayer.Channels
             {
                 if (fmipResult != null)
                 {
-                    var objblCellDe_Warehouse = new blCellDe_Common();
+                    var objblCellDe_Common = new blCellDe_Common();
                     var objenterpriseMappingModel = new EnterpriseChannelMappingDetails();
                     objenterpriseMappingModel.EnterprisePartnerID = obj.EnterprisePartnerID;
                     if (objenterpriseMappingModel.EnterprisePartnerID != 0)
                     {
-                        objenterpriseMappingModel = objblCellDe_Warehouse.GetEnterpriseChannelMappingDetails(objenterpriseMappingModel);
+                        objenterpriseMappingModel = objblCellDe_Common.GetEnterpriseChannelMappingDetails(objenterpriseMappingModel);
                         obj.UnresolvedFMipDays = objenterpriseMappingModel.UnresolvedFMipDays;
                     }
                     if (fmipResult.fmip == SelsaNor_ModelLayer.Enums.FmipDescription.activated.ToString() && !Convert.ToBoolean(obj.IsFMIPCustomaize))
@@ -262,15 +254,15 @@ namespace BussinessLayer.Channels
             obj.DeviceLocation = objLocationInfo.DeviceLocation;
             obj.IsFMIPLocked = true;
             objTransManager.SaveInspectionFmipCheck(obj);
-            var objUpcomingExecution = GetWarehouseInspected(obj);
-            objUpcomingExecution.DeviceCategoryID = obj.DeviceCategoryID;
-            objUpcomingExecution.UnresolvedFMipDays = obj.UnresolvedFMipDays;
-            objUpcomingExecution.OrderDetailStatus = obj.OrderDetailStatus;
+            var objWarehouseInspected = GetWarehouseInspected(obj);
+            objWarehouseInspected.DeviceCategoryID = obj.DeviceCategoryID;
+            objWarehouseInspected.UnresolvedFMipDays = obj.UnresolvedFMipDays;
+            objWarehouseInspected.OrderDetailStatus = obj.OrderDetailStatus;
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string orderDetailPartnerid = Convert.ToString(obj.EnterprisePartnerID);
             if (!retailSites.Split(',').Contains(orderDetailPartnerid))
             {
-                SendFMIPLockedMail(objUpcomingExecution);
+                SendFMIPLockedMail(objWarehouseInspected);
             }
         }
         /// <summary>
@@ -337,17 +329,17 @@ namespace BussinessLayer.Channels
             objLostStolenLogs.SerialNumber = obj.SerialNumber;
             objLostStolenLogs.IsLostStolen = obj.IsLostStolen;
             objTransManager.SaveLostStolenLogs(objLostStolenLogs);
-            var objUpcomingExecution = GetWarehouseInspected(obj);
+            var objWarehouseInspected = GetWarehouseInspected(obj);
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string orderDetailPartnerid = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Split(',').Contains(orderDetailPartnerid) && obj.DeviceCategoryID == 1) //This check is applied because EOL job is concurrently doing the similar untz saved.
+            if (!retailSites.Split(',').Contains(orderDetailPartnerid) && obj.DeviceCategoryID == (int)DeviceCategory.MobilePhones) //This check is applied because EOL job is concurrently doing the similar untz saved.
             {
-                SendStolenMail(objUpcomingExecution);
+                SendStolenMail(objWarehouseInspected);
             }
         }
         #endregion
 
-        #region Warehouse2
+        #region Roles, devices, teams and users
         /// <summary>
         /// Get Warehouse User Roles
         /// </summary>
@@ -358,7 +350,7 @@ namespace BussinessLayer.Channels
             {
                 var objCommon = new blCellDe_Common();
 
-                return (string)objCommon.GetRoles();
+                return objCommon.GetRoles();
             }
             catch (Exception ex)
             {
@@ -373,12 +365,10 @@ namespace BussinessLayer.Channels
         /// <returns></returns>
         public string GetChannelTypeDetails(PartnerChannelInfo obj)
         {
-            var objDataManger = new BaseServices();
             try
             {
-                var objBssoManager = new msEnterprisesConfiguration();
-                var Result = objBssoManager.GetChannelTypeDetails(obj);
-                return Result;
+                var objEnterprisesConfiguration = new msEnterprisesConfiguration();
+                return objEnterprisesConfiguration.GetChannelTypeDetails(obj);
             }
             catch (Exception)
             {
@@ -394,7 +384,7 @@ namespace BussinessLayer.Channels
         {
             var objCommon = new blCellDe_Common();
 
-            return (string)objCommon.AddUpdateRoles(obj);
+            return objCommon.AddUpdateRoles(obj);
         }
         /// <summary>
         /// Delete/Reset Warehouse User Roles
@@ -405,7 +395,7 @@ namespace BussinessLayer.Channels
         {
             var objCommon = new blCellDe_Common();
 
-            return (string)objCommon.DeleteResetRoles(obj);
+            return objCommon.DeleteResetRoles(obj);
         }
         /// <summary>
         /// Update Custom IMEI
@@ -414,9 +404,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateCustomIMEI(UpdateCustomIMEIDevice obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateCustomIMEI(obj);
+            return objDataManager.UpdateCustomIMEI(obj);
         }
         /// <summary>
         /// Update Erase Start Date
@@ -425,9 +415,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateEraserStartDate(EraseInspectModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateEraserStartDate(obj);
+            return objDataManager.UpdateEraserStartDate(obj);
         }
         /// <summary>
         /// Validate Warehouse BatchID
@@ -436,9 +426,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object ValidateBatchID(Warehouse_xBatchModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.ValidateBatchID(obj);
+            return objDataManager.ValidateBatchID(obj);
         }
         /// <summary>
         /// Update Inspect Start Date
@@ -447,9 +437,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateInspectStartDate(EraseInspectModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateInspectStartDate(obj);
+            return objDataManager.UpdateInspectStartDate(obj);
         }
         /// <summary>
         /// Update Inspect Start Date for XLite
@@ -458,9 +448,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateInspectStartDate_X_Lite(EraseInspectModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateInspectStartDate_X_Lite(obj);
+            return objDataManager.UpdateInspectStartDate_X_Lite(obj);
         }
         /// <summary>
         /// Update Inspect Single Start Date
@@ -469,9 +459,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateInspectSingleStartDate(EraseInspectStatusModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateInspectSingleStartDate(obj);
+            return objDataManager.UpdateInspectSingleStartDate(obj);
         }
         /// <summary>
         /// Update Error Status
@@ -480,9 +470,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateErrorStatus(ErrorSatusModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateErrorStatus(obj);
+            return objDataManager.UpdateErrorStatus(obj);
         }
         /// <summary>
         /// Update Erased Status
@@ -491,9 +481,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateErasedStatus(EraseInspectStatusModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateErasedStatus(obj);
+            return objDataManager.UpdateErasedStatus(obj);
         }
         /// <summary>
         /// Update Content After Erase
@@ -502,9 +492,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateContentAfterErase(Warehouse_xDeviceModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateContentAfterErase(obj);
+            return objDataManager.UpdateContentAfterErase(obj);
         }
         /// <summary>
         /// Get User Manual
@@ -512,9 +502,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object GetUserManual()
         {
-            var objBssomanager = new msEnterprisesConfiguration();
+            var objEnterprisesConfiguration = new msEnterprisesConfiguration();
 
-            return objBssomanager.GetUserManual();
+            return objEnterprisesConfiguration.GetUserManual();
         }
         /// <summary>
         /// Get User Guide
@@ -522,9 +512,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object GetUserGuide()
         {
-            var objBssomanager = new msEnterprisesConfiguration();
+            var objEnterprisesConfiguration = new msEnterprisesConfiguration();
 
-            return objBssomanager.GetUserGuide();
+            return objEnterprisesConfiguration.GetUserGuide();
         }
         /// <summary>
         /// Update Devices Color
@@ -533,9 +523,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateDevicesColor(DeviceColorModel obj)
         {
-            var objDataManger = new msTransaction_MS();
+            var objDataManager = new msTransaction_MS();
 
-            return objDataManger.UpdateDevicesColor(obj);
+            return objDataManager.UpdateDevicesColor(obj);
         }
         /// <summary>
         /// Insert Images 
@@ -577,9 +567,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object GetAllTeams(Warehouse_UserModel user)
         {
-            var objDataManger = new msEnterprisesConfiguration();
+            var objDataManager = new msEnterprisesConfiguration();
 
-            return objDataManger.GetAllTeams(user);
+            return objDataManager.GetAllTeams(user);
         }
         /// <summary>
         /// Add/Update Teams
@@ -588,9 +578,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object AddUpdateTeams(TeamModel obj)
         {
-            var objDataManger = new msEnterprisesConfiguration();
+            var objDataManager = new msEnterprisesConfiguration();
 
-            return objDataManger.AddUpdateTeams(obj);
+            return objDataManager.AddUpdateTeams(obj);
         }
         /// <summary>
         /// Reset Team
@@ -599,9 +589,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object ResetTeam(TeamModel obj)
         {
-            var objDataManger = new msEnterprisesConfiguration();
+            var objDataManager = new msEnterprisesConfiguration();
 
-            return objDataManger.ResetTeam(obj);
+            return objDataManager.ResetTeam(obj);
         }
         #region User Management
         /// <summary>
@@ -611,9 +601,9 @@ namespace BussinessLayer.Channels
         /// <returns>Users</returns>
         public object GetUsersBySupplier(WarehouseUserModel obj)
         {
-            var objDataManger = new msEnterprisesConfiguration();
+            var objDataManager = new msEnterprisesConfiguration();
 
-            return objDataManger.GetUsersBySupplier(obj);
+            return objDataManager.GetUsersBySupplier(obj);
         }
         /// <summary>
         /// Get All Users
@@ -622,9 +612,9 @@ namespace BussinessLayer.Channels
         /// <returns>Users</returns>
         public string GetAllUsers(Warehouse_UserModel obj)
         {
-            var objDataManger = new msEnterprisesConfiguration();
+            var objDataManager = new msEnterprisesConfiguration();
 
-            return objDataManger.GetAllUsers(obj);
+            return objDataManager.GetAllUsers(obj);
         }
         /// <summary>
         /// Get All Users By UserID
@@ -633,9 +623,9 @@ namespace BussinessLayer.Channels
         /// <returns>Users</returns>
         public object GetAllUsersByUserID(Warehouse_UserModel obj)
         {
-            var objDataManger = new msEnterprisesConfiguration();
+            var objDataManager = new msEnterprisesConfiguration();
 
-            return objDataManger.GetAllUsersByUserID(obj);
+            return objDataManager.GetAllUsersByUserID(obj);
         }
         /// <summary>
         /// Add/Update User Management
@@ -644,9 +634,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object AddUpdateUsers(Warehouse_UserModel obj)
         {
-            var objBssomanager = new msEnterprisesConfiguration();
+            var objEnterprisesConfiguration = new msEnterprisesConfiguration();
 
-            return objBssomanager.AddUpdateUsers(obj);
+            return objEnterprisesConfiguration.AddUpdateUsers(obj);
         }
         /// <summary>
         /// Reset/Update User Management
@@ -655,9 +645,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object DeleteResetUsers(Warehouse_RequestModel obj)
         {
-            var objBssomanager = new msEnterprisesConfiguration();
+            var objEnterprisesConfiguration = new msEnterprisesConfiguration();
 
-            return objBssomanager.DeleteResetUsers(obj);
+            return objEnterprisesConfiguration.DeleteResetUsers(obj);
         }
 
         #endregion
@@ -672,7 +662,7 @@ namespace BussinessLayer.Channels
         public object GetQuotedHistoryReportCustomerData(Object obj)
         {
             msTransaction_MS objDal = new msTransaction_MS();
-            return objDal.GetQuotedHistoryReportCustomerData((dynamic)obj);
+            return objDal.GetQuotedHistoryReportCustomerData(obj);
         }
         #endregion
     }
