@@ -29,7 +29,7 @@ namespace BussinessLayer.Channels
         /// <returns>Order Details</returns>
         public object CheckLost_FMIP(object headers, dynamic obj)
         {
-            msDeviceMaster obj_ms = new msDeviceMaster();
+            msDeviceMaster objDeviceMaster = new msDeviceMaster();
             OrderDetails order = new OrderDetails();
             List<OrderDetails> objOrderDetails = new List<OrderDetails>();
             try
@@ -42,8 +42,8 @@ namespace BussinessLayer.Channels
                 {
                     objFMIP = recipero.CheckFMIP(order.IMEI);
                 }
-                objFMIP.IsFmip = objFMIP.fmip == "activated" ? true : false;
-                obj_ms.SaveFMIPLogs(objFMIP);
+                objFMIP.IsFmip = objFMIP.fmip == "activated";
+                objDeviceMaster.SaveFMIPLogs(objFMIP);
                 if (objFMIP.fmip == FmipDescription.activated.ToString())
                 {
                     order.IsFMIPLocked = true;
@@ -192,7 +192,7 @@ namespace BussinessLayer.Channels
             msTransaction_MS transaction = new msTransaction_MS();
             LocationModel objLocation = new LocationModel()
             {
-                Capacity = obj.StorageCapacity + Convert.ToString(obj.MeasurementUnitType),
+                Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
                 Grade = obj.PhoneGrade,
                 Make = obj.DeviceVendor,
                 Model = obj.DeviceModel,
@@ -225,7 +225,7 @@ namespace BussinessLayer.Channels
             msTransaction_MS transaction = new msTransaction_MS();
             LocationModel objLocation = new LocationModel()
             {
-                Capacity = obj.StorageCapacity + Convert.ToString(obj.MeasurementUnitType),
+                Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
                 Grade = obj.PhoneGrade,
                 Make = obj.DeviceVendor,
                 Model = obj.DeviceModel,
@@ -263,7 +263,7 @@ namespace BussinessLayer.Channels
             msTransaction_MS transaction = new msTransaction_MS();
             LocationModel objLocation = new LocationModel()
             {
-                Capacity = obj.StorageCapacity + Convert.ToString(obj.MeasurementUnitType),
+                Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
                 Grade = obj.PhoneGrade,
                 Make = obj.DeviceVendor,
                 Model = obj.DeviceModel,
@@ -286,7 +286,7 @@ namespace BussinessLayer.Channels
             msTransaction_MS transaction = new msTransaction_MS();
             LocationModel objLocation = new LocationModel()
             {
-                Capacity = obj.StorageCapacity + Convert.ToString(obj.MeasurementUnitType),
+                Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
                 Grade = obj.PhoneGrade,
                 Make = obj.DeviceVendor,
                 Model = obj.DeviceModel,
@@ -316,7 +316,7 @@ namespace BussinessLayer.Channels
             obj.DeviceStatus = WarehouseStatus.WarehouseLostStolen.ToString();
             LocationModel objLocation = new LocationModel()
             {
-                Capacity = obj.StorageCapacity + Convert.ToString(obj.MeasurementUnitType),
+                Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
                 Grade = obj.PhoneGrade,
                 Make = obj.DeviceVendor,
                 Model = obj.DeviceModel,
@@ -344,7 +344,7 @@ namespace BussinessLayer.Channels
             WarehouseInspected warehouseInspected = GetWarehouseInspected(obj);
             string retailSites = ConfigurationManager.AppSettings["RetailSites"];
             string enterprise = Convert.ToString(obj.EnterprisePartnerID);
-            if (!retailSites.Split(',').Contains(enterprise) && obj.DeviceCategoryID == 1)
+            if (!retailSites.Split(',').Contains(enterprise) && obj.DeviceCategoryID == (int)DeviceCategory.MobilePhones)
             {
                 this.SendStolenMail(warehouseInspected);
             }
@@ -358,7 +358,7 @@ namespace BussinessLayer.Channels
             obj.DeviceStatus = WarehouseStatus.WarehouseLostStolen.ToString();
             LocationModel objLocation = new LocationModel()
             {
-                Capacity = obj.StorageCapacity + Convert.ToString(obj.MeasurementUnitType),
+                Capacity = obj.StorageCapacity + obj.MeasurementUnitType,
                 Grade = obj.PhoneGrade,
                 Make = obj.DeviceVendor,
                 Model = obj.DeviceModel,

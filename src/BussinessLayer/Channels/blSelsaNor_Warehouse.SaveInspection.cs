@@ -20,8 +20,8 @@ namespace BussinessLayer.Channels
             bool Isconfigpricingsite = false;
             try
             {
-                msTransaction_MS objBL = new msTransaction_MS();
-                List<dynamic> orderResult = JsonConvert.DeserializeObject<List<dynamic>>(objBL.GetQuoteExpiredStatus(obj));
+                msTransaction_MS objTransaction = new msTransaction_MS();
+                List<dynamic> orderResult = JsonConvert.DeserializeObject<List<dynamic>>(objTransaction.GetQuoteExpiredStatus(obj));
                 obj.QuoteExpireStatus = orderResult[0].QuoteExpireStatus;
                 obj.RecievedDateUTC = orderResult[0].RecievedDateUTC;
                 dynamic PricingResult = GetPriceForWarehouseCatalogPriceID(obj);
@@ -32,7 +32,7 @@ namespace BussinessLayer.Channels
                 }
 
                 
-                List<WarehousePricing> result = JsonConvert.DeserializeObject<List<WarehousePricing>>(PricingResult);
+                List<WarehousePricing> lstWarehousePrice = JsonConvert.DeserializeObject<List<WarehousePricing>>(PricingResult);
 
                 List<TestData> TestData = new List<TestData>();
                 if (!string.IsNullOrWhiteSpace(obj.FailedTest))
@@ -46,10 +46,10 @@ namespace BussinessLayer.Channels
                 }
                 foreach (var ob in TestPassedData)
                 {
-                    TestData TestData3 = new TestData();
-                    TestData3.TestID = ob.TestID;
-                    TestData3.TestResult = ob.TestResult;
-                    TestData.Add(TestData3);
+                    TestData objTestData = new TestData();
+                    objTestData.TestID = ob.TestID;
+                    objTestData.TestResult = ob.TestResult;
+                    TestData.Add(objTestData);
                 }
                 List<WarehouseGrading> InspectionTestDetailsResult = InspectionTestDetails(obj.EnterpriseID, obj.EnterprisePartnerID, obj.McheckInformationID, obj.DeviceCategoryID, obj.DeviceCategoryType, obj.OrderDate, 1);
 
@@ -83,28 +83,28 @@ namespace BussinessLayer.Channels
                                                     select new { e.PercentageDeduction, e.Test })
                                      .Take(1)
                                      .ToList();
-                DeviceInspectionGrade MinGradeSequence = new DeviceInspectionGrade();
+                DeviceInspectionGrade objGrade = new DeviceInspectionGrade();
                 if (diagnosticResultfortestNames != null && diagnosticResultfortestNames.Count > 0)
                 {
-                    var MaxGradeSequence = (from e in InspectionDeviceInspectionGradeDetailsResult
+                    var gradeSequence = (from e in InspectionDeviceInspectionGradeDetailsResult
                                             join d in TestData on e.TestID equals d.TestID
                                             where !(d.TestResult)
                                             select new DeviceInspectionGrade { TestID = e.TestID, GradeID = e.GradeID, GradeName = e.GradeName, TestGradeSequence = e.TestGradeSequence, PercentageDeduction = e.PercentageDeduction })
                                     .Min(x => (int?)x.TestGradeSequence) ?? InspectionDeviceInspectionGradeDetailsResult.Max(x => x.TestGradeSequence);
-                    MinGradeSequence = InspectionDeviceInspectionGradeDetailsResult.Where(x => x.TestGradeSequence == MaxGradeSequence).FirstOrDefault();
+                    objGrade = InspectionDeviceInspectionGradeDetailsResult.Where(x => x.TestGradeSequence == gradeSequence).FirstOrDefault();
                 }
                 else
                 {
                     int maxGrade = InspectionDeviceInspectionGradeDetailsResult.Max(x => x.TestGradeSequence);
-                    MinGradeSequence = InspectionDeviceInspectionGradeDetailsResult.Where(x => x.TestGradeSequence == maxGrade).FirstOrDefault();
+                    objGrade = InspectionDeviceInspectionGradeDetailsResult.Where(x => x.TestGradeSequence == maxGrade).FirstOrDefault();
                 }
 
 
                 dynamic DevicefullPrice = 0;
                 if (obj.CatalogPartnerPricingID != 0)
                 {
-                    obj.CatalogPartnerPricingID = result[0].CatalogPartnerPricingID;
-                    DevicefullPrice = result[0].DeviceFullPrice;
+                    obj.CatalogPartnerPricingID = lstWarehousePrice[0].CatalogPartnerPricingID;
+                    DevicefullPrice = lstWarehousePrice[0].DeviceFullPrice;
                 }
                 else
                 {
@@ -112,33 +112,29 @@ namespace BussinessLayer.Channels
                 }
 
 
-                decimal val = new Decimal();
-                int Percentvalue1 = 0;
+                decimal InspectedPrice = new Decimal();
+                int PercentageDeduction = 0;
                 if (diagnosticResultfortestNames != null && diagnosticResultfortestNames.Count > 0)
                 {
-                    Percentvalue1 = diagnosticResultfortestNames[0].PercentageDeduction;
+                    PercentageDeduction = diagnosticResultfortestNames[0].PercentageDeduction;
                 }
 
-                object Percentvalue = (Convert.ToDecimal(DevicefullPrice) * Percentvalue1) / 100;
+                decimal DeductionAmount = (Convert.ToDecimal(DevicefullPrice) * PercentageDeduction) / 100;
                 if (!Isconfigpricingsite)
                 {
-                    val = Convert.ToDecimal(Math.Floor(Convert.ToDecimal(DevicefullPrice) - Convert.ToDecimal(Percentvalue)));
+                    InspectedPrice = Convert.ToDecimal(Math.Floor(Convert.ToDecimal(DevicefullPrice) - DeductionAmount));
                 }
                 else
                 {
-                    Percentvalue1 = 0;
-                    val = Convert.ToDecimal(Math.Floor(Convert.ToDecimal(DevicefullPrice) - Convert.ToDecimal(0)));
+                    PercentageDeduction = 0;
+                    InspectedPrice = Convert.ToDecimal(Math.Floor(Convert.ToDecimal(DevicefullPrice)));
                 }
 
 
-                BoxDetailWarehouse BoxDetail = new BoxDetailWarehouse();
-                BoxDetail.EnterprisePartnerID = obj.EnterprisePartnerID;
-                BoxDetail.DeviceVendorID = obj.DeviceVendorID;
-                BoxDetail.DeviceVendor = obj.DeviceVendor;
                 obj.ActualPrice = Convert.ToInt32(DevicefullPrice);
                 obj.IsDamage = IsDamage;
-                obj.InspectedPrice = Convert.ToInt32(val);
-                obj.PercentageDeduction = Percentvalue1;
+                obj.InspectedPrice = Convert.ToInt32(InspectedPrice);
+                obj.PercentageDeduction = PercentageDeduction;
 
                 LocationModel DeviceLocationObj = new LocationModel
                 {
@@ -151,20 +147,20 @@ namespace BussinessLayer.Channels
                     PassedTest = obj.PassedTest
                 };
 
-                if (MinGradeSequence != null && MinGradeSequence.GradeID > 0)
+                if (objGrade != null && objGrade.GradeID > 0)
                 {
-                    DeviceLocationObj.GradeID = MinGradeSequence.GradeID;
-                    DeviceLocationObj.Grade = MinGradeSequence.GradeName;
+                    DeviceLocationObj.GradeID = objGrade.GradeID;
+                    DeviceLocationObj.Grade = objGrade.GradeName;
                 }
                 LocationModel DeviceLocation = GetDeviceLocation(DeviceLocationObj);
                 obj.PhoneGradeID = DeviceLocation.GradeID;
                 obj.PhoneGrade = DeviceLocation.Grade;
                 obj.DeviceLocationID = DeviceLocation.DeviceLocationID;
                 obj.DeviceLocation = DeviceLocation.DeviceLocation;
-                if (MinGradeSequence != null)
+                if (objGrade != null)
                 {
-                    obj.PhoneGradeID = MinGradeSequence.GradeID;
-                    obj.PhoneGrade = MinGradeSequence.GradeName;
+                    obj.PhoneGradeID = objGrade.GradeID;
+                    obj.PhoneGrade = objGrade.GradeName;
                 }
 
 
@@ -181,16 +177,16 @@ namespace BussinessLayer.Channels
                 }
 
                 //BOX PDF
-                blCellDe_Online objBLO = new blCellDe_Online();
-                objBLO.SaveWarehouseLabelPDF(obj, Convert.ToInt32(obj.OrderDetailID));
+                blCellDe_Online objOnline = new blCellDe_Online();
+                objOnline.SaveWarehouseLabelPDF(obj, Convert.ToInt32(obj.OrderDetailID));
 
                 obj.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
                 obj.SerialNumber = obj.SerialNumber == "N/A" ? null : obj.SerialNumber;
                 obj.FailedTestNames = string.Join(", ", diagnosticResultfortest.Select(x => x.Test).ToList());
-                object diagnosticResult = objBL.SaveInspection(obj);
+                object inspectionResult = objTransaction.SaveInspection(obj);
                 string RetailSiteList = ConfigurationManager.AppSettings["RetailSites"];
                 string EnterprisePartnerID = Convert.ToString(obj.EnterprisePartnerID);
-                if (obj.QuotedPrice > val)
+                if (obj.QuotedPrice > InspectedPrice)
                 {
                     if (!RetailSiteList.Split(',').Contains(EnterprisePartnerID))
                     {
@@ -231,7 +227,7 @@ namespace BussinessLayer.Channels
                         SendWarehouseReInspectedMail(objWarehouseInspected, Re_Inspectionvariance);
                     }
                 }
-                return diagnosticResult;
+                return inspectionResult;
             }
             catch (Exception ex)
             {

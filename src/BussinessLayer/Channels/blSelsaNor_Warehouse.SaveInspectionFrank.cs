@@ -184,15 +184,15 @@ namespace BussinessLayer.Channels
                 }
                 msg = JsonConvert.SerializeObject(_location);
                 loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  Location Model With Grade  : " + msg, MessageType.Info);
-                var LocationModel = GetDeviceLocation_Frank(_location);
-                if (LocationModel != null)
+                var objDeviceLocation = GetDeviceLocation_Frank(_location);
+                if (objDeviceLocation != null)
                 {
-                    obj.PhoneGradeID = LocationModel.GradeID;
-                    obj.PhoneGrade = LocationModel.Grade;
-                    obj.DeviceLocationID = LocationModel.DeviceLocationID;
-                    obj.DeviceLocation = LocationModel.DeviceLocation;
+                    obj.PhoneGradeID = objDeviceLocation.GradeID;
+                    obj.PhoneGrade = objDeviceLocation.Grade;
+                    obj.DeviceLocationID = objDeviceLocation.DeviceLocationID;
+                    obj.DeviceLocation = objDeviceLocation.DeviceLocation;
                 }
-                loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  GetDeviceLocation_Frank  : " + LocationModel, MessageType.Info);
+                loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  GetDeviceLocation_Frank  : " + objDeviceLocation, MessageType.Info);
 
                 blCellDe_Common objCommonBl = new blCellDe_Common();
                 EnterpriseChannelMappingDetails objDetailMapping = new EnterpriseChannelMappingDetails();
@@ -200,7 +200,6 @@ namespace BussinessLayer.Channels
                 objDetailMapping = objCommonBl.GetEnterpriseChannelMappingDetails(objDetailMapping);
                 if (objDetailMapping != null)
                 {
-                    var CurrencyID = objDetailMapping.CurrencyID;
                     if (objDetailMapping.CurrencyID > 0)
                     {
                         obj.CurrencyID = objDetailMapping.CurrencyID;
@@ -214,7 +213,7 @@ namespace BussinessLayer.Channels
                 obj.FailedTestNames = string.Join(", ", _testGradingResult.Select(x => x.Test).ToList());
                 msg = JsonConvert.SerializeObject(obj);
                 loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  Call SaveInspection  With: " + msg, MessageType.Info);
-                var res1 = msClient.SaveInspection(obj);
+                var inspectionResult = msClient.SaveInspection(obj);
                 var _retailsites = ConfigurationManager.AppSettings["RetailSites"];
                 loger.LogMessage("API:CelleDe_Gateway, Method : SaveInspection_Frank , :  RetailSites " + _retailsites, MessageType.Info);
                 var _enterprisepartnerid = Convert.ToString(obj.EnterprisePartnerID);
@@ -222,15 +221,15 @@ namespace BussinessLayer.Channels
                 {
                     if (obj.QuotedPrice > _price && !_retailsites.Split(',').Contains(_enterprisepartnerid))
                     {
-                        var _data1 = GetWarehouseInspected(obj);
-                        SendQuoteAccept(_data1, obj.FailedTestNames);
+                        var objWarehouseInspected = GetWarehouseInspected(obj);
+                        SendQuoteAccept(objWarehouseInspected, obj.FailedTestNames);
                     }
                     else
                     {
                         if (!_retailsites.Split(',').Contains(_enterprisepartnerid))
                         {
-                            var _data1 = GetWarehouseInspected(obj);
-                            SendWarehouseInspectedMail(_data1);
+                            var objWarehouseInspected = GetWarehouseInspected(obj);
+                            SendWarehouseInspectedMail(objWarehouseInspected);
                         }
                     }
                 }
@@ -258,11 +257,11 @@ namespace BussinessLayer.Channels
                                                                         }).ToList();
                     if (!_retailsites.Split(',').Contains(_enterprisepartnerid))
                     {
-                        var _data1 = GetWarehouseInspected(obj);
-                        SendWarehouseReInspectedMail(_data1, _listvariancereport);
+                        var objWarehouseInspected = GetWarehouseInspected(obj);
+                        SendWarehouseReInspectedMail(objWarehouseInspected, _listvariancereport);
                     }
                 }
-                return res1;
+                return inspectionResult;
             }
             catch (Exception ex)
             {

@@ -35,7 +35,6 @@ namespace BussinessLayer.Channels
 {
     public partial class blSelsaNor_Warehouse : BussinessLayer.IChannel.ISelsaNorWarehouse
     {
-        #region Hosting Microsoft SQL Server
         public string SaveInspection_Tortevio(OrderDetails obj, HttpRequestHeaders headers)
         {
             bool IsPartner = false;
@@ -46,13 +45,13 @@ namespace BussinessLayer.Channels
 
                 msTransaction_MS objms = new msTransaction_MS();
 
-                int TopPriceChannelId = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-                var result = JsonConvert.DeserializeObject<List<dynamic>>(objms.GetQuoteExpiredStatus(obj));
-                obj.QuoteExpireStatus = result[0].QuoteExpireStatus;
-                obj.RecievedDateUTC = result[0].RecievedDateUTC;
+                int LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
+                var expireStatus = JsonConvert.DeserializeObject<List<dynamic>>(objms.GetQuoteExpiredStatus(obj));
+                obj.QuoteExpireStatus = expireStatus[0].QuoteExpireStatus;
+                obj.RecievedDateUTC = expireStatus[0].RecievedDateUTC;
 
                 var jsonResult = GetPriceForWarehouseCatalogPriceID(obj);
-                List<WarehousePricing> DecryptedData = JsonConvert.DeserializeObject<List<WarehousePricing>>(jsonResult);
+                List<WarehousePricing> lstWarehousePrice = JsonConvert.DeserializeObject<List<WarehousePricing>>(jsonResult);
 
                 List<TestData> failed = new List<TestData>();
                 if (!string.IsNullOrWhiteSpace(obj.FailedTest))
@@ -157,26 +156,22 @@ namespace BussinessLayer.Channels
                 }
                 else
                 {
-                    obj.CatalogPartnerPricingID = DecryptedData[0].CatalogPartnerPricingID;
-                    DeviceFullPrice = DecryptedData[0].DeviceFullPrice;
+                    obj.CatalogPartnerPricingID = lstWarehousePrice[0].CatalogPartnerPricingID;
+                    DeviceFullPrice = lstWarehousePrice[0].DeviceFullPrice;
                 }
                 decimal InspectedPrice = 0;
-                dynamic divideprice = Convert.ToDecimal(DeviceFullPrice) - (Convert.ToDecimal(DeviceFullPrice) * PercentageDeductionDv / 100);
-                obj.ActualQuotedPrice = Convert.ToInt32(Math.Ceiling(decimal.Parse(divideprice + "")));
-                divideprice = Math.Ceiling(decimal.Parse(divideprice + ""));
-                divideprice = divideprice + (divideprice * obj.ExtraPriseValue / 100);
+                dynamic discountedPrice = Convert.ToDecimal(DeviceFullPrice) - (Convert.ToDecimal(DeviceFullPrice) * PercentageDeductionDv / 100);
+                obj.ActualQuotedPrice = Convert.ToInt32(Math.Ceiling(decimal.Parse(discountedPrice + "")));
+                discountedPrice = Math.Ceiling(decimal.Parse(discountedPrice + ""));
+                discountedPrice = discountedPrice + (discountedPrice * obj.ExtraPriseValue / 100);
 
                 if (IsPartner == false)
-                    InspectedPrice = Math.Ceiling(decimal.Parse(divideprice + ""));
+                    InspectedPrice = Math.Ceiling(decimal.Parse(discountedPrice + ""));
                 else
                 {
                     PercentageDeductionDv = 0;
                     InspectedPrice = Math.Floor(DeviceFullPrice);
                 }
-                BoxDetailWarehouse objbox = new BoxDetailWarehouse();
-                objbox.EnterprisePartnerID = obj.EnterprisePartnerID;
-                objbox.DeviceVendorID = obj.DeviceVendorID;
-                objbox.DeviceVendor = obj.DeviceVendor;
                 obj.ActualPrice = Convert.ToInt32(DeviceFullPrice);
 
                 obj.IsDamage = IsDamage;
@@ -239,10 +234,10 @@ namespace BussinessLayer.Channels
                 obj.IMEI = obj.IMEI == "N/A" ? null : obj.IMEI;
                 obj.SerialNumber =  obj.SerialNumber == "N/A" ? null : obj.SerialNumber;
 
-                string isITAD = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                string ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
 
-                string strPath1 = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                var websitecommon = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(strPath1 + obj.EnterprisePartnerID + "/" + TopPriceChannelId + isITAD + "/WebsiteURL.json"), System.Text.Encoding.GetEncoding("iso-8859-1")));
+                string strTemplateFolder = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                var websitecommon = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(strTemplateFolder + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + "/WebsiteURL.json"), System.Text.Encoding.GetEncoding("iso-8859-1")));
 
                 obj.FailedTestNames = ((ListtestResult.Count > 0 ? websitecommon.FunctionalContent +
                                        string.Join(", ", ListtestResult.Select(x => x.Test).ToList()) + "<br/>" : "")
@@ -250,14 +245,14 @@ namespace BussinessLayer.Channels
 
                 obj.FailedTestNames = obj.FailedTestNames != null ? HttpUtility.UrlEncode(obj.FailedTestNames) : obj.FailedTestNames;
 
-                var result1 = objms.SaveInspection(obj);
+                var inspectionResult = objms.SaveInspection(obj);
 
-                List<SaveInspectionResponseModel> resultnew = null;
+                List<SaveInspectionResponseModel> inspectionResponse = null;
 
-                if (result1 != null && result1 != "[]" && result1 != "")
+                if (inspectionResult != null && inspectionResult != "[]" && inspectionResult != "")
                 {
-                    resultnew = JsonConvert.DeserializeObject<List<SaveInspectionResponseModel>>(result1);
-                    obj.DeviceLocation = resultnew[0].DeviceLocation;
+                    inspectionResponse = JsonConvert.DeserializeObject<List<SaveInspectionResponseModel>>(inspectionResult);
+                    obj.DeviceLocation = inspectionResponse[0].DeviceLocation;
                 }
                 else
                 {
@@ -299,12 +294,12 @@ namespace BussinessLayer.Channels
                     {
                         SelsaNor_ModelLayer.DeviceStatusRequest objdevice = new DeviceStatusRequest();
                         objdevice.SearchText = Convert.ToString(obj.OrderDetailID);
-                        var result2 = GetReInspectionReport(objdevice);
+                        var reInspectionReport = GetReInspectionReport(objdevice);
                         blCellDe_Common objcomm = new blCellDe_Common();
                         var PhoneModels = objcomm.GetDeviceModel(null);
-                        List<VarianceReportResponse> reportList = JsonConvert.DeserializeObject<List<VarianceReportResponse>>(result2);
+                        List<VarianceReportResponse> reportList = JsonConvert.DeserializeObject<List<VarianceReportResponse>>(reInspectionReport);
 
-                        var groupMembers = (from f in reportList
+                        var lstVarianceReport = (from f in reportList
                                             join s in PhoneModels on f.SKUID equals s.SKUID
                                             select new VarianceReportResponse
                                             {
@@ -322,7 +317,7 @@ namespace BussinessLayer.Channels
                             objinspect = GetWarehouseInspected(obj);
                             objinspect.IsBER = isgradeBER;
                             objinspect.PaymentWithinDays = objUserData?.PaymentWithinDays;
-                            Send_TortevioWarehouseReInspectedMail(objinspect, groupMembers);
+                            Send_TortevioWarehouseReInspectedMail(objinspect, lstVarianceReport);
                         }
                     }
                     else
@@ -334,7 +329,7 @@ namespace BussinessLayer.Channels
                         }
                     }
                 }
-                return result1;
+                return inspectionResult;
             }
             catch (Exception e)
             {
@@ -342,6 +337,5 @@ namespace BussinessLayer.Channels
                 throw;
             }
         }
-        #endregion
     }
 }

@@ -12,7 +12,6 @@ namespace BussinessLayer.Channels
     {
         public WarehouseInspected GetWarehouseInspected(OrderDetails obj)
         {
-            WarehouseInspected retValues = new WarehouseInspected();
             dynamic customer = new msTransaction_MS().GetCustomerName(obj);
             var customerlist = JsonConvert.DeserializeObject<List<CustomerModel>>(customer);
             EnterpriseChannelMappingDetails entPartnerDetails = new EnterpriseChannelMappingDetails();
@@ -22,16 +21,16 @@ namespace BussinessLayer.Channels
             string currencyCode = string.Empty;
             if (entPartnerDetails != null)
             {
-                currencyCode = Convert.ToString(entPartnerDetails.CurrencySymbol);
+                currencyCode = entPartnerDetails.CurrencySymbol;
             }
-            retValues = new WarehouseInspected()
+            WarehouseInspected retValues = new WarehouseInspected()
             {
                 OrderDetailID = obj.OrderDetailID,
-                EmailAddress = (string)customerlist[0].EmailAddress,
-                ClientName = (string)customerlist[0].FirstName,
+                EmailAddress = customerlist[0].EmailAddress,
+                ClientName = customerlist[0].FirstName,
                 DeviceQuoted = obj.DeviceModel,
                 QuoteAmount = obj.QuotedPrice,
-                RevisedQuoteAmount = (decimal)obj.InspectedPrice,
+                RevisedQuoteAmount = obj.InspectedPrice,
                 EnterprisePartnerID = obj.EnterprisePartnerID,
                 LanguageID = obj.LanguageID,
                 CurrencyCode = currencyCode,
