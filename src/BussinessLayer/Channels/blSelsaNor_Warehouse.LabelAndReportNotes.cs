@@ -35,24 +35,22 @@ namespace BussinessLayer.Channels
                 string labelInfoJson = _objmsTransaction.getLabelInfo(OrderDetailId);
 
                 OrderDetails orderinfo = new OrderDetails();
-                List<OrderDetails> orderlist = new List<OrderDetails>();
-
-                orderlist = labelInfoJson != null && labelInfoJson != "" ? JsonConvert.DeserializeObject<List<OrderDetails>>(labelInfoJson) : null;
+                List<OrderDetails> orderlist = labelInfoJson != null && labelInfoJson != "" ? JsonConvert.DeserializeObject<List<OrderDetails>>(labelInfoJson) : null;
 
                 if (labelInfoJson != null && labelInfoJson != "" && orderlist != null && orderlist.Count > 0)
                 {
                     orderinfo = orderlist[0];
-                    string biowareport = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                    string htmlToPdfExePath = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                     string labelpath = "";
                     string mailtemplatefolder = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                    int WebsiteLocationID = 1;
+                    int LanguageID = 1;
                     string WarehouseLabeltemplatepath = "";
                     if (orderinfo.EnterprisePartnerID > 0)
                     {
                         try
                         {
-                            labelpath = mailtemplatefolder + orderinfo.EnterprisePartnerID + "/" + WebsiteLocationID.ToString() + WarehouseLabeltemplatepath + ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
-                            string json = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(mailtemplatefolder + orderinfo.EnterprisePartnerID + "/" + WebsiteLocationID.ToString() + "/WebsiteURL.json"));
+                            labelpath = mailtemplatefolder + orderinfo.EnterprisePartnerID + "/" + LanguageID.ToString() + WarehouseLabeltemplatepath + ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
+                            string json = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(mailtemplatefolder + orderinfo.EnterprisePartnerID + "/" + LanguageID.ToString() + "/WebsiteURL.json"));
                             WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(json);
                             string webSiteUrl = websiteCommon.WebsiteURL;
                         }
@@ -68,51 +66,47 @@ namespace BussinessLayer.Channels
                     }
                     string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
 
-                    appBaseUrl = appBaseUrl + mailtemplatefolder.TrimStart('~', '/') + orderinfo.EnterprisePartnerID + "/" + WebsiteLocationID.ToString() + WarehouseLabeltemplatepath;
+                    appBaseUrl = appBaseUrl + mailtemplatefolder.TrimStart('~', '/') + orderinfo.EnterprisePartnerID + "/" + LanguageID.ToString() + WarehouseLabeltemplatepath;
 
-                    string templatePath = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(labelpath)));
+                    string templateHtml = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(labelpath));
 
-                    string transcationid_BarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
+                    string transactionID_BarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
                     string imei_BarCode = string.Empty;
                     if (!string.IsNullOrEmpty(orderinfo.IMEI) && orderinfo.IMEI != "N/A")
                     {
                         imei_BarCode = Common.BarcodeAsBytes(orderinfo.IMEI, SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
-                        templatePath = templatePath.Replace("{{IMEIBarcode}}", "data:image/png;base64," + imei_BarCode);
-                        templatePath = templatePath.Replace("{{IMEIDisplay}}", "block");
-                        templatePath = templatePath.Replace("{{IMEINUMBER}}", orderinfo.IMEI);
-                        templatePath = templatePath.Replace("IMEI:", "IMEI:");
+                        templateHtml = templateHtml.Replace("{{IMEIBarcode}}", "data:image/png;base64," + imei_BarCode);
+                        templateHtml = templateHtml.Replace("{{IMEIDisplay}}", "block");
+                        templateHtml = templateHtml.Replace("{{IMEINUMBER}}", orderinfo.IMEI);
                     }
                     else if (!string.IsNullOrEmpty(orderinfo.SerialNumber) && orderinfo.SerialNumber != "N/A")
                     {
                         imei_BarCode = Common.BarcodeAsBytes(orderinfo.SerialNumber, SelsaNor_ModelLayer.Enums.BarcodeType.CODE128, "100");
-                        templatePath = templatePath.Replace("{{IMEINUMBER}}", orderinfo.SerialNumber);
-                        templatePath = templatePath.Replace("{{IMEIBarcode}}", "data:image/png;base64," + imei_BarCode);
-                        templatePath = templatePath.Replace("{{IMEIDisplay}}", "block");
-                        templatePath = templatePath.Replace("IMEI:", "Serial Number:");
+                        templateHtml = templateHtml.Replace("{{IMEINUMBER}}", orderinfo.SerialNumber);
+                        templateHtml = templateHtml.Replace("{{IMEIBarcode}}", "data:image/png;base64," + imei_BarCode);
+                        templateHtml = templateHtml.Replace("{{IMEIDisplay}}", "block");
+                        templateHtml = templateHtml.Replace("IMEI:", "Serial Number:");
                     }
                     else
                     {
-                        templatePath = templatePath.Replace("{{IMEINUMBER}}", orderinfo.IMEI);
-                        templatePath = templatePath.Replace("{{IMEIDisplay}}", "none");
-                        templatePath = templatePath.Replace("IMEI:", "IMEI:");
+                        templateHtml = templateHtml.Replace("{{IMEINUMBER}}", orderinfo.IMEI);
+                        templateHtml = templateHtml.Replace("{{IMEIDisplay}}", "none");
                     }
 
 
-                    templatePath = templatePath.Replace("{{FMIPMessage}}", orderinfo.FMIPMessage);
-                    templatePath = templatePath.Replace("{{TRANSACTIONIDBarcode}}", "data:image/png;base64," + transcationid_BarCode);
+                    templateHtml = templateHtml.Replace("{{FMIPMessage}}", orderinfo.FMIPMessage);
+                    templateHtml = templateHtml.Replace("{{TRANSACTIONIDBarcode}}", "data:image/png;base64," + transactionID_BarCode);
 
 
-                    templatePath = templatePath.Replace("{{appBaseUrl}}", appBaseUrl);
-                    templatePath = templatePath.Replace("{{MODELNAME}}", orderinfo.DeviceModel);
-                    templatePath = templatePath.Replace("{{LOCATIONID}}", ((string.IsNullOrEmpty(orderinfo.DeviceLocation)) ? "N/A" : orderinfo.DeviceLocation));
-                    templatePath = templatePath.Replace("{{GRADEID}}", ((string.IsNullOrEmpty(orderinfo.PhoneGrade)) ? "N/A" : orderinfo.PhoneGrade));
-                    templatePath = templatePath.Replace("{{TRANSACTIONID}}", Convert.ToString(orderinfo.OrderDetailID));
+                    templateHtml = templateHtml.Replace("{{appBaseUrl}}", appBaseUrl);
+                    templateHtml = templateHtml.Replace("{{MODELNAME}}", orderinfo.DeviceModel);
+                    templateHtml = templateHtml.Replace("{{LOCATIONID}}", ((string.IsNullOrEmpty(orderinfo.DeviceLocation)) ? "N/A" : orderinfo.DeviceLocation));
+                    templateHtml = templateHtml.Replace("{{GRADEID}}", ((string.IsNullOrEmpty(orderinfo.PhoneGrade)) ? "N/A" : orderinfo.PhoneGrade));
+                    templateHtml = templateHtml.Replace("{{TRANSACTIONID}}", Convert.ToString(orderinfo.OrderDetailID));
 
-                    String PDFFilename = String.Empty;
+                    String PDFFilename = OrderDetailId + ".pdf";
 
-                    PDFFilename = PDFFilename + OrderDetailId + ".pdf";
-
-                    base64Doc = Convert.ToBase64String(Common.ConvertHtmlStringPDF(templatePath, biowareport, PDFFilename, "", "margin", ""));
+                    base64Doc = Convert.ToBase64String(Common.ConvertHtmlStringPDF(templateHtml, htmlToPdfExePath, PDFFilename, "", "margin", ""));
                     response.IsSuccess = true;
                     response.Label = base64Doc;
                     response.OrderDetailID = OrderDetailId;

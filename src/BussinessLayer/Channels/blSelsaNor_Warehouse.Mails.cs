@@ -63,9 +63,9 @@ namespace BussinessLayer.Channels
             string URLPrefix = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             loger.LogMessage("============= SendWarehouseReInspected Mail Queue Process Start  ====== ", MessageType.Information);
             string _buyBackURL = "", WebsiteEmail = "";
-            string FinalHtml = "";
+            string strTemplatePath = "";
             string _TemplatePath = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-            string qaac = System.Configuration.ConfigurationManager.AppSettings["QuoteAcceptRejectUrl"].ToString();
+            string strQuoteAcceptRejectUrl = System.Configuration.ConfigurationManager.AppSettings["QuoteAcceptRejectUrl"].ToString();
             int LanguageID = (obj.LanguageID == 0) ? 1 : obj.LanguageID;
             string ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
             string URLjsonPath = _TemplatePath + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + "/WebsiteURL.json";
@@ -75,17 +75,17 @@ namespace BussinessLayer.Channels
             var websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(jsonString);
             if (obj.EnterprisePartnerID > 0)
             {
-                FinalHtml = _TemplatePath + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
+                strTemplatePath = _TemplatePath + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
                 _buyBackURL = websiteCommon.WebsiteURL;
                 WebsiteEmail = websiteCommon.ContactEmail;
-                var encryptedEnterprsisePartnerID = Common.Base64Encode(obj.EnterprisePartnerID.ToString());
-                var encryptedOrderDetailID = Common.Base64Encode(obj.OrderDetailID.ToString());
-                qaac = qaac.Replace("{{EnterprisePartnerID}}", encryptedEnterprsisePartnerID);
-                qaac = qaac.Replace("{{OrderDetailID}}", encryptedOrderDetailID);
+                var encodedEnterprisePartnerID = Common.Base64Encode(obj.EnterprisePartnerID.ToString());
+                var encodedOrderDetailID = Common.Base64Encode(obj.OrderDetailID.ToString());
+                strQuoteAcceptRejectUrl = strQuoteAcceptRejectUrl.Replace("{{EnterprisePartnerID}}", encodedEnterprisePartnerID);
+                strQuoteAcceptRejectUrl = strQuoteAcceptRejectUrl.Replace("{{OrderDetailID}}", encodedOrderDetailID);
             }
             else
             {
-                FinalHtml = _TemplatePath + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
+                strTemplatePath = _TemplatePath + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
             }
             var _TemplateObject_QuoteAccept = new TemplateObject_QuoteAccept()
             {
@@ -94,26 +94,25 @@ namespace BussinessLayer.Channels
             };
 
             _TemplateObject_QuoteAccept.appBaseUrl = URLPrefix + _TemplatePath.TrimStart('~', '/') + obj.EnterprisePartnerID + "/" + LanguageID;
-            _TemplateObject_QuoteAccept.TemplatePath = FinalHtml;
+            _TemplateObject_QuoteAccept.TemplatePath = strTemplatePath;
             _TemplateObject_QuoteAccept.ContactEmail = WebsiteEmail;
             _TemplateObject_QuoteAccept.ActualPrice = obj.RevisedQuoteAmount;
             _TemplateObject_QuoteAccept.QuotedPrice = Convert.ToInt32(obj.QuoteAmount);
             _TemplateObject_QuoteAccept.OrderDetailID = obj.OrderDetailID;
             _TemplateObject_QuoteAccept.Model = obj.DeviceQuoted;
             _TemplateObject_QuoteAccept.WebsiteURL = _buyBackURL;
-            _TemplateObject_QuoteAccept.QuoteAcceptRejectUrl = qaac;
+            _TemplateObject_QuoteAccept.QuoteAcceptRejectUrl = strQuoteAcceptRejectUrl;
             _TemplateObject_QuoteAccept.InspectedPrice = obj.RevisedQuoteAmount;
-            _TemplateObject_QuoteAccept.UserName = Convert.ToString(obj.EmailAddress);
+            _TemplateObject_QuoteAccept.UserName = obj.EmailAddress;
             _TemplateObject_QuoteAccept.CustomerName = obj.ClientName;
             _TemplateObject_QuoteAccept.CurrencyCode = obj.CurrencyCode;
             EmailQueue _EmailQueue = new EmailQueue();
-            _EmailQueue.EmailTo = Convert.ToString(obj.EmailAddress);
+            _EmailQueue.EmailTo = obj.EmailAddress;
             //send to email user
 
             var EmailSubject = websiteCommon.ReInspectedSubject;
             EmailSubject = EmailSubject.Replace("{XXXX}", obj.OrderDetailID.ToString());
             _EmailQueue.EmailSubject = EmailSubject;
-            _EmailQueue.EmailSubject = Convert.ToString(EmailSubject);
             _EmailQueue.OrderDetailID = obj.OrderDetailID;
             _EmailQueue.EmailBodyContent = Common.ConvertHTML_WarehouseReInspected(_TemplateObject_QuoteAccept, _DeviceStatusResponse);
             _EmailQueue.EventId = Convert.ToInt32(Events.Warehouse_ReInspected);
@@ -136,9 +135,9 @@ namespace BussinessLayer.Channels
 
             loger.LogMessage("============= SendWarehouseReInspected Mail Queue Process Start  ====== ", MessageType.Information);
             string _buyBackURL = "", WebsiteEmail = "";
-            string FinalHtml = "";
+            string strTemplatePath = "";
             string _TemplatePath = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-            string qaac = System.Configuration.ConfigurationManager.AppSettings["QuoteAcceptRejectUrl"].ToString();
+            string strQuoteAcceptRejectUrl = System.Configuration.ConfigurationManager.AppSettings["QuoteAcceptRejectUrl"].ToString();
             int LanguageID = (obj.LanguageID == 0) ? 1 : obj.LanguageID;
             string ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
             string URLjsonPath = _TemplatePath + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + "/WebsiteURL.json";
@@ -152,7 +151,7 @@ namespace BussinessLayer.Channels
             {
                 var ReInspectedTemplatePath = obj.IsBER ? System.Configuration.ConfigurationManager.AppSettings["BERReInspectedTemplatePath"].ToString() 
                     : System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
-                FinalHtml = _TemplatePath + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + ReInspectedTemplatePath;
+                strTemplatePath = _TemplatePath + obj.EnterprisePartnerID + "/" + LanguageID + ITADFolderName + ReInspectedTemplatePath;
                 _buyBackURL = websiteCommon.WebsiteURL;
                 WebsiteEmail = websiteCommon.ContactEmail;
 
@@ -162,39 +161,38 @@ namespace BussinessLayer.Channels
                 _TemplateObject_QuoteAccept.RevisedQuoteAmount = websiteCommon.RevisedQuoteAmount;
                 _TemplateObject_QuoteAccept.Reason = websiteCommon.Reason;
 
-                var encryptedEnterprsisePartnerID = Common.Base64Encode(obj.EnterprisePartnerID.ToString());
-                var encryptedOrderDetailID = Common.Base64Encode(obj.OrderDetailID.ToString());
-                qaac = qaac.Replace("{{EnterprisePartnerID}}", encryptedEnterprsisePartnerID);
-                qaac = qaac.Replace("{{OrderDetailID}}", encryptedOrderDetailID);
+                var encodedEnterprisePartnerID = Common.Base64Encode(obj.EnterprisePartnerID.ToString());
+                var encodedOrderDetailID = Common.Base64Encode(obj.OrderDetailID.ToString());
+                strQuoteAcceptRejectUrl = strQuoteAcceptRejectUrl.Replace("{{EnterprisePartnerID}}", encodedEnterprisePartnerID);
+                strQuoteAcceptRejectUrl = strQuoteAcceptRejectUrl.Replace("{{OrderDetailID}}", encodedOrderDetailID);
             }
             else
             {
-                FinalHtml = _TemplatePath + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
+                strTemplatePath = _TemplatePath + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["ReInspectedTemplatePath"].ToString();
             }
             _TemplateObject_QuoteAccept.ExpiryDate = ((obj.QuoteAutoAcceptDays > 0) ? DateTime.UtcNow.AddDays(obj.QuoteAutoAcceptDays).ToShortDateString() : "Not available");
             _TemplateObject_QuoteAccept.appBaseUrl = URLPrefix + _TemplatePath.TrimStart('~', '/') + obj.EnterprisePartnerID + "/" + LanguageID;
-            _TemplateObject_QuoteAccept.TemplatePath = FinalHtml;
+            _TemplateObject_QuoteAccept.TemplatePath = strTemplatePath;
             _TemplateObject_QuoteAccept.ContactEmail = WebsiteEmail;
             _TemplateObject_QuoteAccept.ActualPrice = obj.RevisedQuoteAmount;
             _TemplateObject_QuoteAccept.QuotedPrice = Convert.ToInt32(obj.QuoteAmount);
             _TemplateObject_QuoteAccept.OrderDetailID = obj.OrderDetailID;
             _TemplateObject_QuoteAccept.Model = obj.DeviceQuoted;
             _TemplateObject_QuoteAccept.WebsiteURL = _buyBackURL;
-            _TemplateObject_QuoteAccept.QuoteAcceptRejectUrl = qaac;
+            _TemplateObject_QuoteAccept.QuoteAcceptRejectUrl = strQuoteAcceptRejectUrl;
             _TemplateObject_QuoteAccept.InspectedPrice = obj.RevisedQuoteAmount;
-            _TemplateObject_QuoteAccept.UserName = Convert.ToString(obj.EmailAddress);
+            _TemplateObject_QuoteAccept.UserName = obj.EmailAddress;
             _TemplateObject_QuoteAccept.PaymentWithinDays = obj.PaymentWithinDays;
             _TemplateObject_QuoteAccept.QuoteAutoAcceptDays = obj.QuoteAutoAcceptDays;
             _TemplateObject_QuoteAccept.CustomerName = obj.ClientName;
             _TemplateObject_QuoteAccept.CurrencyCode = obj.CurrencyCode;
             EmailQueue _EmailQueue = new EmailQueue();
-            _EmailQueue.EmailTo = Convert.ToString(obj.EmailAddress);
+            _EmailQueue.EmailTo = obj.EmailAddress;
             //send to email user
 
             var EmailSubject = obj.IsBER ? websiteCommon.BERReInspectedSubject : websiteCommon.ReInspectedSubject;
             EmailSubject = EmailSubject.Replace("{XXXX}", obj.OrderDetailID.ToString());
             _EmailQueue.EmailSubject = EmailSubject;
-            _EmailQueue.EmailSubject = Convert.ToString(EmailSubject);
             _EmailQueue.OrderDetailID = obj.OrderDetailID;
             _EmailQueue.EmailBodyContent = Common.ConvertHTML_TortevioWarehouseReInspected(_TemplateObject_QuoteAccept, _DeviceStatusResponse);
             _EmailQueue.EventId = Convert.ToInt32(Events.Warehouse_ReInspected);
@@ -307,11 +305,11 @@ namespace BussinessLayer.Channels
                     {
                         mailMessage.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
                         mailMessage.IsBodyHtml = true;
-                        mailMessage.Subject = Convert.ToString(ESubject);
+                        mailMessage.Subject = ESubject;
                         mailMessage.Priority = MailPriority.Normal;
-                        mailMessage.Body = Convert.ToString(Common.ConvertHTML_ResetPassword(_WarehouseInspected, obj.Password));
+                        mailMessage.Body = Common.ConvertHTML_ResetPassword(_WarehouseInspected, obj.Password);
                         mailMessage.From = new MailAddress(ConfigurationManager.AppSettings["EmailFrom"], ConfigurationManager.AppSettings["EmailDisplayName"]);
-                        mailMessage.To.Add(Convert.ToString(obj.EmailAddress));
+                        mailMessage.To.Add(obj.EmailAddress);
                         using (SmtpClient smtp = new SmtpClient(ConfigurationManager.AppSettings["EmailHost"], Convert.ToInt32(ConfigurationManager.AppSettings["EmailPort"])))
                         {
                             smtp.UseDefaultCredentials = false;
@@ -352,7 +350,6 @@ namespace BussinessLayer.Channels
             {
                 EmailQueue _EmailQueue = new EmailQueue();
                 _EmailQueue.EmailTo = obj._WarehouseLite_VolumeConsume.EnterPriseClientEmailAddress;
-                string _TemplatePath = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"]);
                 var ESubject = System.Configuration.ConfigurationManager.AppSettings["WarehouseXLite_CreditUsageAlert_LicenceConsumed_Subject"];
                 _EmailQueue.EmailSubject = ESubject;
                 _EmailQueue.EmailBodyContent = Common.ConvertHTML_WarehouseXLitePercentageUsed(obj);
@@ -373,7 +370,6 @@ namespace BussinessLayer.Channels
             {
                 EmailQueue _EmailQueue = new EmailQueue();
                 _EmailQueue.EmailTo = obj._WarehouseLite_VolumeConsume.EnterPriseClientEmailAddress;
-                string _TemplatePath = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"]);
                 var ESubject = System.Configuration.ConfigurationManager.AppSettings["WarehouseXLite_CreditUsageAlert_LicenceFullConsumed_Subject"];
                 _EmailQueue.EmailSubject = ESubject;
                 _EmailQueue.EmailBodyContent = Common.ConvertHTML_WarehouseXLiteFullLicenceUsed(obj);
@@ -394,7 +390,6 @@ namespace BussinessLayer.Channels
             {
                 EmailQueue _EmailQueue = new EmailQueue();
                 _EmailQueue.EmailTo = obj.EmailAddress;
-                string _TemplatePath = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"]);
                 var ESubject = System.Configuration.ConfigurationManager.AppSettings["WarehouseXLite_UserAccountDetails"];
                 _EmailQueue.EmailSubject = ESubject;
                 _EmailQueue.EmailBodyContent = Common.ConvertHTML_EnterpriseClientUserCreation(obj);
@@ -443,7 +438,7 @@ namespace BussinessLayer.Channels
         public object GetDeviceSalesReport(object obj)
         {
             msTransaction_MS _msTransaction_MS = new msTransaction_MS();
-            return _msTransaction_MS.GetDeviceSalesReport((dynamic)obj);
+            return _msTransaction_MS.GetDeviceSalesReport(obj);
         }
     }
 }

@@ -121,7 +121,7 @@ namespace BussinessLayer.Channels
                 string strEmailTo = "";
                 string strTemplatePath = "";
                 string TemplateFolderPath = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                string strQuoteAutoAcceptTemplatepath = ConfigurationManager.AppSettings["QuoteAcceptRejectUrl"].ToString();
+                string strQuoteAcceptRejectUrl = ConfigurationManager.AppSettings["QuoteAcceptRejectUrl"].ToString();
                 //LanguageID
                 int LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
                 string strFolder = (obj.DeviceCategoryID > 1) ? "_ITAD" : "";
@@ -134,10 +134,10 @@ namespace BussinessLayer.Channels
                     strEmailFrom = objWebsiteCommon.WebsiteURL;
                     strEmailTo = objWebsiteCommon.ContactEmail;
 
-                    var enterprisePartnerID = Common.Base64Encode(obj.EnterprisePartnerID.ToString());
-                    var OrderDetailID = Common.Base64Encode(obj.OrderDetailID.ToString());
-                    strQuoteAutoAcceptTemplatepath = strQuoteAutoAcceptTemplatepath.Replace("{{EnterprisePartnerID}}", enterprisePartnerID);
-                    strQuoteAutoAcceptTemplatepath = strQuoteAutoAcceptTemplatepath.Replace("{{OrderDetailID}}", OrderDetailID);
+                    var encodedEnterprisePartnerID = Common.Base64Encode(obj.EnterprisePartnerID.ToString());
+                    var encodedOrderDetailID = Common.Base64Encode(obj.OrderDetailID.ToString());
+                    strQuoteAcceptRejectUrl = strQuoteAcceptRejectUrl.Replace("{{EnterprisePartnerID}}", encodedEnterprisePartnerID);
+                    strQuoteAcceptRejectUrl = strQuoteAcceptRejectUrl.Replace("{{OrderDetailID}}", encodedOrderDetailID);
                 }
                 else
                 {
@@ -155,14 +155,13 @@ namespace BussinessLayer.Channels
                     OrderDetailID = obj.OrderDetailID,
                     Model = obj.DeviceQuoted,
                     WebsiteURL = strEmailFrom,
-                    QuoteAcceptRejectUrl = strQuoteAutoAcceptTemplatepath,
+                    QuoteAcceptRejectUrl = strQuoteAcceptRejectUrl,
                     InspectedPrice = obj.RevisedQuoteAmount,
                     FailedTest = String.Join(", ", FailedTestNames),
                     PaymentWithinDays = obj.PaymentWithinDays,
                     QuoteAutoAcceptDays = obj.QuoteAutoAcceptDays
                 };
 
-                IntegrationService.MsServices.msTransaction_MS objPriceConfiguration = new IntegrationService.MsServices.msTransaction_MS();
                 objTemplateAttributes.UserName = Convert.ToString(obj.EmailAddress);
 
                 //Getting the attachment Paths
@@ -179,8 +178,6 @@ namespace BussinessLayer.Channels
 
                 strMailSubject = strMailSubject.Replace("{XXXX}", obj.OrderDetailID.ToString());
                 emailQueue.EmailSubject = strMailSubject;
-
-                emailQueue.EmailSubject = Convert.ToString(strMailSubject);
 
                 emailQueue.OrderDetailID = obj.OrderDetailID;
                 emailQueue.EmailBodyContent = Common.ConvertHTML_QuoteAccept(objTemplateAttributes);
@@ -240,27 +237,27 @@ namespace BussinessLayer.Channels
         public List<CustomerModel> getCustomerDetailsByEmail(OrderDetails obj)
         {
             msTransaction_MS objTransaction = new msTransaction_MS();
-            var obj1 = objTransaction.GetCustomerName(obj);
-            return JsonConvert.DeserializeObject<List<CustomerModel>>(obj1);
+            var customer = objTransaction.GetCustomerName(obj);
+            return JsonConvert.DeserializeObject<List<CustomerModel>>(customer);
 
         }
 
         public LocationModel GetDeviceLocation(LocationModel obj)
         {
-            msEnterprisesConfiguration objTransaction = new msEnterprisesConfiguration();
-            return objTransaction.GetDeviceLocation(obj);
+            msEnterprisesConfiguration objEnterprisesConfiguration = new msEnterprisesConfiguration();
+            return objEnterprisesConfiguration.GetDeviceLocation(obj);
         }
 
         public LocationModel GetDeviceLocation_Frank(LocationModel obj)
         {
-            msEnterprisesConfiguration objTransaction = new msEnterprisesConfiguration();
-            return objTransaction.GetDeviceLocation_Frank(obj);
+            msEnterprisesConfiguration objEnterprisesConfiguration = new msEnterprisesConfiguration();
+            return objEnterprisesConfiguration.GetDeviceLocation_Frank(obj);
         }
 
         public LocationModel GetDeviceLocation_Tortevio(LocationModel obj)
         {
-            msEnterprisesConfiguration objTransaction = new msEnterprisesConfiguration();
-            return objTransaction.GetDeviceLocation_Tortevio(obj);
+            msEnterprisesConfiguration objEnterprisesConfiguration = new msEnterprisesConfiguration();
+            return objEnterprisesConfiguration.GetDeviceLocation_Tortevio(obj);
         }
 
         public FMIPModel CheckFMIP(string IMEI)
@@ -279,7 +276,7 @@ namespace BussinessLayer.Channels
 
                     msDeviceMaster objmsDeviceMaster = new msDeviceMaster();
                     request.ResponseBody = result;
-                    request.IsFmip = (model.fmip == "activated") ? true : false;
+                    request.IsFmip = model.fmip == "activated";
                     objmsDeviceMaster.SaveFMIPLogs(request);
 
                     return model;                    

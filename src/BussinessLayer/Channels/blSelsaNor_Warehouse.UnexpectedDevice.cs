@@ -19,23 +19,23 @@ namespace BussinessLayer.Channels
             {
                 msTransaction_MS serviceTrans = new msTransaction_MS();
 
-                blCellDe_Common commondevice = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
-                var price= commondevice.GetPartnerPriceList(obj).Where(x => x.SKUID == obj.SKUID).FirstOrDefault();
+                blCellDe_Common objCommon = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                var price= objCommon.GetPartnerPriceList(obj).Where(x => x.SKUID == obj.SKUID).FirstOrDefault();
                 if(price!=null && price.SKUID>0)
                 {
                     obj.CatalogPartnerPricingID = price.CatalogPartnerPricingID;
                     var DeviceFullPrice = price.DeviceFullPrice;
                     obj.ActualQuotedPrice = Convert.ToInt32(Math.Ceiling(decimal.Parse(DeviceFullPrice + "")));
                     int PriseValue=obj.ExtraPriseValue;
-                    decimal ExtraPer= Convert.ToDecimal(price.DeviceFullPrice) + (Convert.ToDecimal(price.DeviceFullPrice) *PriseValue) / 100;
-                    obj.QuotedPrice =Math.Ceiling (decimal.Parse(ExtraPer+""));
+                    decimal PriceWithExtra= Convert.ToDecimal(price.DeviceFullPrice) + (Convert.ToDecimal(price.DeviceFullPrice) *PriseValue) / 100;
+                    obj.QuotedPrice =Math.Ceiling (decimal.Parse(PriceWithExtra+""));
                 }
                 obj.LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
                 dynamic result = serviceTrans.AddUnexpectedDevice(obj);
 
                 var list = JsonConvert.DeserializeObject<List<UnExpectedDeviceResultModel>>(result);
 
-                var warehouseInspected = new OrderDetails
+                var objOrderDetails = new OrderDetails
                 {
                     CustomerID = obj.CustomerID,
                     EnterprisePartnerID = obj.EnterprisePartnerID,
@@ -45,20 +45,20 @@ namespace BussinessLayer.Channels
                     DeviceModel = obj.DeviceModelFullName
                 };
 
-               var model= GetWarehouseInspected(warehouseInspected);
+               var objWarehouseInspected= GetWarehouseInspected(objOrderDetails);
 
-                model.DeviceCategoryID = obj.DeviceCategoryID;
-                model.NewDeviceModel = obj.NewDeviceModelFullName;
+                objWarehouseInspected.DeviceCategoryID = obj.DeviceCategoryID;
+                objWarehouseInspected.NewDeviceModel = obj.NewDeviceModelFullName;
                 if (list != null)
                 {
-                    model.NewOrderDetailID = list[0].OrderDetailID;
-                    model.QuotedDate = list[0].QuotedDate;
+                    objWarehouseInspected.NewOrderDetailID = list[0].OrderDetailID;
+                    objWarehouseInspected.QuotedDate = list[0].QuotedDate;
                 }
-                string BrareroExpressPartnerID = ConfigurationManager.AppSettings["RetailSites"];
+                string RetailSites = ConfigurationManager.AppSettings["RetailSites"];
                 string partnerId = Convert.ToString(obj.EnterprisePartnerID);
-                if (!BrareroExpressPartnerID.Split(',').Contains(partnerId))
+                if (!RetailSites.Split(',').Contains(partnerId))
                 {
-                    SendUnExpectedMail(model);
+                    SendUnExpectedMail(objWarehouseInspected);
                 }
 
 
@@ -79,8 +79,8 @@ namespace BussinessLayer.Channels
             {
                 msTransaction_MS serviceTrans = new msTransaction_MS();
 
-                blCellDe_Common commondevice = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
-                var price = commondevice.GetPartnerPriceList(obj).Where(x => x.SKUID == obj.SKUID).FirstOrDefault();
+                blCellDe_Common objCommon = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                var price = objCommon.GetPartnerPriceList(obj).Where(x => x.SKUID == obj.SKUID).FirstOrDefault();
                 if (price != null && price.SKUID > 0)
                 {
                     obj.CatalogPartnerPricingID = price.CatalogPartnerPricingID;
@@ -90,7 +90,7 @@ namespace BussinessLayer.Channels
 
                 var list = JsonConvert.DeserializeObject<List<UnExpectedDeviceResultModel>>(result);
 
-                var warehouseInspected = new OrderDetails
+                var objOrderDetails = new OrderDetails
                 {
                     CustomerID = obj.CustomerID,
                     EnterprisePartnerID = obj.EnterprisePartnerID,
@@ -100,20 +100,20 @@ namespace BussinessLayer.Channels
                     DeviceModel = obj.DeviceModelFullName
                 };
 
-                var model = GetWarehouseInspected(warehouseInspected);
-                model.NewDeviceModel = obj.NewDeviceModelFullName;
+                var objWarehouseInspected = GetWarehouseInspected(objOrderDetails);
+                objWarehouseInspected.NewDeviceModel = obj.NewDeviceModelFullName;
                 if (list != null)
                 {
-                    model.NewOrderDetailID = list[0].OrderDetailID;
-                    model.QuotedDate = list[0].QuotedDate;
-                    model.QuoteAmount = list[0].OlQuoteddPrice;
-                    model.RevisedQuoteAmount = obj.QuotedPrice;
+                    objWarehouseInspected.NewOrderDetailID = list[0].OrderDetailID;
+                    objWarehouseInspected.QuotedDate = list[0].QuotedDate;
+                    objWarehouseInspected.QuoteAmount = list[0].OlQuoteddPrice;
+                    objWarehouseInspected.RevisedQuoteAmount = obj.QuotedPrice;
                 }
-                string BrareroExpressPartnerID = ConfigurationManager.AppSettings["RetailSites"];
+                string RetailSites = ConfigurationManager.AppSettings["RetailSites"];
                 string partnerId = Convert.ToString(obj.EnterprisePartnerID);
-                if (!BrareroExpressPartnerID.Split(',').Contains(partnerId))
+                if (!RetailSites.Split(',').Contains(partnerId))
                 {
-                    SendUnExpectedMail(model);
+                    SendUnExpectedMail(objWarehouseInspected);
                 }
 
 
