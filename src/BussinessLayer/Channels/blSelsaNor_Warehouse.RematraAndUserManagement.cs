@@ -404,9 +404,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateCustomIMEI(UpdateCustomIMEIDevice obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateCustomIMEI(obj);
+            return objDataManger.UpdateCustomIMEI(obj);
         }
         /// <summary>
         /// Update Erase Start Date
@@ -415,9 +415,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateEraserStartDate(EraseInspectModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateEraserStartDate(obj);
+            return objDataManger.UpdateEraserStartDate(obj);
         }
         /// <summary>
         /// Validate Warehouse BatchID
@@ -426,9 +426,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object ValidateBatchID(Warehouse_xBatchModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.ValidateBatchID(obj);
+            return objDataManger.ValidateBatchID(obj);
         }
         /// <summary>
         /// Update Inspect Start Date
@@ -437,9 +437,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateInspectStartDate(EraseInspectModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateInspectStartDate(obj);
+            return objDataManger.UpdateInspectStartDate(obj);
         }
         /// <summary>
         /// Update Inspect Start Date for XLite
@@ -448,9 +448,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateInspectStartDate_X_Lite(EraseInspectModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateInspectStartDate_X_Lite(obj);
+            return objDataManger.UpdateInspectStartDate_X_Lite(obj);
         }
         /// <summary>
         /// Update Inspect Single Start Date
@@ -459,9 +459,9 @@ namespace BussinessLayer.Channels
         /// <returns>true/false</returns>
         public object UpdateInspectSingleStartDate(EraseInspectStatusModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateInspectSingleStartDate(obj);
+            return objDataManger.UpdateInspectSingleStartDate(obj);
         }
         /// <summary>
         /// Update Error Status
@@ -470,9 +470,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateErrorStatus(ErrorSatusModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateErrorStatus(obj);
+            return objDataManger.UpdateErrorStatus(obj);
         }
         /// <summary>
         /// Update Erased Status
@@ -481,9 +481,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateErasedStatus(EraseInspectStatusModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateErasedStatus(obj);
+            return objDataManger.UpdateErasedStatus(obj);
         }
         /// <summary>
         /// Update Content After Erase
@@ -492,9 +492,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateContentAfterErase(Warehouse_xDeviceModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateContentAfterErase(obj);
+            return objDataManger.UpdateContentAfterErase(obj);
         }
         /// <summary>
         /// Get User Manual
@@ -523,9 +523,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object UpdateDevicesColor(DeviceColorModel obj)
         {
-            var objDataManager = new msTransaction_MS();
+            var objDataManger = new msTransaction_MS();
 
-            return objDataManager.UpdateDevicesColor(obj);
+            return objDataManger.UpdateDevicesColor(obj);
         }
         /// <summary>
         /// Insert Images 
@@ -567,9 +567,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object GetAllTeams(Warehouse_UserModel user)
         {
-            var objDataManager = new msEnterprisesConfiguration();
+            var objDataManger = new msEnterprisesConfiguration();
 
-            return objDataManager.GetAllTeams(user);
+            return objDataManger.GetAllTeams(user);
         }
         /// <summary>
         /// Add/Update Teams
@@ -578,9 +578,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object AddUpdateTeams(TeamModel obj)
         {
-            var objDataManager = new msEnterprisesConfiguration();
+            var objDataManger = new msEnterprisesConfiguration();
 
-            return objDataManager.AddUpdateTeams(obj);
+            return objDataManger.AddUpdateTeams(obj);
         }
         /// <summary>
         /// Reset Team
@@ -589,9 +589,9 @@ namespace BussinessLayer.Channels
         /// <returns>Success or Failure</returns>
         public object ResetTeam(TeamModel obj)
         {
-            var objDataManager = new msEnterprisesConfiguration();
+            var objDataManger = new msEnterprisesConfiguration();
 
-            return objDataManager.ResetTeam(obj);
+            return objDataManger.ResetTeam(obj);
         }
         #region User Management
         /// <summary>
@@ -601,9 +601,9 @@ namespace BussinessLayer.Channels
         /// <returns>Users</returns>
         public object GetUsersBySupplier(WarehouseUserModel obj)
         {
-            var objDataManager = new msEnterprisesConfiguration();
+            var objDataManger = new msEnterprisesConfiguration();
 
-            return objDataManager.GetUsersBySupplier(obj);
+            return objDataManger.GetUsersBySupplier(obj);
         }
         /// <summary>
         /// Get All Users
@@ -612,9 +612,9 @@ namespace BussinessLayer.Channels
         /// <returns>Users</returns>
         public string GetAllUsers(Warehouse_UserModel obj)
         {
-            var objDataManager = new msEnterprisesConfiguration();
+            var objDataManger = new msEnterprisesConfiguration();
 
-            return objDataManager.GetAllUsers(obj);
+            return objDataManger.GetAllUsers(obj);
         }
         /// <summary>
         /// Get All Users By UserID
@@ -623,9 +623,9 @@ namespace BussinessLayer.Channels
         /// <returns>Users</returns>
         public object GetAllUsersByUserID(Warehouse_UserModel obj)
         {
-            var objDataManager = new msEnterprisesConfiguration();
+            var objDataManger = new msEnterprisesConfiguration();
 
-            return objDataManager.GetAllUsersByUserID(obj);
+            return objDataManger.GetAllUsersByUserID(obj);
         }
         /// <summary>
         /// Add/Update User Management
