@@ -27,8 +27,6 @@ namespace BussinessLayer.Channels
 				dynamic response = new ExpandoObject();
 
 				response.IsSuccess = false;
-				var service = new IntegrationService.MsServices.msEnterprisesConfiguration();
-
 				int LanguageID = 1;
 				if (responseMessage.Data.LanguageID != 0)
 				{
@@ -92,8 +90,8 @@ namespace BussinessLayer.Channels
 							}
 							else if (!string.IsNullOrEmpty(capacity[0]["DiagnosticValue"].ToString()))
 							{
-								long byt = Convert.ToInt64(capacity[0]["DiagnosticValue"].ToString()) / 1073741824;
-								mCheckInfo.Capacity = returnStorage(byt).ToString();
+								long storage = Convert.ToInt64(capacity[0]["DiagnosticValue"].ToString()) / 1073741824;
+								mCheckInfo.Capacity = returnStorage(storage).ToString();
 							}
 						}
 
@@ -167,7 +165,7 @@ namespace BussinessLayer.Channels
 
 						msTransaction_MS db = new msTransaction_MS();
 
-						DataTable MsDataTable = JsonConvert.DeserializeObject<DataTable>((string)db.McheckInformation(mCheckInfo));
+						DataTable MsDataTable = JsonConvert.DeserializeObject<DataTable>(db.McheckInformation(mCheckInfo));
 						if (MsDataTable != null && MsDataTable.Rows.Count > 0)
 						{
 							int Id = Convert.ToInt32(MsDataTable.Rows[0][0]);
@@ -185,37 +183,35 @@ namespace BussinessLayer.Channels
                 dynamic resultData = new msTransaction_MS().GetMcheckMapTestResult(mCheckInfo);
 				List<MCheckResult> lstmCheckResults = JsonConvert.DeserializeObject<List<MCheckResult>>(resultData);
 
-				blCellDe_Common blobj = new blCellDe_Common(responseMessage.Data.EnterprisePartnerID, responseMessage.Data.CacheManagerID);
+				blCellDe_Common objCommon = new blCellDe_Common(responseMessage.Data.EnterprisePartnerID, responseMessage.Data.CacheManagerID);
 
 				dynamic oGrading = new ExpandoObject();
 
 				oGrading.EnterprisePartnerID = responseMessage.Data.EnterprisePartnerID;
-				List<Grading> lstgrading = blobj.getGradingDetail(oGrading);
+				List<Grading> lstgrading = objCommon.getGradingDetail(oGrading);
 				lstgrading = lstgrading.Where(x => x.LanguageID == LanguageID).ToList();
 
 				string _PowerTestID = ConfigurationManager.AppSettings["PowerTestID"].ToString();
 
 				var lstFilter = lstgrading.Where(x => x.TestID != Convert.ToInt32(_PowerTestID)).ToList();
 				lstFilter = lstFilter.Where(x => x.TestTypeID != 2).ToList();
-				List<dynamic> FinalProductGrade = new List<dynamic>();
 
 				string PassTestId = _PowerTestID;
 				string FailTestId = "";
-				foreach (int teatId in lstFilter.Select(x => x.TestID).Distinct().ToList())
+				foreach (int testId in lstFilter.Select(x => x.TestID).Distinct().ToList())
 				{
-					dynamic oGrade = new ExpandoObject();
-                    var itemTest1 = lstFilter.Where(x => x.TestID == teatId).ToList();
+                    var itemTests = lstFilter.Where(x => x.TestID == testId).ToList();
 					int TotalOptionCount = 0;
-                    Grading getFirstElement = lstFilter.Where(x => x.TestID == teatId).ToList()[0];
+                    Grading getFirstElement = lstFilter.Where(x => x.TestID == testId).ToList()[0];
                     if (getFirstElement.McheckTestID > 0)
                     {
-                        foreach (Grading itemTest in lstFilter.Where(x => x.TestID == teatId))
+                        foreach (Grading itemTest in lstFilter.Where(x => x.TestID == testId))
                         {
                             MCheckResult itemMCheckResult = lstmCheckResults.Find(x => x.McheckTestID == itemTest.McheckTestID);
                             TotalOptionCount = TotalOptionCount + (itemMCheckResult != null ? (itemMCheckResult.TestResult == true ? 1 : 0) : 0);
                         }
 
-                        if (itemTest1.Count == TotalOptionCount)
+                        if (itemTests.Count == TotalOptionCount)
                         {
                             if (PassTestId != "")
                                 PassTestId = PassTestId + "," + getFirstElement.TestID;
@@ -252,12 +248,12 @@ namespace BussinessLayer.Channels
                 dynamic jsonDeserializePrice = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(objPrice));
 
                 List<Price> price = this.GetAllPhonePriceList(jsonDeserializePrice);
-                string simMemoryRemoveTestID = ConfigurationManager.AppSettings["MemoryCardRemoveID"].ToString();
+                string _MemoryCardRemoveTestID = ConfigurationManager.AppSettings["MemoryCardRemoveID"].ToString();
                 string _AccountLockID = ConfigurationManager.AppSettings["AccountLockID"].ToString();
-                List<n<int, string, string, bool>> lstDeclarations = lstgrading.Where(x => x.TestTypeID == 2).Select(x => new n<int, string, string, bool>(x.TestID, x.Test, x.TestDetail, false)).ToList();
+                List<DeclarationModel<int, string, string, bool>> lstDeclarations = lstgrading.Where(x => x.TestTypeID == 2).Select(x => new DeclarationModel<int, string, string, bool>(x.TestID, x.Test, x.TestDetail, false)).ToList();
                 if (mCheckInfo._OperatingSystem != "Android")
                 {
-                    lstDeclarations = lstDeclarations.Where(x => x.DeclarationID != Convert.ToInt32(simMemoryRemoveTestID)).ToList();
+                    lstDeclarations = lstDeclarations.Where(x => x.DeclarationID != Convert.ToInt32(_MemoryCardRemoveTestID)).ToList();
                 }
                 else
                 {

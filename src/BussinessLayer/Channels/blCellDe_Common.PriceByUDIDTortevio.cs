@@ -19,7 +19,6 @@ namespace BussinessLayer.Channels
             {
                 dynamic responseData = new System.Dynamic.ExpandoObject();
                 responseData.IsSuccess = false;
-                var msCon = new msEnterprisesConfiguration();
                 int LanguageID = 1;
                 if (responseMessage.Data.LanguageID != 0)
                 {
@@ -71,8 +70,8 @@ namespace BussinessLayer.Channels
                             }
                             else if (!string.IsNullOrEmpty(dataRows[0]["DiagnosticValue"].ToString()))
                             {
-                                long num = Convert.ToInt64(dataRows[0]["DiagnosticValue"].ToString()) / 1073741824;
-                                mcheckInformation.Capacity = returnStorage(num).ToString();
+                                long storage = Convert.ToInt64(dataRows[0]["DiagnosticValue"].ToString()) / 1073741824;
+                                mcheckInformation.Capacity = returnStorage(storage).ToString();
                             }
                         }
                         dataRows = responseMessage.Data.DeviceInformation.Select("DiagnosticName in ('MPN')");
@@ -131,8 +130,8 @@ namespace BussinessLayer.Channels
                             mcheckInformation.UDIID = Convert.ToString(dataRows[0]["DiagnosticValue"]);
                         }
                         mcheckInformation.UDIID = responseMessage.Data.UDI;
-                        msTransaction_MS msTransaction_MS = new msTransaction_MS();
-                        DataTable dataTable = JsonConvert.DeserializeObject<DataTable>((string)msTransaction_MS.McheckInformation(mcheckInformation));
+                        msTransaction_MS objTransaction = new msTransaction_MS();
+                        DataTable dataTable = JsonConvert.DeserializeObject<DataTable>(objTransaction.McheckInformation(mcheckInformation));
                         if (dataTable != null && dataTable.Rows.Count > 0)
                         {
                             int id = Convert.ToInt32(dataTable.Rows[0][0]);
@@ -146,87 +145,75 @@ namespace BussinessLayer.Channels
                 
                 dynamic mcheckMapTableObj = new msTransaction_MS().GetMcheckMapTestResult(mcheckInformation);
                 List<MCheckResult> mcheckMapTableList= JsonConvert.DeserializeObject<List<MCheckResult>>(mcheckMapTableObj);
-                blCellDe_Common bLCellDe_Common = new blCellDe_Common(responseMessage.Data.EnterprisePartnerID, responseMessage.Data.CacheManagerID);
-                dynamic dynamic = new System.Dynamic.ExpandoObject();
-                dynamic.EnterprisePartnerID = responseMessage.Data.EnterprisePartnerID;
-                List<Grading> list = bLCellDe_Common.getGradingDetail(dynamic);
-                list = list.Where((Grading x) => x.LanguageID == LanguageID).ToList();
+                blCellDe_Common objCommon = new blCellDe_Common(responseMessage.Data.EnterprisePartnerID, responseMessage.Data.CacheManagerID);
+                dynamic oGrading = new System.Dynamic.ExpandoObject();
+                oGrading.EnterprisePartnerID = responseMessage.Data.EnterprisePartnerID;
+                List<Grading> lstgrading = objCommon.getGradingDetail(oGrading);
+                lstgrading = lstgrading.Where(x => x.LanguageID == LanguageID).ToList();
                 string _PowerTestID = System.Configuration.ConfigurationManager.AppSettings["PowerTestID"].ToString();
-                List<Grading> list2 = list.Where((Grading x) => x.TestID != Convert.ToInt32(_PowerTestID)).ToList();
-                list2 = list2.Where((Grading x) => x.TestTypeID != 2).ToList();
-                string text = _PowerTestID;
-                string text2 = "";
-                foreach (int item2 in list2.Select((Grading x) => x.TestID).Distinct().ToList())
+                List<Grading> lstFilter = lstgrading.Where(x => x.TestID != Convert.ToInt32(_PowerTestID)).ToList();
+                lstFilter = lstFilter.Where(x => x.TestTypeID != 2).ToList();
+                string PassTestId = _PowerTestID;
+                string FailTestId = "";
+                foreach (int testId in lstFilter.Select(x => x.TestID).Distinct().ToList())
                 {
-                    List<Grading> list4 = list2.Where((Grading x) => x.TestID == item2).ToList();
-                    int num = 0;
-                    Grading grading = list4[0];
-                    if (grading.McheckTestID > 0)
+                    List<Grading> itemTests = lstFilter.Where(x => x.TestID == testId).ToList();
+                    int TotalOptionCount = 0;
+                    Grading firstTest = itemTests[0];
+                    if (firstTest.McheckTestID > 0)
                     {
-                        foreach (Grading item in list4)
+                        foreach (Grading item in itemTests)
                         {
-                            MCheckResult mCheckResult = mcheckMapTableList.Find((MCheckResult x) => x.McheckTestID == item.McheckTestID);
-                            if (mCheckResult != null)
+                            MCheckResult itemMCheckResult = mcheckMapTableList.Find(x => x.McheckTestID == item.McheckTestID);
+                            if (itemMCheckResult != null)
                             {
-                                if (mCheckResult.TestResult)
+                                if (itemMCheckResult.TestResult)
                                 {
-                                    num++;
+                                    TotalOptionCount++;
                                 }
                             }
                         }
-                        if (list4.Count == num)
+                        if (itemTests.Count == TotalOptionCount)
                         {
-                            if (text != "")
+                            if (PassTestId != "")
                             {
-                                string text3 = text;
-                                grading = list4[0];
-                                text = text3 + "," + grading.TestID;
+                                PassTestId = PassTestId + "," + firstTest.TestID;
                             }
                             else
                             {
-                                string str = text;
-                                grading = list4[0];
-                                text = str + grading.TestID;
+                                PassTestId = PassTestId + firstTest.TestID;
                             }
                         }
-                        else if (text2 != "")
+                        else if (FailTestId != "")
                         {
-                            string text4 = text2;
-                            grading = list4[0];
-                            text2 = text4 + "," + grading.TestID;
+                            FailTestId = FailTestId + "," + firstTest.TestID;
                         }
                         else
                         {
-                            string str2 = text2;
-                            grading = list4[0];
-                            text2 = str2 + grading.TestID;
+                            FailTestId = FailTestId + firstTest.TestID;
                         }
                     }
-                    else if (text != "")
+                    else if (PassTestId != "")
                     {
-                        string text5 = text;
-                        grading = list4[0];
-                        text = text5 + "," + grading.TestID;
+                        PassTestId = PassTestId + "," + firstTest.TestID;
                     }
                     else
                     {
-                        string str3 = text;
-                        grading = list4[0];
-                        text = str3 + grading.TestID;
+                        PassTestId = PassTestId + firstTest.TestID;
                     }
                 }
-                dynamic dynamic3 = new System.Dynamic.ExpandoObject();
-                dynamic3.PassTestIDs = text;
-                dynamic3.EnterprisePartnerID = responseMessage.Data.EnterprisePartnerID;
-                dynamic3.CacheManagerID = responseMessage.Data.CacheManagerID;
-                dynamic3.IsMcheckDeviceAvailable = false;
-                dynamic3.IsAllowedMcheckDefaultPrice = false;
-                dynamic3.SKUID = responseMessage.Data.SKUID;
-                dynamic dynamic4 = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(dynamic3));
-                List<Price> list5 = GetAllPhonePriceList_Tortevio(dynamic4);
-                string _SimCardRemoveTestID = ConfigurationManager.AppSettings["MemoryCardRemoveID"].ToString();
+                dynamic objPrice = new System.Dynamic.ExpandoObject();
+                objPrice.PassTestIDs = PassTestId;
+                objPrice.EnterprisePartnerID = responseMessage.Data.EnterprisePartnerID;
+                objPrice.CacheManagerID = responseMessage.Data.CacheManagerID;
+                objPrice.IsMcheckDeviceAvailable = false;
+                objPrice.IsAllowedMcheckDefaultPrice = false;
+                objPrice.SKUID = responseMessage.Data.SKUID;
+                dynamic jsonDeserializePrice = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(objPrice));
+                List<Price> lstPrice = GetAllPhonePriceList_Tortevio(jsonDeserializePrice);
+                string _MemoryCardRemoveTestID = ConfigurationManager.AppSettings["MemoryCardRemoveID"].ToString();
                 string _AccountLockID = ConfigurationManager.AppSettings["AccountLockID"].ToString();
-                var list6 = (from x in list.Where((Grading x) => x.TestTypeID == 2)
+                var lstDeclarations = (from x in lstgrading.Where(x => x.TestTypeID == 2)
                              select new
                              {
                                  DeclarationID = x.TestID,
@@ -236,15 +223,15 @@ namespace BussinessLayer.Channels
                              }).ToList();
                 if (mcheckInformation._OperatingSystem != "Android")
                 {
-                    list6 = list6.Where(x => x.DeclarationID != Convert.ToInt32(_SimCardRemoveTestID)).ToList();
+                    lstDeclarations = lstDeclarations.Where(x => x.DeclarationID != Convert.ToInt32(_MemoryCardRemoveTestID)).ToList();
                 }
                 else
                 {
-                    list6 = list6.Where(x => x.DeclarationID != Convert.ToInt32(_AccountLockID)).ToList();
+                    lstDeclarations = lstDeclarations.Where(x => x.DeclarationID != Convert.ToInt32(_AccountLockID)).ToList();
                 }
-                if (list5 != null && list5.Count > 0)
+                if (lstPrice != null && lstPrice.Count > 0)
                 {
-                    Price price = list5.OrderByDescending((Price s) => s.CatalogPartnerPricingID).ToList().First();
+                    Price price = lstPrice.OrderByDescending(s => s.CatalogPartnerPricingID).ToList().First();
                     responseData.IsSuccess = true;
                     responseData.QuotedPrice = price.QuotedPrice;
                     responseData.PercentageDeduction = price.PercentageDeduction;
@@ -254,12 +241,12 @@ namespace BussinessLayer.Channels
                     responseData.McheckInformationID = mcheckInformation.McheckInformationId;
                     responseData.IMEI = mcheckInformation.IMEI1;
                     responseData.SerialNumber = mcheckInformation.SerialNumber;
-                    responseData.FailTestId = text2;
-                    responseData.PassTestId = text;
+                    responseData.FailTestId = FailTestId;
+                    responseData.PassTestId = PassTestId;
                     responseData.UserID = responseMessage.Data.UserID;
                     responseData.StoreID = responseMessage.Data.StoreID;
                     responseData.EnterprisePartnerID = responseMessage.Data.EnterprisePartnerID;
-                    responseData.Declarations = list6;
+                    responseData.Declarations = lstDeclarations;
                 }
                 logger.LogMessage("End blCellDe_Common, Method : getPriceByUDID", MessageType.Information);
                 return responseData;
