@@ -39,7 +39,7 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                int DeviceCategoryID = 1;
+                int DeviceCategoryID = (int)Enums.DeviceCategory.MobilePhones;
 
                 try
                 {
@@ -74,10 +74,10 @@ namespace BussinessLayer.Channels
                     {
                         List<PhoneModel> _phoneModelResult = GetDeviceModel();
 
-                        List<Price> _Finalresult = GetPartnerPriceList(obj);
+                        List<Price> _PartnerPriceList = GetPartnerPriceList(obj);
 
-                        _TempphoneModelResult = _Finalresult.Join(_phoneModelResult, f => f.SKUID, s => s.SKUID, (f, s) => new { f, s })
-                        .Where(a => Convert.ToDateTime(a.f.StartDate) == Convert.ToDateTime(_Finalresult.Join(_phoneModelResult, e => e.SKUID, b => b.SKUID, (f, b) => new { f, b }).Where(g => g.f.SKUID == a.f.SKUID).Select(j => new { j.f.StartDate }).Max(x => x.StartDate)))
+                        _TempphoneModelResult = _PartnerPriceList.Join(_phoneModelResult, f => f.SKUID, s => s.SKUID, (f, s) => new { f, s })
+                        .Where(a => Convert.ToDateTime(a.f.StartDate) == Convert.ToDateTime(_PartnerPriceList.Join(_phoneModelResult, e => e.SKUID, b => b.SKUID, (f, b) => new { f, b }).Where(g => g.f.SKUID == a.f.SKUID).Select(j => new { j.f.StartDate }).Max(x => x.StartDate)))
                         .Select(a => new PhoneModel
                         {
                             SKUID = a.s.SKUID,
@@ -95,7 +95,7 @@ namespace BussinessLayer.Channels
                             StartDate = a.f.StartDate,
                             EndDate = a.f.EndDate,
                             IsCallFunction = a.s.IsCallFunction,
-                            Price = _Finalresult.Where(x => x.SKUID == a.f.SKUID).OrderByDescending(x => x.CatalogPartnerPricingID).ToList().Select(x => x.DeviceFullPrice).FirstOrDefault(),
+                            Price = _PartnerPriceList.Where(x => x.SKUID == a.f.SKUID).OrderByDescending(x => x.CatalogPartnerPricingID).ToList().Select(x => x.DeviceFullPrice).FirstOrDefault(),
                             ScreenSize = a.s.ScreenSize,
                             ProcessorSpeed = a.s.ProcessorSpeed,
                             CPU = a.s.CPU,
@@ -155,7 +155,7 @@ namespace BussinessLayer.Channels
                             o.DeviceAperture,
                             o.DeviceDisplayType,
                             o.DeviceKeyboardType
-                        }).Select(o => o.FirstOrDefault()).OrderBy(x => x.SKUID).ToList().ToList();
+                        }).Select(o => o.FirstOrDefault()).OrderBy(x => x.SKUID).ToList();
 
                         try
                         {

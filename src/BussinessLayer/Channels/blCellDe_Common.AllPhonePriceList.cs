@@ -12,14 +12,14 @@ namespace BussinessLayer.Channels
         public List<Price> GetAllPhonePriceList(dynamic obj)
         {
             List<Price> _PriceList = null;
-            List<Price> _cytaNorCheckDefaultPricelist = null;
+            List<Price> _PriceListFinal = null;
             try
             {
                 List<PhoneModel> _PhoneModelList = GetAllPhoneModelList(obj);
                 List<Price> _PartnerPriceList = GetPartnerPriceList(obj);
-                List<Grading> _GradingPricevList = getGradingDetail(obj);
+                List<Grading> _GradingList = getGradingDetail(obj);
                 var TestTypeID = Convert.ToInt16(ConfigurationManager.AppSettings["TestTypeID"]); // pass test type id. 
-                var _GradingTestType = _GradingPricevList.Where(x => x.TestTypeID == 1 || x.TestTypeID == TestTypeID).ToList();
+                var _GradingTestType = _GradingList.Where(x => x.TestTypeID == 1 || x.TestTypeID == TestTypeID).ToList();
                 if (obj.PassTestIDs != null)
                 {
                     if (obj.SKUID != null)
@@ -76,14 +76,14 @@ namespace BussinessLayer.Channels
                 {
                     if (_PriceList != null && _PriceList.Count > 0)
                     {
-                        _cytaNorCheckDefaultPricelist = CalculatePricingByPassTestID(obj, _PriceList);
+                        _PriceListFinal = CalculatePricingByPassTestID(obj, _PriceList);
                     }
                 }
                 else
                 {
-                    _cytaNorCheckDefaultPricelist = _PriceList;
+                    _PriceListFinal = _PriceList;
                 }
-                return _cytaNorCheckDefaultPricelist;
+                return _PriceListFinal;
             }
             catch (Exception ex)
             {

@@ -46,16 +46,15 @@ namespace BussinessLayer.Channels
         public SelsaNor_ModelLayer.GetLabelResponseModel CreateBPACLabel(int OrderDetailId)
         {
             SelsaNor_ModelLayer.GetLabelResponseModel getLabelResponseModel = new SelsaNor_ModelLayer.GetLabelResponseModel();
-            string BPacGeneratedLibrary = "";
+            string base64Label = "";
             try
             {
                 logger.LogMessage("API : blCelleDe_Common, Method : CreateBPACLabel , Message - OrderDetailId - " + OrderDetailId, FileLogger.MessageType.Error);
-                string QCBarcodeLabels = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                string MailTemplateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
                 string strTemplateFile = System.Configuration.ConfigurationManager.AppSettings["BrotherPrinterTemplatePath"].ToString();
                 string TemplatePath = System.Web.HttpContext.Current.Server.MapPath(strTemplateFile);
-                string BmpPath = System.Web.HttpContext.Current.Server.MapPath(QCBarcodeLabels + OrderDetailId.ToString() + ".bmp");
-                string PdfPath = System.Web.HttpContext.Current.Server.MapPath(QCBarcodeLabels + OrderDetailId.ToString() + ".pdf");
-                string GifPath = System.Web.HttpContext.Current.Server.MapPath(QCBarcodeLabels + OrderDetailId.ToString() + ".gif");
+                string BmpPath = System.Web.HttpContext.Current.Server.MapPath(MailTemplateFolder + OrderDetailId.ToString() + ".bmp");
+                string PdfPath = System.Web.HttpContext.Current.Server.MapPath(MailTemplateFolder + OrderDetailId.ToString() + ".pdf");
                 IntegrationService.MsServices.msTransaction_MS objmsTransaction_MS = new IntegrationService.MsServices.msTransaction_MS();
                 string LabelDetail = objmsTransaction_MS.getLabelInfo(OrderDetailId);
                 SelsaNor_ModelLayer.OrderDetails itemOrderdetail = new SelsaNor_ModelLayer.OrderDetails();
@@ -105,16 +104,16 @@ namespace BussinessLayer.Channels
 
                         oLabel.GetObject("txtOrderDetailID").Text = OrderDetailId.ToString();
                         oLabel.GetObject("barOrderDetailID").Text = OrderDetailId.ToString();
-                        oLabel.GetObject("txtGrade").Text = string.IsNullOrEmpty(itemOrderdetail.PhoneGrade) ? "N/A" : itemOrderdetail.PhoneGrade.ToString();
-                        oLabel.GetObject("txtLocation").Text = string.IsNullOrEmpty(itemOrderdetail.DeviceLocation) ? "N/A" : itemOrderdetail.DeviceLocation.ToString();
+                        oLabel.GetObject("txtGrade").Text = string.IsNullOrEmpty(itemOrderdetail.PhoneGrade) ? "N/A" : itemOrderdetail.PhoneGrade;
+                        oLabel.GetObject("txtLocation").Text = string.IsNullOrEmpty(itemOrderdetail.DeviceLocation) ? "N/A" : itemOrderdetail.DeviceLocation;
                         oLabel.GetObject("txtModel").Text = string.IsNullOrEmpty(itemOrderdetail.DeviceModel) ? "N/A" : itemOrderdetail.DeviceModel;
                         oLabel.Export(bpac.ExportType.bexBmp, BmpPath, 1000);
                         oLabel.Close();
                         ConvertImageToPdf(BmpPath, PdfPath);
-                        BPacGeneratedLibrary = GetBase64StringForImage(PdfPath);
-                        blCellDe_Online obj = new blCellDe_Online();
-                        getLabelResponseModel.IsSuccess = obj.UploadWarehouiseLabeltoSftp(BPacGeneratedLibrary, OrderDetailId);
-                        getLabelResponseModel.Label = BPacGeneratedLibrary;
+                        base64Label = GetBase64StringForImage(PdfPath);
+                        blCellDe_Online objOnline = new blCellDe_Online();
+                        getLabelResponseModel.IsSuccess = objOnline.UploadWarehouiseLabeltoSftp(base64Label, OrderDetailId);
+                        getLabelResponseModel.Label = base64Label;
                         getLabelResponseModel.OrderDetailID = OrderDetailId;
 
                         if (System.IO.File.Exists(PdfPath))
@@ -129,7 +128,7 @@ namespace BussinessLayer.Channels
                     else
                     {
                         getLabelResponseModel.IsSuccess = false;
-                        getLabelResponseModel.Label = BPacGeneratedLibrary;
+                        getLabelResponseModel.Label = base64Label;
                         getLabelResponseModel.OrderDetailID = OrderDetailId;
                         logger.LogMessage("API : blCelleDe_Common, Method : CreateBPACLabel , Message : Failed to open Label Template.", FileLogger.MessageType.Error);
                     }
@@ -137,7 +136,7 @@ namespace BussinessLayer.Channels
                 else
                 {
                     getLabelResponseModel.IsSuccess = false;
-                    getLabelResponseModel.Label = BPacGeneratedLibrary;
+                    getLabelResponseModel.Label = base64Label;
                     getLabelResponseModel.OrderDetailID = OrderDetailId;
                     logger.LogMessage("API : blCelleDe_Common, Method : CreateBPACLabel , Message - Null or No record response while getting label Info  ", FileLogger.MessageType.Error);
                 }
@@ -146,7 +145,7 @@ namespace BussinessLayer.Channels
             {
                 logger.LogMessage("API : blCelleDe_Common, Method : CreateBPACLabel , Exception - " + ex, FileLogger.MessageType.Exception);
                 getLabelResponseModel.IsSuccess = false;
-                getLabelResponseModel.Label = BPacGeneratedLibrary;
+                getLabelResponseModel.Label = base64Label;
                 getLabelResponseModel.OrderDetailID = OrderDetailId;
             }
 

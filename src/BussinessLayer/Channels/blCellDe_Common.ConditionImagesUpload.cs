@@ -40,7 +40,6 @@ namespace BussinessLayer.Channels
 
                         using (var ms = new MemoryStream(documentData))
                         {
-                            new StreamWriter(ms).Flush();
                             ms.Position = 0;
                             client.UploadFile(ms, ftpFolder + "/" + fileNameRand);
 

@@ -21,7 +21,6 @@ namespace BussinessLayer.Channels
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(IntegrationService.Config.WrapperApiURL + "api/FMIP/GetFMIPLockStatus?IMEI=" + IMEI + "&EnterprisePartnerID=" + EnterprisePartnerID);
                 request.Method = "GET";
-                string postData = string.Empty;
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
                     Stream dataStream = response.GetResponseStream();
@@ -70,7 +69,6 @@ namespace BussinessLayer.Channels
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(IntegrationService.Config.WrapperApiURL + "api/LostStolen/GetLostStolenStatus?IMEI=" + IMEI + "&EnterprisePartnerID=" + EnterprisePartnerID);
                 request.Method = "GET";
-                string postData = string.Empty;
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
                     Stream dataStream = response.GetResponseStream();
@@ -127,9 +125,9 @@ namespace BussinessLayer.Channels
                     Url = IntegrationService.Config.MCheck3Point0ApiURL;
                 }
                 DefaultParams = "Username=" + obj.Username + "&Password=" + obj.Password + "&grant_type=" + obj.grant_type;
-                string res1 = bserv.MCheckPost(Url, DefaultParams, "", "token");
+                string strResponse = bserv.MCheckPost(Url, DefaultParams, "", "token");
 
-                res = JsonConvert.DeserializeObject<TokenData>(res1);
+                res = JsonConvert.DeserializeObject<TokenData>(strResponse);
             }
             catch (WebException ex)
             {
@@ -149,13 +147,13 @@ namespace BussinessLayer.Channels
             string Url = string.Empty;
             try
             {
-                string res1 = string.Empty;
+                string strResponse = string.Empty;
                 BaseServices bserv = new BaseServices();
                 ResponseMessage _McheckResponse;
                  if (_McheckRequest.McheckAPI == 1)
                  {
                      Url = IntegrationService.Config.MCheck2Point0ApiURL + "api/GetDetailsFromUDI/" + _McheckRequest.UDIRefcode + "/" + _McheckRequest.RequestProductURL;
-                      res1 = bserv.McheckGet(Url, _McheckRequest.Auth, "");
+                      strResponse = bserv.McheckGet(Url, _McheckRequest.Auth, "");
                  }
                  else 
                  {
@@ -166,9 +164,9 @@ namespace BussinessLayer.Channels
                      objdiagnosticResultRequest.SubscriberProductCode = _McheckRequest.SubscriberProductCode;
                      objdiagnosticResultRequest.RequestProductURL = _McheckRequest.RequestProductURL;
                      var jsonRequest = JsonConvert.SerializeObject(objdiagnosticResultRequest);
-                     res1 = bserv.MCheckPost(Url, jsonRequest, _McheckRequest.Auth, "api/get-diagnostic-data/");
+                     strResponse = bserv.MCheckPost(Url, jsonRequest, _McheckRequest.Auth, "api/get-diagnostic-data/");
                  }              
-                _McheckResponse = JsonConvert.DeserializeObject<ResponseMessage>(res1);
+                _McheckResponse = JsonConvert.DeserializeObject<ResponseMessage>(strResponse);
                 if (_McheckResponse.IsSuccess == true)
                 {
                     if (_McheckResponse.Data.DeviceInformation != null)
@@ -231,7 +229,7 @@ namespace BussinessLayer.Channels
                             if (foundRows.Length > 0) { _McheckInformation.UDIID = Convert.ToString(foundRows[0]["DiagnosticValue"]); }
                             _McheckInformation.UDIID = _McheckResponse.Data.UDI;
                             IntegrationService.MsServices.msTransaction_MS msServices = new IntegrationService.MsServices.msTransaction_MS();
-                            DataTable dtreturn = JsonConvert.DeserializeObject<DataTable>((string)msServices.McheckInformation(_McheckInformation));
+                            DataTable dtreturn = JsonConvert.DeserializeObject<DataTable>(msServices.McheckInformation(_McheckInformation));
                             if (dtreturn != null && dtreturn.Rows.Count > 0)
                             {
 
@@ -352,7 +350,6 @@ namespace BussinessLayer.Channels
                         _TradeInProPrice.OrderDetail.CurrencySymbol = _EnterpriseChannelMappingDetails.CurrencySymbol;
                         if (_TradeInProPrice.OrderDetail.IsZeroValue == false)
                         {
-                            int SKUID = _TradeInProPrice.OrderDetail.SKUID;
                             var objresult = getPhoneModelList();
                             List<PhoneModel> objPhoneModelList = JsonConvert.DeserializeObject<List<PhoneModel>>(objresult);
 

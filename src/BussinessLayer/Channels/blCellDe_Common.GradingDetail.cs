@@ -14,7 +14,7 @@ namespace BussinessLayer.Channels
         public List<Grading> getGradingDetail(dynamic obj)
         {
             msEnterprisesConfiguration ms = new msEnterprisesConfiguration();
-            int DeviceCategoryID = 1;
+            int DeviceCategoryID = (int)Enums.DeviceCategory.MobilePhones;
             try
             {
                 if (IsPropertyExist(obj.ToString(), "DeviceCategoryID"))
@@ -50,8 +50,7 @@ namespace BussinessLayer.Channels
             {
                 logger.LogMessage("blCellDe_Common, Method: getGradingDetail, Exception: " + ex.Message, MessageType.Error);
             }
-           
-            gradinglist = null;
+
             if ((gradingobj == null) || (gradingobj != null && (gradingobj == null || gradingobj == "[]")))
             {
                 gradingobj = ms.getGradingDetail(obj);

@@ -31,24 +31,23 @@ namespace BussinessLayer.Channels
                     var emailQueue = new EmailQueue();
                     var templateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
                     string[] arrWarehouseUserEmails= System.Configuration.ConfigurationManager.AppSettings["warehouse_Users"].ToString().Split(',');
-                    int WL = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-                    string itad = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
-                    var weburl= JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(templateFolder + obj.EnterprisePartnerID +"/"+ WL + itad + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")));
-                    string strMsgSubject = string.Empty;
-                    strMsgSubject= weburl.LocationNotificationSubject;
+                    int LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
+                    string ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                    var websiteCommon= JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(templateFolder + obj.EnterprisePartnerID +"/"+ LanguageID + ITADFolderName + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")));
+                    string strMsgSubject = websiteCommon.LocationNotificationSubject;
                     emailQueue.EventId = Convert.ToInt32(Events.LocationNotificationSent);
                     strMsgSubject = strMsgSubject.Replace("{XXXX}", obj.OrderDetailID.ToString());
                     emailQueue.EmailSubject = strMsgSubject;
-                    obj.WebsiteUrl = weburl.WebsiteURL;
-                    obj.warehouseWebsiteURL = weburl.warehouseWebsiteURL;
-                    obj.ContactEmail = weburl.ContactEmail;
+                    obj.WebsiteUrl = websiteCommon.WebsiteURL;
+                    obj.warehouseWebsiteURL = websiteCommon.warehouseWebsiteURL;
+                    obj.ContactEmail = websiteCommon.ContactEmail;
                     emailQueue.EmailBodyContent = Common.ConvertHTML_LocationNotification(obj);
                     emailQueue.OrderDetailID = obj.OrderDetailID;
-                    SendEmail objSM = new SendEmail();
+                    SendEmail objSendEmail = new SendEmail();
                     foreach (var warehouserEmail in arrWarehouseUserEmails)
                     {
                         emailQueue.EmailTo = warehouserEmail;
-                        objSM.AddToMailQueue(emailQueue);
+                        objSendEmail.AddToMailQueue(emailQueue);
                     }
                     var result = new { status = true, Msg = "Notification Send Successfully" };
                     logger.LogMessage("**********************API:blCellDe_Common , SendLocationNotification Process END ********************** ", FileLogger.MessageType.Inf);

@@ -44,31 +44,28 @@ namespace BussinessLayer.Channels
 
                 string MailtemplateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
 
-                string[] warehousescreencapUsers = System.Configuration.ConfigurationManager.AppSettings["warehouse_Users"].ToString().Split(',');
+                string[] arrWarehouseUserEmails = System.Configuration.ConfigurationManager.AppSettings["warehouse_Users"].ToString().Split(',');
 
                 int languageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
 
-                string itadSuffix = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                string ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
 
-                WebsiteCommon WebsiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(MailtemplateFolder + obj.EnterprisePartnerID + "/" + languageID + itadSuffix + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")));
-                string emailSubject = string.Empty;
+                WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(MailtemplateFolder + obj.EnterprisePartnerID + "/" + languageID + ITADFolderName + "/WebsiteURL.json"), Encoding.GetEncoding("iso-8859-1")));
+                string emailSubject = websiteCommon.LocationNotificationSubjectforPayment;
 
-                
-                    emailSubject = WebsiteCommon.LocationNotificationSubjectforPayment;
-                
                 objEmail.EventId = Convert.ToInt32(Events.SendLocationNotification_ForPayments);
                 objEmail.EmailSubject = emailSubject;
 
-                obj.WebsiteUrl = WebsiteCommon.WebsiteURL;
-                obj.warehouseWebsiteURL = WebsiteCommon.warehouseWebsiteURL;
-                obj.ContactEmail = WebsiteCommon.ContactEmail;
+                obj.WebsiteUrl = websiteCommon.WebsiteURL;
+                obj.warehouseWebsiteURL = websiteCommon.warehouseWebsiteURL;
+                obj.ContactEmail = websiteCommon.ContactEmail;
                 objEmail.EmailBodyContent = Common.ConvertHTML_LocationNotificationOnPayment(Newtonsoft.Json.Linq.JObject.FromObject(obj).ToObject<WarehouseInspected>()); 
                 objEmail.OrderDetailID = obj.OrderDetailID;
                 
                 SendEmail sendEmail = new SendEmail();
-                foreach (string wareusers in warehousescreencapUsers)
+                foreach (string warehouseUserEmail in arrWarehouseUserEmails)
                 {
-                    objEmail.EmailTo = wareusers;
+                    objEmail.EmailTo = warehouseUserEmail;
                     sendEmail.AddToMailQueue(objEmail);                    
                 }
 

@@ -25,9 +25,8 @@ namespace BussinessLayer.Channels
         }
         public blCellDe_Common(int EnterprisePartnerID, int CacheManagerID)
         {
-            int CacheManagerId = CacheManagerID;
             this.EnterprisePartnerID = EnterprisePartnerID;
-            cm = new ManageCache(CacheManagerId, EnterprisePartnerID, 0);
+            cm = new ManageCache(CacheManagerID, EnterprisePartnerID, 0);
         }
 
         private FileLogger.FileLogger logger = FileLogger.FileLogger.SingleInstance;

@@ -63,8 +63,8 @@ namespace BussinessLayer.Channels
                 {
                     var tacResponse = getPhoneModelTacList();
                     List<tacData> tacList = JsonConvert.DeserializeObject<List<tacData>>(tacResponse);
-                    List<Price> tacPriceTag = GetPartnerPriceList(obj);
-                    allTacDetails = tacPriceTag.Join(tacList,
+                    List<Price> partnerPriceList = GetPartnerPriceList(obj);
+                    allTacDetails = partnerPriceList.Join(tacList,
                                            f => f.SKUID,
                                            s => s.SKUID,
                                            (f, s) => new TACDetail

@@ -32,12 +32,12 @@ namespace BussinessLayer.Channels
             try
             {
                 msPriceConfiguration service = new msPriceConfiguration();
-                msEnterprisesConfiguration EnterPricePartner = new msEnterprisesConfiguration();
+                msEnterprisesConfiguration enterprise = new msEnterprisesConfiguration();
                 var responses = service.getModelDetailsForPrice(obj);
-                List<DeviceModel> deviceModelResponses = (List<DeviceModel>)JsonConvert.DeserializeObject<List<DeviceModel>>(responses);
-                int deviceCartegoryID = obj.DeviceCategoryID;
+                List<DeviceModel> deviceModelResponses = JsonConvert.DeserializeObject<List<DeviceModel>>(responses);
+                int deviceCategoryID = obj.DeviceCategoryID;
 
-                List<PhoneModel> models = GetDeviceModel(deviceCartegoryID);
+                List<PhoneModel> models = GetDeviceModel(deviceCategoryID);
                 if (obj.IsModelOverride != null && obj.IsModelOverride.Value == true)
                 {
                     OverridePhoneModelsRequest request = new OverridePhoneModelsRequest();
@@ -50,7 +50,7 @@ namespace BussinessLayer.Channels
                     }
                 }
                 models = models.Where(x => x.DeviceModelID != Convert.ToInt32(IntegrationService.Config.ZeroValueDeviceModelID)).ToList();
-                var currencyConfigResponses = EnterPricePartner.GetCurrencyByPartner(EnterPrisePartnerID);
+                var currencyConfigResponses = enterprise.GetCurrencyByPartner(EnterPrisePartnerID);
                 List<CurrencyModel> currencyConfigResponse = JsonConvert.DeserializeObject<List<CurrencyModel>>(currencyConfigResponses);
                 return (from f in models
                         join s in deviceModelResponses on f.SKUID equals s.StorageModelID into gr

@@ -72,8 +72,8 @@ namespace BussinessLayer.Channels
         #region Send data to Queue
         public object McheckInformation(object obj)
         {
-            msTransaction_MS msTransaction_MS = new msTransaction_MS();
-            return msTransaction_MS.McheckInformation((dynamic)obj);
+            msTransaction_MS objTransaction = new msTransaction_MS();
+            return objTransaction.McheckInformation(obj);
 
         }
         #endregion

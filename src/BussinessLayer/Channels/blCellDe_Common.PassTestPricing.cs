@@ -40,14 +40,14 @@ namespace BussinessLayer.Channels
 
                     if (_listCalPricing.Count > 0)
                     {
-                        var dataDe = _listCalPricing.Where(x => x.PercentageDeduction == _listCalPricing.Max(z => z.PercentageDeduction)).ToList().FirstOrDefault();
-                        var deviceFullPrice = dataDe.DeviceFullPrice;
-                        var percentageDeduction = dataDe.PercentageDeduction;
+                        var data = _listCalPricing.Where(x => x.PercentageDeduction == _listCalPricing.Max(z => z.PercentageDeduction)).ToList().FirstOrDefault();
+                        var deviceFullPrice = data.DeviceFullPrice;
+                        var percentageDeduction = data.PercentageDeduction;
                         double priceGet = (Convert.ToDouble(deviceFullPrice) - (Convert.ToDouble(deviceFullPrice) * Convert.ToDouble(percentageDeduction) / 100));
                         decimal intPrice = Math.Floor(Decimal.Parse(priceGet.ToString()));
-                        dataDe.QuotedPrice = Convert.ToString(intPrice);
+                        data.QuotedPrice = Convert.ToString(intPrice);
                         _listCalPricing = new List<Price>();
-                        _listCalPricing.Add(dataDe);
+                        _listCalPricing.Add(data);
                     }
                     else
                     {
@@ -58,8 +58,7 @@ namespace BussinessLayer.Channels
                         }
 
                         var deviceFullPrice = data.DeviceFullPrice;
-                        var dataApp = data;
-                        dataApp.QuotedPrice = Convert.ToString(deviceFullPrice);
+                        data.QuotedPrice = Convert.ToString(deviceFullPrice);
                         data.PercentageDeduction = 0;
                         _listCalPricing = new List<Price>();
                         _listCalPricing.Add(data);

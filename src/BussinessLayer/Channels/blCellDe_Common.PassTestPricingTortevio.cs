@@ -20,42 +20,42 @@ namespace BussinessLayer.Channels
                     if (_listCalPricing.Count > 0)
                     {
 
-                        var MaxPercentOfferPlat = _listCalPricing.Where(x => x.PercentageDeduction == _listCalPricing.Max(z => z.PercentageDeduction)).ToList()
+                        var data = _listCalPricing.Where(x => x.PercentageDeduction == _listCalPricing.Max(z => z.PercentageDeduction)).ToList()
                                         .FirstOrDefault();
-                        dynamic price = MaxPercentOfferPlat.DeviceFullPrice;
-                        int percentDedcution = MaxPercentOfferPlat.PercentageDeduction;
-                        double cal = Convert.ToDouble(Convert.ToDouble(price) - ((Convert.ToDouble(price) * percentDedcution) / 100));
-                        decimal ceilingValue = Math.Ceiling(Decimal.Parse(cal.ToString() ?? ""));
-                        MaxPercentOfferPlat.QuotedPrice = Convert.ToString(ceilingValue);
+                        dynamic price = data.DeviceFullPrice;
+                        int percentDedcution = data.PercentageDeduction;
+                        double cal = Convert.ToDouble(price) - ((Convert.ToDouble(price) * percentDedcution) / 100);
+                        decimal ceilingValue = Math.Ceiling(Decimal.Parse(cal.ToString()));
+                        data.QuotedPrice = Convert.ToString(ceilingValue);
                         _listCalPricing = new List<Price>();
-                        _listCalPricing.Add(MaxPercentOfferPlat);
+                        _listCalPricing.Add(data);
                     }
                     else
                     {
-                        var MaxPercentOfferPlat = _listPricing.Where(x => (bool)obj.PassTestIDs.Value.ToLower().Contains(x.TestID.ToString().ToLower())).ToList()
+                        var data = _listPricing.Where(x => (bool)obj.PassTestIDs.Value.ToLower().Contains(x.TestID.ToString().ToLower())).ToList()
                                          .FirstOrDefault();
-                        if (MaxPercentOfferPlat == null)
+                        if (data == null)
                         {
                             return _listCalPricing;
                         }
-                        dynamic price = MaxPercentOfferPlat.DeviceFullPrice;
-                        MaxPercentOfferPlat.QuotedPrice = Convert.ToString(price);
-                        MaxPercentOfferPlat.PercentageDeduction = 0;
+                        dynamic price = data.DeviceFullPrice;
+                        data.QuotedPrice = Convert.ToString(price);
+                        data.PercentageDeduction = 0;
                         _listCalPricing = new List<Price>();
-                        _listCalPricing.Add(MaxPercentOfferPlat);
+                        _listCalPricing.Add(data);
                     }
                 }
                 else
                 {
-                    var MaxPercentOfferPlat = _listPricing.Where(x => x.PercentageDeduction == _listPricing.Max(z => z.PercentageDeduction)).ToList()
+                    var data = _listPricing.Where(x => x.PercentageDeduction == _listPricing.Max(z => z.PercentageDeduction)).ToList()
                                           .FirstOrDefault();
-                    dynamic price = MaxPercentOfferPlat.DeviceFullPrice;
-                    int percentDedcution = MaxPercentOfferPlat.PercentageDeduction;
-                    double cal = Convert.ToDouble(Convert.ToDouble(price) - ((Convert.ToDouble(price) * percentDedcution) / 100));
-                    decimal ceilingValue = Math.Ceiling(Decimal.Parse(cal.ToString() ?? ""));
-                    MaxPercentOfferPlat.QuotedPrice = Convert.ToString(ceilingValue);
+                    dynamic price = data.DeviceFullPrice;
+                    int percentDedcution = data.PercentageDeduction;
+                    double cal = Convert.ToDouble(price) - ((Convert.ToDouble(price) * percentDedcution) / 100);
+                    decimal ceilingValue = Math.Ceiling(Decimal.Parse(cal.ToString()));
+                    data.QuotedPrice = Convert.ToString(ceilingValue);
                     _listCalPricing = new List<Price>();
-                    _listCalPricing.Add(MaxPercentOfferPlat);
+                    _listCalPricing.Add(data);
                 }
 
                 return _listCalPricing;

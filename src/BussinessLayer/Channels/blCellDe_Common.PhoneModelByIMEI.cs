@@ -24,7 +24,6 @@ namespace BussinessLayer.Channels
         /// <returns></returns>
         public object GetPhoneModelInfoByIMEI(dynamic obj, bool IsMcheckSearch = false)
         {
-            JsonConvert.SerializeObject(obj);
             List<TACDetail> _listtacData = null;
             List<PhoneModel> _listPhoneModel = null;
             ValidateResult _objvalidate = null;

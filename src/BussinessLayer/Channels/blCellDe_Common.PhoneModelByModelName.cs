@@ -27,7 +27,6 @@ namespace BussinessLayer.Channels
             try
             {
                 dynamic ParaList = obj;
-                JsonConvert.SerializeObject(ParaList);
                 string PartnerDetail = GetPartnerDetail(ParaList);
                 bool IsAllowedDefaultPrice = Convert.ToBoolean(JsonConvert.DeserializeObject<List<EnterprisePartnerModel>>(PartnerDetail).Single(x => x.EnterprisePartnerID == EnterprisePartnerID).IsAllowedMcheckDefaultPrice);
                 _PhoneModelLst = GetAllPhoneModelList(ParaList);

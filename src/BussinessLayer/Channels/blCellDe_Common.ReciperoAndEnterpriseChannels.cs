@@ -25,13 +25,13 @@ namespace BussinessLayer.Channels
             try
             {
                 ReciperoManager oReciperoManager = new ReciperoManager(_ChaneelDetails.EnterprisePartnerID);
-                Make makeres = new Make();
-                ReceperoDataModel obj2 = new ReceperoDataModel();
+                Make objMake = new Make();
+                ReceperoDataModel objReciperoData = new ReceperoDataModel();
 
                 logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, Model Details:" + obj.Make + " " + obj.Model + obj.Capacity + "(" + obj.ModelName + ")" + obj.IMEI, MessageType.Normal);
 
                 int SKUID = 0;
-                string _DevicemODEL = "";
+                string _DeviceModel = "";
                 if (!string.IsNullOrEmpty(obj.IMEI))
                 {
                     msDeviceMaster oMSMaster = new msDeviceMaster();
@@ -40,7 +40,7 @@ namespace BussinessLayer.Channels
                     if (_phoneModelResult != null && _phoneModelResult.Count > 0 && _phoneModelResult[0].DeviceModelID > 0)
                     {
                         SKUID = _phoneModelResult[0].SKUID;
-                        _DevicemODEL = _phoneModelResult[0].DeviceModel;
+                        _DeviceModel = _phoneModelResult[0].DeviceModel;
 
                         logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, _phoneModelResult: " + _phoneModelResult.Count.ToString() + ", DeviceModelID:" + _phoneModelResult[0].DeviceModelID + ", SKUID:" + SKUID, MessageType.Normal);
                     }
@@ -55,26 +55,26 @@ namespace BussinessLayer.Channels
 
                             if (!string.IsNullOrEmpty(obj.IMEI))
                             {
-                                GetModelResponse res2 = oReciperoManager.GetAllModels(obj.IMEI);
-                                logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, res.makes.Count: " + res2?.makes?.Count(), MessageType.Normal);
-                                if (res2 != null && res2.makes != null && res2.makes.Count() > 0)
+                                GetModelResponse modelResponse = oReciperoManager.GetAllModels(obj.IMEI);
+                                logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, res.makes.Count: " + modelResponse?.makes?.Count(), MessageType.Normal);
+                                if (modelResponse != null && modelResponse.makes != null && modelResponse.makes.Count() > 0)
                                 {
                                     {
-                                        makeres = res2.makes[0];
+                                        objMake = modelResponse.makes[0];
 
-                                        obj2.Make = makeres.make;
-                                        obj2.Category = makeres.category;
-                                        obj2.Serials = makeres.serials[0];
-                                        obj2.Models = makeres.models;
-                                        obj2.RequestBody = res2.requestBody;
-                                        obj2.ResponseBody = res2.responseBody;
-                                        obj2.EnterprisePartnerID = obj.EnterprisePartnerID;
-                                        obj2.DeviceModelAlias = obj.Model;
-                                        obj2.Capacity = obj.Capacity;
+                                        objReciperoData.Make = objMake.make;
+                                        objReciperoData.Category = objMake.category;
+                                        objReciperoData.Serials = objMake.serials[0];
+                                        objReciperoData.Models = objMake.models;
+                                        objReciperoData.RequestBody = modelResponse.requestBody;
+                                        objReciperoData.ResponseBody = modelResponse.responseBody;
+                                        objReciperoData.EnterprisePartnerID = obj.EnterprisePartnerID;
+                                        objReciperoData.DeviceModelAlias = obj.Model;
+                                        objReciperoData.Capacity = obj.Capacity;
 
 
-                                        logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, res.makes.Count: " + res2.makes.Count(), MessageType.Normal);
-                                        List<ReciperoSKU> modelResult = oMSMaster.SaveReciperoData(obj2);
+                                        logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, res.makes.Count: " + modelResponse.makes.Count(), MessageType.Normal);
+                                        List<ReciperoSKU> modelResult = oMSMaster.SaveReciperoData(objReciperoData);
                                         if (modelResult != null && modelResult.Count > 0)
                                         {
                                             var _lst = modelResult.Join(_listTradeInProPrice, f => f.SKUID, s => s.SKUID, (f, s) => new
@@ -85,7 +85,7 @@ namespace BussinessLayer.Channels
                                             }).Distinct().ToList();
 
                                             SKUID = _lst.OrderBy(x => Convert.ToDecimal(x.DeviceFullPrice)).Select(x => x.SKUID).ToList().FirstOrDefault();
-                                            _DevicemODEL = _lst.OrderBy(x => Convert.ToDecimal(x.DeviceFullPrice)).Select(x => x.DeviceModel).ToList().FirstOrDefault();
+                                            _DeviceModel = _lst.OrderBy(x => Convert.ToDecimal(x.DeviceFullPrice)).Select(x => x.DeviceModel).ToList().FirstOrDefault();
                                             logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, _lst.Count: " + modelResult.Count(), MessageType.Normal);
 
                                         }
@@ -109,7 +109,7 @@ namespace BussinessLayer.Channels
                     if (_phoneModelResult != null && _phoneModelResult.Count > 0 && _phoneModelResult[0].DeviceModelID > 0)
                     {
                         SKUID = _phoneModelResult[0].SKUID;
-                        _DevicemODEL = _phoneModelResult[0].DeviceModel;
+                        _DeviceModel = _phoneModelResult[0].DeviceModel;
                         logger.LogMessage("blCellDe_Common, Method : GetReciperoModel, IsDumyIMEI: True, _phoneModelResult: " + _phoneModelResult.Count.ToString() + ", DeviceModelID:" + _phoneModelResult[0].DeviceModelID + ", SKUID:" + SKUID, MessageType.Normal);
                     }
                 }
@@ -130,7 +130,7 @@ namespace BussinessLayer.Channels
                     else
                     {
                         res.IsSuccess = false;
-                        res.DeviceModel =  _DevicemODEL;
+                        res.DeviceModel =  _DeviceModel;
                         res.IsMakeModelExists = true;
                         res.Message = "Your device is not tradable in our system";
                     }
@@ -169,43 +169,43 @@ namespace BussinessLayer.Channels
             channel = Request.Headers["EnterPrisePartnerID"] != null ? Request.Headers.GetValues("EnterPrisePartnerID").FirstOrDefault() : string.Empty;
             Domain = Request.Url.GetLeftPart(UriPartial.Authority) + "/";
 
-            string tempplatePath = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+            string templateFolder = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
             int LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
 
-            WebsiteCommon websiteInfo = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(tempplatePath + obj.EnterprisePartnerID + "/" + LanguageID + "/WebsiteURL.json")));
+            WebsiteCommon websiteInfo = JsonConvert.DeserializeObject<WebsiteCommon>(File.ReadAllText(HttpContext.Current.Server.MapPath(templateFolder + obj.EnterprisePartnerID + "/" + LanguageID + "/WebsiteURL.json")));
 
-            string channelTemplatePath = tempplatePath + channel + "/" + LanguageID + ConfigurationManager.AppSettings["TradebleTemplatepath"].ToString();
-            if (channel != "" && IsInsideFolder(tempplatePath, channelTemplatePath))
+            string channelTemplatePath = templateFolder + channel + "/" + LanguageID + ConfigurationManager.AppSettings["TradebleTemplatepath"].ToString();
+            if (channel != "" && IsInsideFolder(templateFolder, channelTemplatePath))
             {
                 TemplatePath = channelTemplatePath;
             }
             else
             {
-                TemplatePath = tempplatePath + "DefaultTemplate" + ConfigurationManager.AppSettings["TradebleTemplatepath"].ToString();
+                TemplatePath = templateFolder + "DefaultTemplate" + ConfigurationManager.AppSettings["TradebleTemplatepath"].ToString();
             }
 
             string SupportEmail = ConfigurationManager.AppSettings["TradebleSupportEmail"].ToString();
             Subject = websiteInfo.TradebleSubject;
 
             TemplateObject_DeviceTradeable objemailTemplate = new TemplateObject_DeviceTradeable();
-            objemailTemplate.appBaseUrl = Domain + tempplatePath.TrimStart('~', '/') + channel + "/" + LanguageID;
+            objemailTemplate.appBaseUrl = Domain + templateFolder.TrimStart('~', '/') + channel + "/" + LanguageID;
             objemailTemplate.TemplatePath = TemplatePath;
             objemailTemplate.SupportEmail = SupportEmail;
 
-            ((Tradebility)objemailTemplate).UDI = "N/A";
-            ((Tradebility)objemailTemplate).DeviceModel = obj.Make + " " + obj.Model + " " + obj.Capacity;
-            ((Tradebility)objemailTemplate).EmailID = "";
-            ((Tradebility)objemailTemplate).IMEI = obj.IMEI;
-            ((Tradebility)objemailTemplate).Comments = obj.Comments;
+            objemailTemplate.UDI = "N/A";
+            objemailTemplate.DeviceModel = obj.Make + " " + obj.Model + " " + obj.Capacity;
+            objemailTemplate.EmailID = "";
+            objemailTemplate.IMEI = obj.IMEI;
+            objemailTemplate.Comments = obj.Comments;
 
-            EmailQueue en = new EmailQueue();
-            en.EmailTo = Convert.ToString(objemailTemplate.SupportEmail);
-            en.EmailSubject = Convert.ToString(Subject);
-            en.EmailBodyContent = Common.ConvertHTML_DeviceTradeble(objemailTemplate);
-            en.EventId = (short)Convert.ToInt16(Events.PriceNotFoundNotification);
-            SendEmail obj1 = new SendEmail();
+            EmailQueue emailQueue = new EmailQueue();
+            emailQueue.EmailTo = objemailTemplate.SupportEmail;
+            emailQueue.EmailSubject = Subject;
+            emailQueue.EmailBodyContent = Common.ConvertHTML_DeviceTradeble(objemailTemplate);
+            emailQueue.EventId = Convert.ToInt16(Events.PriceNotFoundNotification);
+            SendEmail objSendEmail = new SendEmail();
 
-            obj1.AddToMailQueue(en);
+            objSendEmail.AddToMailQueue(emailQueue);
         }
 
         private static bool IsInsideFolder(string baseVirtualPath, string virtualPath)
@@ -228,12 +228,9 @@ namespace BussinessLayer.Channels
 
         public List<DiagnosticInformation> GetInspectionWarehouseResultDetails(InspectionResultModel obj)
         {
-            McheckInformation objmDetails = new McheckInformation();
             List<DiagnosticInformation> Result = null;
             try
             {
-                var MediaURL = string.Empty;
-
                 BaseServices baseService = new BaseServices();
                 var json = JsonConvert.SerializeObject(obj);
 
@@ -250,7 +247,6 @@ namespace BussinessLayer.Channels
             List<EnterpriseChannelMappingDetails> _Result = new List<EnterpriseChannelMappingDetails>();
             try
             {
-                string Result = string.Empty;
                 msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
                 _Result = JsonConvert.DeserializeObject<List<EnterpriseChannelMappingDetails>>(oEnterprisesConfiguration.GetEnterpriseChannelMappingDetails(obj));
             }
@@ -270,7 +266,6 @@ namespace BussinessLayer.Channels
             try
             {
                 obj.EnterprisePartnerID = EnterprisePartnerId;
-                string Result = string.Empty;
                 msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
                 _Result = JsonConvert.DeserializeObject<List<EnterpriseChannelMappingDetails>>(oEnterprisesConfiguration.GetEnterpriseChannelMappingDetails(obj));
                 if (_Result != null)
@@ -290,7 +285,6 @@ namespace BussinessLayer.Channels
             EnterpriseChannelMappingDetails obj = new EnterpriseChannelMappingDetails();
             try
             {
-                string Result = string.Empty;
                 msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
                 _Result = JsonConvert.DeserializeObject<List<EnterpriseChannelMappingDetails>>(oEnterprisesConfiguration.GetAllPartnerChannelMappingDetails(obj));
             }
@@ -315,7 +309,6 @@ namespace BussinessLayer.Channels
                     string[] TestIdsList = TestIds.Split('-');
                     if (!string.IsNullOrEmpty(TestIdsList[0]))
                     {
-                        string _EnterpriseChannelValue = string.Empty;
                         string[] _questionIds = TestIdsList[0].Split('_');
                         if (!string.IsNullOrEmpty(_questionIds[1]))
                         {
@@ -325,7 +318,6 @@ namespace BussinessLayer.Channels
                     }
                     if (!string.IsNullOrEmpty(TestIdsList[1]))
                     {
-                        string _EnterpriseChannelValue = string.Empty;
                         string[] _questionIds = TestIdsList[1].Split('_');
                         if (!string.IsNullOrEmpty(_questionIds[1]))
                         {
@@ -352,7 +344,6 @@ namespace BussinessLayer.Channels
             List<EnterpriseMultipleChoicsLogisticModel> _Result = new List<EnterpriseMultipleChoicsLogisticModel>();
             try
             {
-                string Result = string.Empty;
                 msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
                 _Result = JsonConvert.DeserializeObject<List<EnterpriseMultipleChoicsLogisticModel>>(oEnterprisesConfiguration.GetMultipleChoicesLogisitc(obj));
             }
@@ -369,7 +360,6 @@ namespace BussinessLayer.Channels
             List<AccountTypeModel> _Result = new List<AccountTypeModel>();
             try
             {
-                string Result = string.Empty;
                 msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
                 _Result = JsonConvert.DeserializeObject<List<AccountTypeModel>>(oEnterprisesConfiguration.GetAccountType(obj));
             }
@@ -389,13 +379,13 @@ namespace BussinessLayer.Channels
         public object AddUpdateRoles(AddUpdateRolePermissionModel obj)
         {
             msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
-            return (string)oEnterprisesConfiguration.AddUpdateRoles(obj);
+            return oEnterprisesConfiguration.AddUpdateRoles(obj);
         }
 
         public object DeleteResetRoles(RolesModel obj)
         {
             msEnterprisesConfiguration oEnterprisesConfiguration = new msEnterprisesConfiguration();
-            return (string)oEnterprisesConfiguration.DeleteResetRoles(obj);
+            return oEnterprisesConfiguration.DeleteResetRoles(obj);
         }
 
         public SuccessStatus CheckModelExists(PriceRequest obj)

@@ -94,8 +94,6 @@ namespace BussinessLayer.Channels
 
                         using (MemoryStream stream = new MemoryStream(byteArray))
                         {
-                            StreamWriter sw = new StreamWriter(stream);
-                            sw.Flush();
                             stream.Position = 0;
 
                             client.UploadFile(stream, ftpFolder + "/" + file.Filename);
@@ -143,8 +141,6 @@ namespace BussinessLayer.Channels
 
                         using (MemoryStream stream = new MemoryStream(byteArray))
                         {
-                            StreamWriter sw = new StreamWriter(stream);
-                            sw.Flush();
                             stream.Position = 0;
 
                             client.UploadFile(stream, ftpFolder + "/" + random_filename);
@@ -220,9 +216,9 @@ namespace BussinessLayer.Channels
         public CustomerModel GetCustomerDetails(OrderDetails obj)
         {
             CustomerModel res = new CustomerModel();
-            dynamic _obj = new msTransaction_MS().GetCustomerName(obj);
+            dynamic customers = new msTransaction_MS().GetCustomerName(obj);
 
-            List<CustomerModel> customerModels = JsonConvert.DeserializeObject<List<CustomerModel>>(_obj);
+            List<CustomerModel> customerModels = JsonConvert.DeserializeObject<List<CustomerModel>>(customers);
             if (customerModels != null && customerModels.Count > 0)
             {
                 res = customerModels[0];
@@ -284,7 +280,7 @@ namespace BussinessLayer.Channels
                         StandardisedFullName = f.StandardisedFullName,
                         DeviceModelFullName = f.DeviceModelFullName,
                         ProductType = f.ProductType,
-                        DeviceCategoryType = f.DeviceCategoryID == 8 ? f.DeviceTypeID : 0,
+                        DeviceCategoryType = f.DeviceCategoryID == (int)Enums.DeviceCategory.Accessories ? f.DeviceTypeID : 0,
                         DeviceFullPrice = _listPrice.Where(x => x.SKUID == t.SKUID)
                                                     .OrderByDescending(x => x.CatalogPartnerPricingID)
                                                     .ToList()

@@ -26,9 +26,9 @@ namespace BussinessLayer.Channels
             try
             {
                 List<PhoneModel> objphonemodeldata = GetAllPhoneModelList(obj);
-                List<Price> objPrice2 = GetPartnerPriceList(obj);
+                List<Price> objPrice = GetPartnerPriceList(obj);
                 List<TradeInProPriceResponse> objTradeInProPriceResponse = (from f in objphonemodeldata
-                                                                            join s in objPrice2 on f.SKUID equals s.SKUID
+                                                                            join s in objPrice on f.SKUID equals s.SKUID
                                                                             select new TradeInProPriceResponse()
                                                                             {
                                                                                 SKUID = s.SKUID,

@@ -25,21 +25,21 @@ namespace BussinessLayer.Channels
                 {
                     LanguageID = obj.LanguageID;
                 }
-                blCellDe_Common bl = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                blCellDe_Common objCommon = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
                 dynamic Partnerobj = new ExpandoObject();
                 Partnerobj.EnterprisePartnerID = obj.EnterprisePartnerID;
 
-                List<Grading> GradingList = ((List<Grading>)bl.getGradingDetail(Partnerobj)).Where(x => x.LanguageID == LanguageID).ToList();
+                List<Grading> GradingList = ((List<Grading>)objCommon.getGradingDetail(Partnerobj)).Where(x => x.LanguageID == LanguageID).ToList();
                 List<PhoneModel> phoneModelList = GetAllPhoneModelList(obj);
                 List<Price> PartnerPriceList = GetPartnerPriceList(obj);
                 List<Price> PriceList = PartnerPriceList.Join(phoneModelList, f => f.SKUID, s => s.SKUID, (f, s) => new Price { EnterprisePartnerID = f.EnterprisePartnerID, CatalogPartnerPricingID = f.CatalogPartnerPricingID, DeviceFullPrice = f.DeviceFullPrice, StartDate = f.StartDate, EndDate = f.EndDate, DeviceModelID = s.DeviceModelID, SKUID = s.SKUID }).Distinct().ToList();
                 PriceList = PriceList.Where(x => x.DeviceModelID == Config.ZeroValueDeviceModelID).ToList();
-                string _SimCardRemoveTestID = ConfigurationManager.AppSettings["MemoryCardRemoveID"].ToString();
+                string _MemoryCardRemoveTestID = ConfigurationManager.AppSettings["MemoryCardRemoveID"].ToString();
                 string _AccountLockID = ConfigurationManager.AppSettings["AccountLockID"].ToString();
                 var Declarations = GradingList.Where(x => x.TestTypeID == 2).Select(x => new { DeclarationID = x.TestID, Declaration = x.Test, DeclarationDetail = x.TestDetail, IsChecked = false }).ToList();
                 if (obj.OperatingSystem != "Android")
                 {
-                    Declarations = Declarations.Where(x => x.DeclarationID != Convert.ToInt32(_SimCardRemoveTestID)).ToList();
+                    Declarations = Declarations.Where(x => x.DeclarationID != Convert.ToInt32(_MemoryCardRemoveTestID)).ToList();
                 }
                 else
                 {
