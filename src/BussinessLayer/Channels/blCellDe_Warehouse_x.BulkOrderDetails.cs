@@ -30,7 +30,7 @@ namespace BussinessLayer.Channels
         /// <returns>List<OrderDetailModel></returns>
         public List<OrderDetailModel> getOrderDetailsFromIMEIOrOrderDetailID(CommonBulkOrderDetailModel obj, HttpRequestHeaders headers)
         {
-            blSelsaNor_Warehouse bl = new blSelsaNor_Warehouse();
+            blSelsaNor_Warehouse blWarehouse = new blSelsaNor_Warehouse();
             OrderDetails details = null;
 
             var isValid = false;
@@ -40,10 +40,10 @@ namespace BussinessLayer.Channels
                 orderDetailResult = null;
 
 
-                blCellDe_Common c = new blCellDe_Common();
+                blCellDe_Common objCommon = new blCellDe_Common();
                 List<PhoneModel> masterDbDevice = null;
                 logger.LogMessage("Gateway : blCellde_Warehouse_x , Method : getOrderDetailsFromIMEIOrOrderDetailID , Call to get all phone model list", MessageType.debug);
-                var phoneModels = c.Warehouse_XGetAllPhoneModels();
+                var phoneModels = objCommon.Warehouse_XGetAllPhoneModels();
                 masterDbDevice = phoneModels != null ? JsonConvert.DeserializeObject<List<PhoneModel>>(phoneModels) : null;
 
                 IntegrationService.MsServices.msTransaction_MS ms = new IntegrationService.MsServices.msTransaction_MS();
@@ -62,17 +62,15 @@ namespace BussinessLayer.Channels
                 warehouse_UserModel.WarehouseID = obj.WarehouseID;
                 warehouse_UserModel.SubscriberProductID = obj.SubscriberProductID;
                 logger.LogMessage("Gateway : blCellDe_Warehouse_x ,Method : getOrderDetailsFromIMEIOrOrderDetailID , Call To Get All Users", MessageType.debug);
-                Warehouse_xResponseMessage result_Msg = new Warehouse_xResponseMessage();
-                result_Msg = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(bl_warehouse.GetAllUsers(warehouse_UserModel));
+                Warehouse_xResponseMessage result_Msg = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(bl_warehouse.GetAllUsers(warehouse_UserModel));
                 CommonRoleEUserModel response = null;
                 if (result_Msg != null && result_Msg.IsSuccess && result_Msg.Data != null)
                 {
                     response =JsonConvert.DeserializeObject<CommonRoleEUserModel>(result_Msg.Data.ToString());
-                    var ar = response.users?.Select(x => x.UserID).ToList().ToArray();
-                    if (ar != null)
+                    var userIDs = response.users?.Select(x => x.UserID).ToList().ToArray();
+                    if (userIDs != null)
                     {
-                        var vr = string.Join(",", ar);
-                        updateIMEIObj.Users = vr;
+                        updateIMEIObj.Users = string.Join(",", userIDs);
                         logger.LogMessage("Gateway : blCellDe_Warehouse_x ,Method : getOrderDetailsFromIMEIOrOrderDetailID , Success", MessageType.info);
                     }
                 }
@@ -118,7 +116,7 @@ namespace BussinessLayer.Channels
                                             deviceReceiveObj.status = WarehouseStatus.WarehouseReceived.ToString();
                                             deviceReceiveObj.UserId = obj.UserID;
                                             logger.LogMessage("API:CelleDe_Gateway, Method : getOrderDetailsFromIMEIOrOrderDetailID , Call To Warehouse Device Receive API", MessageType.debug);
-                                            var deviceReceiveResponse = bl.UpdateOrderDetailStatus(deviceReceiveObj);                                            
+                                            var deviceReceiveResponse = blWarehouse.UpdateOrderDetailStatus(deviceReceiveObj);                                            
                                             List<Warehouse_xResponseMessage> receiveResponseList = deviceReceiveResponse != null ? JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(deviceReceiveResponse) : deviceReceiveResponse;
                                             if (receiveResponseList != null && receiveResponseList.Count > 0 && receiveResponseList[0].IsSuccess)
                                             {
@@ -158,8 +156,8 @@ namespace BussinessLayer.Channels
                                                 {
                                                     Dictionary<string, string> ClientInfo = new Dictionary<string, string>();
                                                     ClientInfo.Add("EnterpriseID", obj.EnterpriseID.ToString());
-                                                    ClientInfo.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList).ToString());
-                                                    var OrderDetails = new OrderDetails
+                                                    ClientInfo.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList));
+                                                    var objOrderDetails = new OrderDetails
                                                     {
                                                         OrderDetailID = item.OrderDetailID,
                                                         SkipWarehouseInspection = true,
@@ -174,13 +172,13 @@ namespace BussinessLayer.Channels
                                                         IsCustomLostStolen = item.IsCustomLostStolen,
                                                         IsWarehouse_xRequest = true,
                                                         UserID = obj.UserID,
-                                                        DeviceCategoryID = 1,
+                                                        DeviceCategoryID = (int)DeviceCategory.MobilePhones,
                                                         DeviceCategoryType = 0
                                                     };
                                                     logger.LogMessage("API:CelleDe_Gateway, Method : getOrderDetailsFromIMEIOrOrderDetailID , Call To Check Loststolen", MessageType.debug);
                                                     List<OrderDetails> response_OrderDetails = null;
                                                     logger.LogMessage("API:CelleDe_Gateway, Method : getOrderDetailsFromIMEIOrOrderDetailID , Call To SearchOrderDetailsMiddleCode_Tortevio", MessageType.debug);
-                                                    response_OrderDetails = bl.SearchOrderDetailsMiddleCode_Tortevio(ClientInfo, OrderDetails, headers);
+                                                    response_OrderDetails = blWarehouse.SearchOrderDetailsMiddleCode_Tortevio(ClientInfo, objOrderDetails, headers);
                                                     if (response_OrderDetails != null)
                                                     {
                                                         logger.LogMessage("API:CelleDe_Gateway, Method : getOrderDetailsFromIMEIOrOrderDetailID , Success response from Lost stolen api", MessageType.info);

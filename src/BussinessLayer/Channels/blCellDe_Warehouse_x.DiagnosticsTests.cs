@@ -21,12 +21,8 @@ namespace BussinessLayer.Channels
         public object InsertDiagnosticsTests(InspectionRequestModel responseMessage, HttpRequestHeaders headers)
         {
             const string methodName = "API:CelleDe_Gateway, Method : InsertDiagnosticsTests ,";
-            dynamic warehouseInspectionResponse = new System.Dynamic.ExpandoObject();
-
             InspectionResponseModel response = new InspectionResponseModel();
             response.OrderDetailID = responseMessage.OrderDetailID;
-
-            warehouseInspectionResponse.IsSuccess = false;
 
             if (!responseMessage.IsDefaultApp)
             {
@@ -37,9 +33,9 @@ namespace BussinessLayer.Channels
                     _deviceReset.LocationID = responseMessage.LocationID;
                     _deviceReset.OrderDetailID = responseMessage.OrderDetailID;
 
-                    var blDevreset = new blSelsaNor_Warehouse();
+                    var objWarehouse = new blSelsaNor_Warehouse();
                     logger.LogMessage(methodName + " Call to Reset Device in warehouse", MessageType.Debug);
-                    var resetResponse = blDevreset.WarehouseResetDevice(_deviceReset);
+                    var resetResponse = objWarehouse.WarehouseResetDevice(_deviceReset);
 
                     List<DeviceResetResponseModel> deviceResponseModel = resetResponse != null ? JsonConvert.DeserializeObject<List<DeviceResetResponseModel>>(resetResponse) : null;
                     if (deviceResponseModel != null && deviceResponseModel[0].ErrorLine == 0)
@@ -69,8 +65,6 @@ namespace BussinessLayer.Channels
                     }
                 }
             }
-            IntegrationService.MsServices.msEnterprisesConfiguration obj1 = new IntegrationService.MsServices.msEnterprisesConfiguration();
-
             var checkModel = new McheckInformation();
 
 
@@ -196,7 +190,6 @@ namespace BussinessLayer.Channels
 
                 List<Warehouse_XCelldeTestsModel> mapedCelleDeTests = warehouseXTest != null ? JsonConvert.DeserializeObject<List<Warehouse_XCelldeTestsModel>>(warehouseXTest) : null;
 
-                List<CelldeChildTestsModel> MainTestDetails = new List<CelldeChildTestsModel>();
                 if (mapedCelleDeTests != null)
                 {
                     mapedCelleDeTests = mapedCelleDeTests.Distinct().ToList();
@@ -210,8 +203,6 @@ namespace BussinessLayer.Channels
                 logger.LogMessage(methodName + "Calculating Failed and Pass Tests", MessageType.Debug);
 
                 string passTestIds = ConfigurationManager.AppSettings["WarehousePowerTestID"].ToString();
-                List<object> passTestDict = new List<object>();
-                string stringPass = passTestIds;
                 List<WarehouseGrading> warehouseGrading = new List<WarehouseGrading>();
                 string orgFailTestid = "";
                 int childTestCount = 0, voidTest = 0;
@@ -306,7 +297,6 @@ namespace BussinessLayer.Channels
                 responseMessage.LocationID = 2;
                 logger.LogMessage(methodName + "Call To GetOrderDetailStatus", MessageType.Debug);
 
-                IntegrationService.MsServices.msTransaction_MS objtr = new IntegrationService.MsServices.msTransaction_MS();
                 var objOrderDetailStatus = new Warehouse_xDeviceModel()
                 {
                     Warehouse_XDeviceProcessID = responseMessage.Warehouse_XDeviceProcessID,
@@ -327,7 +317,7 @@ namespace BussinessLayer.Channels
                 }
                 logger.LogMessage(methodName + " Call to SaveInspection", MessageType.Debug);
 
-                blSelsaNor_Warehouse objBrand = new blSelsaNor_Warehouse();
+                blSelsaNor_Warehouse objWarehouse = new blSelsaNor_Warehouse();
                 int cosmeticGradeID = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(responseMessage.CosmeticGradeID, @"\d+").Value);
                 var _orderdetailobj = new OrderDetails()
                 {
@@ -353,7 +343,7 @@ namespace BussinessLayer.Channels
                     DeviceModel = responseMessage.DeviceModel,
                     DeviceColor = responseMessage.DeviceColor,
                     StorageCapacity = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(responseMessage.StorageCapacity, @"\d+").Value),
-                    MeasurementUnitType = responseMessage.StorageCapacity.Contains("TB") == true ? "TB" : "GB",
+                    MeasurementUnitType = responseMessage.StorageCapacity.Contains("TB") ? "TB" : "GB",
                     CustomerID = responseMessage.CustomerID,
                     SerialNumber = string.IsNullOrEmpty(responseMessage.originalserialNo) ? responseMessage.SerialNumber : responseMessage.originalserialNo,
                     LanguageID = responseMessage.LanguageID,
@@ -362,7 +352,7 @@ namespace BussinessLayer.Channels
                     diagnosticResultWithName = warehouseGrading,
                     IsCustomLostStolen = responseMessage.IsCustomLostStolen,
                     ExtraPriseValue = responseMessage.ExtraPriseValue,
-                    DeviceCategoryID = 1,
+                    DeviceCategoryID = (int)DeviceCategory.MobilePhones,
                     DeviceCategoryType = DeviceCategoryType.MOBILE
                 };
 
@@ -372,7 +362,7 @@ namespace BussinessLayer.Channels
                     string inputObj = Newtonsoft.Json.JsonConvert.SerializeObject(_orderdetailobj);
                     logger.LogMessage(methodName + "Call to SaveInspection_Tortevio", MessageType.Debug);
                     logger.LogMessage(methodName + "Object Pass : " + inputObj, MessageType.Debug);
-                    var responseData = objBrand.SaveInspection_Tortevio(_orderdetailobj, headers);
+                    var responseData = objWarehouse.SaveInspection_Tortevio(_orderdetailobj, headers);
                     getResponse = responseData != null ? JsonConvert.DeserializeObject<List<OrderDetails>>(responseData) : null;
                 }
                 catch (Exception ex)
@@ -431,14 +421,14 @@ namespace BussinessLayer.Channels
             else
             {
                 logger.LogMessage(methodName + "Call To Update inspection Status / End Date", MessageType.Debug);
-                IntegrationService.MsServices.msTransaction_MS objtr = new IntegrationService.MsServices.msTransaction_MS();
+                IntegrationService.MsServices.msTransaction_MS objMsTransaction = new IntegrationService.MsServices.msTransaction_MS();
                 var objInspectionStatus = new Warehouse_xDeviceModel()
                 {
                     Warehouse_XDeviceProcessID = responseMessage.Warehouse_XDeviceProcessID,
                     DiagnosticStatus = responseMessage.DiagnosticStatus,
                     OrderDetailID = responseMessage.OrderDetailID
                 };
-                var updateInspectionStatus = objtr.UpdateInspectionStatus(objInspectionStatus);
+                var updateInspectionStatus = objMsTransaction.UpdateInspectionStatus(objInspectionStatus);
 
                 var updateInspectionStatusResponse = updateInspectionStatus != null ? JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(updateInspectionStatus) : null;
                 if (updateInspectionStatusResponse != null)

@@ -18,13 +18,13 @@ namespace BussinessLayer.Channels
         /// </summary>     
         public object CheckUserFromWhichEnterprise(object obj)
         {
-            msEnterprisesConfiguration _multiple = new msEnterprisesConfiguration();
-            return _multiple.CheckUserFromWhichEnterprise((dynamic)obj);
+            msEnterprisesConfiguration enterprisesConfiguration = new msEnterprisesConfiguration();
+            return enterprisesConfiguration.CheckUserFromWhichEnterprise(obj);
         }
 
         public object GetAllPartners(object obj) {
-            msEnterprisesConfiguration _multiple = new msEnterprisesConfiguration();
-            return _multiple.GetAllPartners((dynamic)obj);
+            msEnterprisesConfiguration enterprisesConfiguration = new msEnterprisesConfiguration();
+            return enterprisesConfiguration.GetAllPartners(obj);
         }
 
         /// <summary>
@@ -33,14 +33,14 @@ namespace BussinessLayer.Channels
         /// </summary> 
         public object Warehouse_xLogin(object obj)
         {
-            msEnterprisesConfiguration _multiple = new msEnterprisesConfiguration();
-            return _multiple.Warehouse_xLogin((dynamic)obj);
+            msEnterprisesConfiguration enterprisesConfiguration = new msEnterprisesConfiguration();
+            return enterprisesConfiguration.Warehouse_xLogin(obj);
         }
         #endregion
         public object Warehouse_xGetDiagnosticTests(object obj)
         {
-            msMcheck _multiples = new msMcheck();
-            return _multiples.Warehouse_xGetDiagnosticTests((dynamic)obj);
+            msMcheck mcheck = new msMcheck();
+            return mcheck.Warehouse_xGetDiagnosticTests(obj);
         }
     }
 }

@@ -21,12 +21,12 @@ namespace BussinessLayer.Channels
             List<OrderDetailModel> orderdetails = new List<OrderDetailModel>();
             try
             {
-                blSelsaNor_Warehouse ob = new blSelsaNor_Warehouse();
+                blSelsaNor_Warehouse blWarehouse = new blSelsaNor_Warehouse();
                 OrderDetails model = null;
                 orderdetails = null;
-                blCellDe_Common commonobj = new blCellDe_Common();
+                blCellDe_Common objCommon = new blCellDe_Common();
                 logger.LogMessage("Gateway : blCellDe_Warehouse_x ,Method : UpdateLostStolenStatus , Call To Get All Phone Model List", FileLogger.MessageType.Debug);
-                var models = commonobj.Warehouse_XGetAllPhoneModels();
+                var models = objCommon.Warehouse_XGetAllPhoneModels();
                 List<PhoneModel> phones = models != null ? JsonConvert.DeserializeObject<List<PhoneModel>>(models) : null;
                 msTransaction_MS objms = new msTransaction_MS();
                 logger.LogMessage("Gateway : blCellDe_Warehouse_x ,Method : UpdateLostStolenStatus , Call To MS (getOrderDetailsFromIMEIOrOrderDetailID)", FileLogger.MessageType.Debug);
@@ -35,11 +35,11 @@ namespace BussinessLayer.Channels
                 UpdateIMEIRequestModel request = new UpdateIMEIRequestModel();
                 request.BatchManagementID = obj.BatchManagementID;
                 request.list = new List<UpdateIMEIModel>();
-                List<int> resalerEnterpriseIDs = obj.EnterprisePartnerList.ToList();
+                List<int> resellerEnterpriseIDs = obj.EnterprisePartnerList.ToList();
                 blSelsaNor_Warehouse warehouse = new blSelsaNor_Warehouse();
                 Warehouse_UserModel userModel = new Warehouse_UserModel { UserID = obj.UserID, WarehouseID = obj.WarehouseID, SubscriberProductID = obj.SubscriberProductID };
                 logger.LogMessage("Gateway : blCellDe_Warehouse_x ,Method : UpdateLostStolenStatus , Call To Get All Users", FileLogger.MessageType.Debug);
-                Warehouse_xResponseMessage UserMessage = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>((string)warehouse.GetAllUsers(userModel));
+                Warehouse_xResponseMessage UserMessage = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(warehouse.GetAllUsers(userModel));
                 CommonRoleEUserModel rolemodel = null;
                 if (UserMessage != null && UserMessage.IsSuccess && UserMessage.Data != null)
                 {
@@ -58,19 +58,19 @@ namespace BussinessLayer.Channels
                     foreach (OrderDetailModel item in orderdetails)
                     {
                         //Check Valid reseller
-                        if (resalerEnterpriseIDs.Any(x => x == (item.EnterprisePartnerID)))
+                        if (resellerEnterpriseIDs.Any(x => x == (item.EnterprisePartnerID)))
                         {
                             item.IsValidUser = true;
-                            var tac = obj.bulkOrderDetail.Where(x => x.DeviceID == item.DeviceID).FirstOrDefault();
+                            var bulkOrderDetailModel = obj.bulkOrderDetail.Where(x => x.DeviceID == item.DeviceID).FirstOrDefault();
                             logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus , Check Model is valid or not", FileLogger.MessageType.Debug);
                             if (phones.Where(x => x.SKUID == item.SKUID).ToList() != null)
                             {
                                 List<PhoneModel> modelList = phones.Where(x => x.SKUID == item.SKUID).ToList();
                                 foreach (var phone in modelList)
                                 {
-                                    if (!string.IsNullOrEmpty(phone.DeviceModel) && !string.IsNullOrEmpty(tac?.MarketingName) && (phone.DeviceModel.ToLower() == tac.MarketingName.ToLower() || (!string.IsNullOrEmpty(phone.ModelAlias) && (phone.ModelAlias.ToLower() == tac.MarketingName.ToLower() || phone.ModelAlias.ToLower() == tac.TechnicalName?.ToLower()))))
+                                    if (!string.IsNullOrEmpty(phone.DeviceModel) && !string.IsNullOrEmpty(bulkOrderDetailModel?.MarketingName) && (phone.DeviceModel.ToLower() == bulkOrderDetailModel.MarketingName.ToLower() || (!string.IsNullOrEmpty(phone.ModelAlias) && (phone.ModelAlias.ToLower() == bulkOrderDetailModel.MarketingName.ToLower() || phone.ModelAlias.ToLower() == bulkOrderDetailModel.TechnicalName?.ToLower()))))
                                     {
-                                        if ((phone.StorageCapacity == 0 || !string.IsNullOrEmpty(phone.StorageCapacity.ToString()) && !string.IsNullOrEmpty(tac.storagePercent) && phone.StorageCapacity == Convert.ToInt16(Regex.Match(tac.storagePercent, @"\d+").Value)))
+                                        if ((phone.StorageCapacity == 0 || !string.IsNullOrEmpty(phone.StorageCapacity.ToString()) && !string.IsNullOrEmpty(bulkOrderDetailModel.storagePercent) && phone.StorageCapacity == Convert.ToInt16(Regex.Match(bulkOrderDetailModel.storagePercent, @"\d+").Value)))
                                         {
                                             UpdateIMEIModel imei = new UpdateIMEIModel { DeviceID = item.DeviceID, OrderDetailID = item.OrderDetailID, IMEI = item.IMEI };
                                             request.list.Add(imei);
@@ -78,7 +78,7 @@ namespace BussinessLayer.Channels
                                             {
                                                 var deviceReceive = new DeviceReceiveRequestModel { OrderDetailIds = (item.OrderDetailID).ToString(), OrderId = item.OrderID, status = Enums.WarehouseStatus.WarehouseReceived.ToString(), UserId = obj.UserID };
                                                 logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus , Call To Warehouse Device Receive API", FileLogger.MessageType.Debug);
-                                                var resReceive = ob.UpdateOrderDetailStatus(deviceReceive);
+                                                var resReceive = blWarehouse.UpdateOrderDetailStatus(deviceReceive);
                                                 List<Warehouse_xResponseMessage> responseReceive = resReceive == null ? null : JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(resReceive);
                                                 if (responseReceive != null && responseReceive.Count > 0 && responseReceive[0].IsSuccess)
                                                 {
@@ -102,23 +102,22 @@ namespace BussinessLayer.Channels
                                                 }
                                             }
 
-                                            BulkOrderDetailModel model1 = new BulkOrderDetailModel();
-                                            model1 = obj.bulkOrderDetail.ToList().Where(x => x.DeviceID == item.DeviceID).FirstOrDefault();
-                                            if (model1 != null)
+                                            BulkOrderDetailModel bulkDeviceDetail = obj.bulkOrderDetail.ToList().Where(x => x.DeviceID == item.DeviceID).FirstOrDefault();
+                                            if (bulkDeviceDetail != null)
                                             {
-                                                item.IsBer = model1.IsBer;
-                                                item.IsCustomLostStolen = model1.IsCustomLostStolen;
-                                                item.ExtraPriseValue = model1.ExtraPriseValue;
+                                                item.IsBer = bulkDeviceDetail.IsBer;
+                                                item.IsCustomLostStolen = bulkDeviceDetail.IsCustomLostStolen;
+                                                item.ExtraPriseValue = bulkDeviceDetail.ExtraPriseValue;
                                             }
                                             if (!item.IsBer && obj.IsStolenCheck == true && obj.IsOrderDetailCheck == true && !obj.IsDefaultApp)
                                             {
                                                 item.IMEI = string.IsNullOrEmpty(item.IMEI) ? string.Empty : item.IMEI;
                                                 if (item.OrderDetailID != 0)
                                                 {
-                                                    Dictionary<string, string> changeValue = new Dictionary<string, string>();
-                                                    changeValue.Add("EnterpriseID", obj.EnterpriseID.ToString());
-                                                    changeValue.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList).ToString());
-                                                    var model2 = new OrderDetails
+                                                    Dictionary<string, string> ClientInfo = new Dictionary<string, string>();
+                                                    ClientInfo.Add("EnterpriseID", obj.EnterpriseID.ToString());
+                                                    ClientInfo.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList));
+                                                    var searchOrderDetails = new OrderDetails
                                                     {
                                                         OrderDetailID = item.OrderDetailID,
                                                         SkipWarehouseInspection = true,
@@ -133,12 +132,12 @@ namespace BussinessLayer.Channels
                                                         IsCustomLostStolen = item.IsCustomLostStolen,
                                                         IsWarehouse_xRequest = true,
                                                         UserID = obj.UserID,
-                                                        DeviceCategoryID = 1,
+                                                        DeviceCategoryID = (int)Enums.DeviceCategory.MobilePhones,
                                                         DeviceCategoryType = 0
                                                     };
                                                     List<OrderDetails> details = null;
                                                     logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus , Call To SearchOrderDetailsMiddleCode_Tortevio , To Check FMIP/Loststolen", FileLogger.MessageType.Debug);
-                                                    details = ob.SearchOrderDetailsMiddleCode_Tortevio(changeValue, model2, headers);
+                                                    details = blWarehouse.SearchOrderDetailsMiddleCode_Tortevio(ClientInfo, searchOrderDetails, headers);
                                                     if (details != null)
                                                     {
                                                         item.IsDataSaveForLostStolen = true;
@@ -186,10 +185,10 @@ namespace BussinessLayer.Channels
                                                         item.IMEI = string.IsNullOrEmpty(item.IMEI) ? string.Empty : item.IMEI;
                                                         if (item.OrderDetailID != 0)
                                                         {
-                                                            Dictionary<string, string> changeValue = new Dictionary<string, string>();
-                                                            changeValue.Add("EnterpriseID", obj.EnterpriseID.ToString());
-                                                            changeValue.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList).ToString());
-                                                            var modelfmip = new OrderDetails
+                                                            Dictionary<string, string> ClientInfo = new Dictionary<string, string>();
+                                                            ClientInfo.Add("EnterpriseID", obj.EnterpriseID.ToString());
+                                                            ClientInfo.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList));
+                                                            var searchOrderDetails = new OrderDetails
                                                             {
                                                                 OrderDetailID = item.OrderDetailID,
                                                                 SkipWarehouseInspection = true,
@@ -204,12 +203,12 @@ namespace BussinessLayer.Channels
                                                                 IsCustomLostStolen = false,
                                                                 IsWarehouse_xRequest = true,
                                                                 UserID = obj.UserID,
-                                                                DeviceCategoryID = 1,
+                                                                DeviceCategoryID = (int)Enums.DeviceCategory.MobilePhones,
                                                                 DeviceCategoryType = 0
                                                             };
                                                             List<OrderDetails> details = null;
                                                             logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus , Call To SearchOrderDetailsMiddleCode_Tortevio , To Check FMip/LostStolen in case of BER", FileLogger.MessageType.Debug);
-                                                            details = ob.SearchOrderDetailsMiddleCode_Tortevio(changeValue, modelfmip, headers);
+                                                            details = blWarehouse.SearchOrderDetailsMiddleCode_Tortevio(ClientInfo, searchOrderDetails, headers);
                                                             if (details != null)
                                                             {
                                                                 item.IsDataSaveForLostStolen = true;
@@ -251,8 +250,8 @@ namespace BussinessLayer.Channels
                                                 if (item.IsDataSaveForLostStolen == true && item.IsFmipLocked == false && item.IsLoststolen == false)
                                                 {
                                                     // inspection Begins
-                                                    int cosmeticGradeId = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(model1.CosmeticGradeID, @"\d+").Value);
-                                                    var model2 = new OrderDetails
+                                                    int cosmeticGradeId = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(bulkDeviceDetail.CosmeticGradeID, @"\d+").Value);
+                                                    var inspectionOrderDetails = new OrderDetails
                                                     {
                                                         OrderID = item.OrderID,
                                                         OrderDetailID = item.OrderDetailID,
@@ -268,41 +267,41 @@ namespace BussinessLayer.Channels
                                                         UserID = obj.UserID,
                                                         LocationID = 2,
                                                         IsDamage = false,
-                                                        QuotedPrice = (decimal)item.QuotedPrice,
+                                                        QuotedPrice = item.QuotedPrice,
                                                         McheckInformationID = 0,
                                                         PercentageDeduction = item.PercentageDeduction,
-                                                        DeviceVendor = (model1.DeviceOS.ToLower().Trim() == "ios") ? "Apple" : model1.Manufacturer,
+                                                        DeviceVendor = (bulkDeviceDetail.DeviceOS.ToLower().Trim() == "ios") ? "Apple" : bulkDeviceDetail.Manufacturer,
                                                         EnterpriseID = obj.EnterpriseID,
-                                                        DeviceModel = (string.IsNullOrEmpty(model1.MarketingName) ? model1.TechnicalName : model1.MarketingName),
-                                                        StorageCapacity = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(model1.storagePercent, @"\d+").Value),
-                                                        MeasurementUnitType = (model1.storagePercent.Contains("TB")) ? "TB" : "GB",
+                                                        DeviceModel = (string.IsNullOrEmpty(bulkDeviceDetail.MarketingName) ? bulkDeviceDetail.TechnicalName : bulkDeviceDetail.MarketingName),
+                                                        StorageCapacity = Convert.ToInt16(System.Text.RegularExpressions.Regex.Match(bulkDeviceDetail.storagePercent, @"\d+").Value),
+                                                        MeasurementUnitType = (bulkDeviceDetail.storagePercent.Contains("TB")) ? "TB" : "GB",
                                                         CustomerID = item.CustomerID,
-                                                        SerialNumber = (string.IsNullOrEmpty(model1.originalserialNo)) ? model1.serialnumber : model1.originalserialNo,
+                                                        SerialNumber = (string.IsNullOrEmpty(bulkDeviceDetail.originalserialNo)) ? bulkDeviceDetail.serialnumber : bulkDeviceDetail.originalserialNo,
                                                         LanguageID = item.LanguageID,
                                                         CosmeticGradeID = cosmeticGradeId,
                                                         IsWarehouse_xRequest = true,
                                                         diagnosticResultWithName = null,
                                                         IsCustomLostStolen = false,
                                                         ExtraPriseValue = item.ExtraPriseValue,
-                                                        DeviceCategoryID = 1,
+                                                        DeviceCategoryID = (int)Enums.DeviceCategory.MobilePhones,
                                                         DeviceCategoryType = 0
                                                     };
-                                                    var resI = new List<OrderDetails>();
-                                                    var ser = JsonConvert.SerializeObject(model2);
+                                                    var inspectionResult = new List<OrderDetails>();
+                                                    var strOrderDetails = JsonConvert.SerializeObject(inspectionOrderDetails);
                                                     logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Call to SaveInspection_Tortevio , For BER Device", FileLogger.MessageType.Debug);
-                                                    logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Object Pass : " + ser, FileLogger.MessageType.Debug);
-                                                    var jsonSaveInspection = ob.SaveInspection_Tortevio(model2, headers);
-                                                    resI = jsonSaveInspection == null ? null : JsonConvert.DeserializeObject<List<OrderDetails>>(jsonSaveInspection);
-                                                    if (resI != null && resI[0].ErrorLine == 0)
+                                                    logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Object Pass : " + strOrderDetails, FileLogger.MessageType.Debug);
+                                                    var jsonSaveInspection = blWarehouse.SaveInspection_Tortevio(inspectionOrderDetails, headers);
+                                                    inspectionResult = jsonSaveInspection == null ? null : JsonConvert.DeserializeObject<List<OrderDetails>>(jsonSaveInspection);
+                                                    if (inspectionResult != null && inspectionResult[0].ErrorLine == 0)
                                                     {
                                                         logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Success to SaveInspection For BER Device", FileLogger.MessageType.Success);
-                                                        item.DeviceLocation = resI[0].DeviceLocation;
-                                                        item.PhoneGrade = resI[0].PhoneGrade;
+                                                        item.DeviceLocation = inspectionResult[0].DeviceLocation;
+                                                        item.PhoneGrade = inspectionResult[0].PhoneGrade;
                                                         item.IsInspectionSaveForBER = true;
                                                         blSelsaNor_Shipment shipment = new blSelsaNor_Shipment();
                                                         labelModel labelModel = new labelModel();
                                                         logger.LogMessage("API:CelleDe_Gateway, Method : UpdateLostStolenStatus ,Call to Get PDf Image", FileLogger.MessageType.Debug);
-                                                        labelModel.PDFImage = shipment.GetPrintLabel(model2, null);
+                                                        labelModel.PDFImage = shipment.GetPrintLabel(inspectionOrderDetails, null);
                                                         if (labelModel.PDFImage != null)
                                                         {
                                                             item.PDFImage = labelModel.PDFImage;

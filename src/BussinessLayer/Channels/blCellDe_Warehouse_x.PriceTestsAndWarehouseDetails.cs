@@ -21,21 +21,21 @@ namespace BussinessLayer.Channels
         {
             logger.LogMessage("API:CelleDe_Gateway, Method : GetPrice_Tests_FailedTestImagesWarehouse_x In blCelldewarehouse_x", MessageType.Information);
             CommonImagePriceResponseModel commonImagePriceResponseModel = null;
-            Warehouse_xPhonemodelQuotedPriceResponse xPhonemodelQuotedPriceResponse1 = new Warehouse_xPhonemodelQuotedPriceResponse();
-            blCellDe_Common callrequestqueue = new blCellDe_Common(Convert.ToInt16(obj.EnterprisePartnerID), Convert.ToInt16(obj.CacheManagerID));
+            Warehouse_xPhonemodelQuotedPriceResponse quotedPriceResponse = new Warehouse_xPhonemodelQuotedPriceResponse();
+            blCellDe_Common objCommon = new blCellDe_Common(Convert.ToInt16(obj.EnterprisePartnerID), Convert.ToInt16(obj.CacheManagerID));
             msPriceConfiguration warehouse_xPriceService = new msPriceConfiguration();
             msTransaction_MS transaction_Ms = new msTransaction_MS();
             var result = transaction_Ms.GetQuoteInspectPrice_TestImages(obj);
             commonImagePriceResponseModel = JsonConvert.DeserializeObject<CommonImagePriceResponseModel>(result);
             if (commonImagePriceResponseModel != null)
             {
-                xPhonemodelQuotedPriceResponse1 = commonImagePriceResponseModel.priceModel;
-                obj.CatalogPartnerPricingID = xPhonemodelQuotedPriceResponse1.CatalogPartnerPricingID;
-                string DataBase_CeClPnSpID = warehouse_xPriceService.GetPriceForWarehouse_xCatalogPriceID(obj);
-                List<WarehousePricing> phonemodel_Warehouse_XPricingDetail = JsonConvert.DeserializeObject<List<WarehousePricing>>(DataBase_CeClPnSpID);
+                quotedPriceResponse = commonImagePriceResponseModel.priceModel;
+                obj.CatalogPartnerPricingID = quotedPriceResponse.CatalogPartnerPricingID;
+                string JSONGetPriceForWarehouse_xCatalogPriceID = warehouse_xPriceService.GetPriceForWarehouse_xCatalogPriceID(obj);
+                List<WarehousePricing> phonemodel_Warehouse_XPricingDetail = JsonConvert.DeserializeObject<List<WarehousePricing>>(JSONGetPriceForWarehouse_xCatalogPriceID);
                 if (phonemodel_Warehouse_XPricingDetail != null && phonemodel_Warehouse_XPricingDetail.Count > 0)
                 {
-                    xPhonemodelQuotedPriceResponse1.DeviceFullPrice = phonemodel_Warehouse_XPricingDetail[0].DeviceFullPrice;
+                    quotedPriceResponse.DeviceFullPrice = phonemodel_Warehouse_XPricingDetail[0].DeviceFullPrice;
                 }
                 else
                 {
@@ -44,14 +44,14 @@ namespace BussinessLayer.Channels
                 if (Convert.ToInt32(obj.EnterprisePartnerID) > 0)
                 {
                     var enterpriseChannelMappingDetails = new EnterpriseChannelMappingDetails { EnterprisePartnerID = obj.EnterprisePartnerID };
-                    enterpriseChannelMappingDetails = callrequestqueue.GetEnterpriseChannelMappingDetails(enterpriseChannelMappingDetails);
-                    xPhonemodelQuotedPriceResponse1.CurrencySymbol = enterpriseChannelMappingDetails.CurrencySymbol;
+                    enterpriseChannelMappingDetails = objCommon.GetEnterpriseChannelMappingDetails(enterpriseChannelMappingDetails);
+                    quotedPriceResponse.CurrencySymbol = enterpriseChannelMappingDetails.CurrencySymbol;
                 }
                 else
                 {
-                    xPhonemodelQuotedPriceResponse1.CurrencySymbol = "N/A";
+                    quotedPriceResponse.CurrencySymbol = "N/A";
                 }
-                commonImagePriceResponseModel.priceModel = xPhonemodelQuotedPriceResponse1;
+                commonImagePriceResponseModel.priceModel = quotedPriceResponse;
             }
             else
             {
@@ -71,22 +71,22 @@ namespace BussinessLayer.Channels
         #region GetWarehouseAdminID
         public dynamic getWarehouseAdminID(dynamic obj)
         {
-            msEnterprisesConfiguration deviceMaster = new msEnterprisesConfiguration();
-            return deviceMaster.getWarehouseAdminID(obj);
+            msEnterprisesConfiguration enterprisesConfiguration = new msEnterprisesConfiguration();
+            return enterprisesConfiguration.getWarehouseAdminID(obj);
         }
         #endregion
         #region GetWarehouseDetail
         public dynamic getWarehouseDetail(dynamic obj)
         {
-            msEnterprisesConfiguration deviceMaster = new msEnterprisesConfiguration();
-            return deviceMaster.getWarehouseDetail(obj);
+            msEnterprisesConfiguration enterprisesConfiguration = new msEnterprisesConfiguration();
+            return enterprisesConfiguration.getWarehouseDetail(obj);
         }
         #endregion
         #region WarehouseProcessLogs
         public dynamic WarehouseProcessLogs(dynamic obj)
         {
-            msTransaction_MS deviceMaster = new msTransaction_MS();
-            return deviceMaster.WarehouseProcessLogs(obj);
+            msTransaction_MS transaction = new msTransaction_MS();
+            return transaction.WarehouseProcessLogs(obj);
         }
 
         #endregion

@@ -32,10 +32,10 @@ namespace BussinessLayer.Channels
                 {
                     result.DeviceFullPrice = res.Data.DeviceFullPrice;
 
-                    EnterpriseChannelMappingDetails serchChanel = new EnterpriseChannelMappingDetails();
-                    serchChanel.EnterprisePartnerID = (int)obj.EnterprisePartnerID;
-                    serchChanel = common.GetEnterpriseChannelMappingDetails(serchChanel);
-                    result.CurrencySymbol = serchChanel.CurrencySymbol;
+                    EnterpriseChannelMappingDetails enterpriseChannelMappingDetails = new EnterpriseChannelMappingDetails();
+                    enterpriseChannelMappingDetails.EnterprisePartnerID = (int)obj.EnterprisePartnerID;
+                    enterpriseChannelMappingDetails = common.GetEnterpriseChannelMappingDetails(enterpriseChannelMappingDetails);
+                    result.CurrencySymbol = enterpriseChannelMappingDetails.CurrencySymbol;
                 }
                 else
                 {

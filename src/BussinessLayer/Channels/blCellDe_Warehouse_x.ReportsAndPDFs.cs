@@ -30,14 +30,14 @@ namespace BussinessLayer.Channels
         {
             logger.LogMessage("API:JalriRa_Gateway, Method : GetWarehouse_xliteReport , Call TO GetWarehouse_xliteReport", MessageType.Info);
             msTransaction_MS objReport = new msTransaction_MS();
-            dynamic observationlidetail = objReport.GetWarehouse_xliteReport(warehouseXReportRequestModel);
-            InspectionReportUDIDetail json = JsonConvert.DeserializeObject<InspectionReportUDIDetail>(observationlidetail);
+            dynamic inspectionReport = objReport.GetWarehouse_xliteReport(warehouseXReportRequestModel);
+            InspectionReportUDIDetail udiDetail = JsonConvert.DeserializeObject<InspectionReportUDIDetail>(inspectionReport);
             var reportdetailList = new List<Warehouse_xResponseMessage>();
 
-            if (!string.IsNullOrEmpty(json.UDIBeforeInspection))
+            if (!string.IsNullOrEmpty(udiDetail.UDIBeforeInspection))
             {
-                var diagnosticdetail = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>((string)GetDiagnostic(json.UDIBeforeInspection));
-                diagnosticdetail.EnterPriseClientInspectionTypeID = json.EnterPriseClientBeforeInspectionTypeID;
+                var diagnosticdetail = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>((string)GetDiagnostic(udiDetail.UDIBeforeInspection));
+                diagnosticdetail.EnterPriseClientInspectionTypeID = udiDetail.EnterPriseClientBeforeInspectionTypeID;
                 reportdetailList.Add(diagnosticdetail);
             }
             else
@@ -46,10 +46,10 @@ namespace BussinessLayer.Channels
                 reportdetailList.Add(new Warehouse_xResponseMessage());
             }
 
-            if (!string.IsNullOrEmpty(json.UDIAfterInspection))
+            if (!string.IsNullOrEmpty(udiDetail.UDIAfterInspection))
             {
-                var diagnosticdetail = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>((string)GetDiagnostic(json.UDIAfterInspection));
-                diagnosticdetail.EnterPriseClientInspectionTypeID = json.EnterPriseClientAfterInspectionTypeID;
+                var diagnosticdetail = JsonConvert.DeserializeObject<Warehouse_xResponseMessage>((string)GetDiagnostic(udiDetail.UDIAfterInspection));
+                diagnosticdetail.EnterPriseClientInspectionTypeID = udiDetail.EnterPriseClientAfterInspectionTypeID;
                 reportdetailList.Add(diagnosticdetail);
             }
             else
@@ -147,20 +147,20 @@ namespace BussinessLayer.Channels
             try
             {
                 string InspectionStatus = string.Empty;
-                bool IsBK = string.IsNullOrEmpty(devicelist.IsDefaultAPP) ? false : devicelist.IsDefaultAPP == "1" ? true : false;
+                bool IsDefaultApp = string.IsNullOrEmpty(devicelist.IsDefaultAPP) ? false : devicelist.IsDefaultAPP == "1" ? true : false;
                 logger.LogMessage("API : blJalriRa_Online, Method : CreateWarehouse_xDetailPDF ", MessageType.Info);
-                string arg = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
-                var dir = "";
+                string htmlToPdfExePath = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                var templatePath = "";
 
                 #region Execute Request
 
-                var ApiPath = ConfigurationManager.AppSettings["Warehouse_xTemplateFolder"].ToString();
-                dir = ApiPath + ConfigurationManager.AppSettings["Warehouse_xDevicedetailTemplate"].ToString();
+                var templateFolder = ConfigurationManager.AppSettings["Warehouse_xTemplateFolder"].ToString();
+                templatePath = templateFolder + ConfigurationManager.AppSettings["Warehouse_xDevicedetailTemplate"].ToString();
 
                 string baseurl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                baseurl += ApiPath.TrimStart(new char[] { '~', '/' });
+                baseurl += templateFolder.TrimStart(new char[] { '~', '/' });
 
-                string body = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(dir)));
+                string body = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 body = body.Replace("{{Heading}}", "Device Informations");
                 body = body.Replace("{{appBaseUrl}}", baseurl);
 
@@ -225,7 +225,7 @@ namespace BussinessLayer.Channels
                                 break;
                         }
                     }
-                    else if (IsBK == true)
+                    else if (IsDefaultApp == true)
                     {
                         InspectionStatus = "Inspection Status";
                         switch (item.IsDiagnostic)
@@ -305,11 +305,9 @@ namespace BussinessLayer.Channels
                 body = body.Replace("{{data}}", toappend);
                 body = body.Replace("{{InspectionStatusHeading}}", InspectionStatus);
 
-                var supportingContentLocation = string.Empty;
+                var supportingContentLocation = HttpContext.Current.Server.MapPath(templateFolder) + "Warehouse_xDevicelist.pdf";
 
-                supportingContentLocation = HttpContext.Current.Server.MapPath(ApiPath) + "Warehouse_xDevicelist.pdf";
-
-                byte[] pdfData = Common.ConvertHtmlStringPDF(body, arg, supportingContentLocation, "Landscape ", "" , "Legal ");
+                byte[] pdfData = Common.ConvertHtmlStringPDF(body, htmlToPdfExePath, supportingContentLocation, "Landscape ", "" , "Legal ");
 
                 #endregion
 
@@ -335,18 +333,18 @@ namespace BussinessLayer.Channels
             try
             {
                 logger.LogMessage("API : blJalriRa_Online, Method : CreateWarehouse_x_liteDetailPDF ", MessageType.Info);
-                string arg = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
-                var dir = "";
+                string htmlToPdfExePath = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                var templatePath = "";
 
                 #region Execute Request
 
-                var ApiPath = ConfigurationManager.AppSettings["Warehouse_xTemplateFolder"].ToString();
-                dir = ApiPath + ConfigurationManager.AppSettings["Warehouse_x_liteDevicedetailTemplate"].ToString();
+                var templateFolder = ConfigurationManager.AppSettings["Warehouse_xTemplateFolder"].ToString();
+                templatePath = templateFolder + ConfigurationManager.AppSettings["Warehouse_x_liteDevicedetailTemplate"].ToString();
 
                 string baseurl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                baseurl += ApiPath.TrimStart(new char[] { '~', '/' });
+                baseurl += templateFolder.TrimStart(new char[] { '~', '/' });
 
-                string body = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(dir)));
+                string body = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 body = body.Replace("{{Heading}}", "Device Informations");
                 body = body.Replace("{{appBaseUrl}}", baseurl);
 
@@ -424,11 +422,9 @@ namespace BussinessLayer.Channels
 
                 body = body.Replace("{{data}}", toappend);
                 
-                var supportingContentLocation = string.Empty;
+                var supportingContentLocation = HttpContext.Current.Server.MapPath(templateFolder) + "Warehouse_xDevicelist.pdf";
 
-                supportingContentLocation = HttpContext.Current.Server.MapPath(ApiPath) + "Warehouse_xDevicelist.pdf";
-
-                byte[] pdfData = Common.ConvertHtmlStringPDF(body, arg, supportingContentLocation, "Landscape ", "" , "Legal ");
+                byte[] pdfData = Common.ConvertHtmlStringPDF(body, htmlToPdfExePath, supportingContentLocation, "Landscape ", "" , "Legal ");
 
                 #endregion
 

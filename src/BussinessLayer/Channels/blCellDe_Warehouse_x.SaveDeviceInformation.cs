@@ -28,8 +28,8 @@ namespace BussinessLayer.Channels
             InsertDeviceResponseModel device = new InsertDeviceResponseModel();
             device.SerialNumber = obj.SerialNumber;
             obj.SkipWarehouseInspection = true;
-            blSelsaNor_Warehouse blceldewarehouse = new blSelsaNor_Warehouse();
-            IntegrationService.MsServices.msMcheck hRReceive = new IntegrationService.MsServices.msMcheck();
+            blSelsaNor_Warehouse blWarehouse = new blSelsaNor_Warehouse();
+            IntegrationService.MsServices.msMcheck objMcheck = new IntegrationService.MsServices.msMcheck();
             IntegrationService.MsServices.msTransaction_MS msTransaction = new IntegrationService.MsServices.msTransaction_MS();
             OrderDetailModel orderDetailModel = new OrderDetailModel();
             obj.TechnicalName = obj.modelnumber;
@@ -44,8 +44,8 @@ namespace BussinessLayer.Channels
                 Capacity = string.IsNullOrEmpty(obj.storagePercent) ? "" : obj.storagePercent
             };
             logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To GetAllPhoneModelWithALias", MessageType.Information);
-            var DbPriceRes = new IntegrationService.MsServices.msDeviceMaster().GetAllPhoneModelWithALias(priceRequest);
-            List<ReciperoSKU> GetModel = JsonConvert.DeserializeObject<List<ReciperoSKU>>(DbPriceRes);
+            var PhoneModelResult = new IntegrationService.MsServices.msDeviceMaster().GetAllPhoneModelWithALias(priceRequest);
+            List<ReciperoSKU> GetModel = JsonConvert.DeserializeObject<List<ReciperoSKU>>(PhoneModelResult);
             logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To GetAllPhoneModelWithALias", MessageType.Information);
             if (GetModel != null && GetModel.Count > 0 && GetModel[0].DeviceModelID > 0 && GetModel[0].SKUID > 0)
             {
@@ -60,12 +60,12 @@ namespace BussinessLayer.Channels
                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Failed To GetAllPhoneModelWithALias", MessageType.Failure);
             }
             logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call to generate UDIID", MessageType.Information);
-            var result = hRReceive.Warehouse_xGenerateUDIID(obj);
-            Warehouse_xResponseMessage ResPonse = (result == null ? null : JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(result));
-            if (ResPonse != null && ResPonse.IsSuccess)
+            var result = objMcheck.Warehouse_xGenerateUDIID(obj);
+            Warehouse_xResponseMessage udiResponse = (result == null ? null : JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(result));
+            if (udiResponse != null && udiResponse.IsSuccess)
             {
                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , UDIID Generated Successfully", MessageType.Information);
-                var UdiidDetails = JsonConvert.DeserializeObject<UDIDModel>((ResPonse.Data).ToString());
+                var UdiidDetails = JsonConvert.DeserializeObject<UDIDModel>((udiResponse.Data).ToString());
                 obj.UDI = UdiidDetails.UDI;
                 device.UDI = UdiidDetails.UDI;
                 if ((obj.IsOrderDetailCheck) && (!obj.IsDefaultApp) && (IsModelExistInDb))
@@ -73,13 +73,13 @@ namespace BussinessLayer.Channels
                     if (!string.IsNullOrEmpty(obj.IMEI1))
                     {
                         logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call to get OrderdetailID From IMEI", MessageType.Information);
-                        dynamic OrderID = getOrderDetailFromIMEI(obj);
-                        orderDetailModel = OrderID == null ? null : JsonConvert.DeserializeObject<OrderDetailModel>(OrderID);
-                        var PartnerID = obj.EnterprisePartnerList != null ? obj.EnterprisePartnerList.ToList() : null;
-                        if (orderDetailModel != null && PartnerID != null)
+                        dynamic strOrderDetail = getOrderDetailFromIMEI(obj);
+                        orderDetailModel = strOrderDetail == null ? null : JsonConvert.DeserializeObject<OrderDetailModel>(strOrderDetail);
+                        var PartnerIDs = obj.EnterprisePartnerList != null ? obj.EnterprisePartnerList.ToList() : null;
+                        if (orderDetailModel != null && PartnerIDs != null)
                         {
                             logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Sucess To Get OrderDetailID", MessageType.Success);
-                            if (PartnerID.Any(x => x == orderDetailModel.EnterprisePartnerID))
+                            if (PartnerIDs.Any(x => x == orderDetailModel.EnterprisePartnerID))
                             {
                                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Sucess To Get OrderDetailID (Valid Partner User)", MessageType.Success);
                                 obj.OrderDetailID = orderDetailModel.OrderDetailID;
@@ -98,13 +98,13 @@ namespace BussinessLayer.Channels
                                 device.IsValidUser = true;
                                 device.OrderDetailIDStatus = "OrderDetailID Gets Successfully";
                                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Get All Device Models", MessageType.Information);
-                                blCellDe_Common commoncode = new blCellDe_Common();
-                                var PhoneTac = commoncode.Warehouse_XGetAllPhoneModels();
-                                List<PhoneModel> phoneModelten = PhoneTac == null ? null : JsonConvert.DeserializeObject<List<PhoneModel>>(PhoneTac);
+                                blCellDe_Common objCommon = new blCellDe_Common();
+                                var phoneModelsJson = objCommon.Warehouse_XGetAllPhoneModels();
+                                List<PhoneModel> phoneModelList = phoneModelsJson == null ? null : JsonConvert.DeserializeObject<List<PhoneModel>>(phoneModelsJson);
                                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Check Model is valid or not", MessageType.Information);
-                                if (phoneModelten != null)
+                                if (phoneModelList != null)
                                 {
-                                    var phoneModels = phoneModelten.Where(x => x.SKUID == orderDetailModel.SKUID).ToList();
+                                    var phoneModels = phoneModelList.Where(x => x.SKUID == orderDetailModel.SKUID).ToList();
                                     if (phoneModels != null)
                                     {
                                         logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , phoneModel Gets Successfully" + phoneModels, MessageType.Information);
@@ -158,7 +158,7 @@ namespace BussinessLayer.Channels
                                 device.IsModelMatch = true;
                             }
                         }
-                        else if (PartnerID != null && orderDetailModel == null)
+                        else if (PartnerIDs != null && orderDetailModel == null)
                         {
                             logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Failed To Get OrderDetailID", MessageType.Failure);
                             device.OrderDetailIDStatus = "Failed Or OrderDetailID Not Available ";
@@ -188,10 +188,6 @@ namespace BussinessLayer.Channels
                 {
                     diagnosticDatas.Add(new DiagnosticData { DiagnosticID = (int)SelsaNor_ModelLayer.Enums.DiagnosticID.DeviceColour, DiagnosticResult = obj.DeviceColor });
                 }
-                DiagnosticDataModel diagnosticData = new DiagnosticDataModel();
-                diagnosticData.SubscriberProductID = obj.SubscriberProductID;
-                diagnosticData.DiagnosticData = diagnosticDatas;
-                diagnosticData.UDI = UdiidDetails.UDI;
                 obj.DiagnosticData = diagnosticDatas;
                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Save DeviceInformation In Selsanor", MessageType.Information);
                 var DeviceInfo = msTransaction.SaveDeviceInforInSelsanor(obj);
@@ -213,10 +209,10 @@ namespace BussinessLayer.Channels
                 }
                 if (((obj.IsStolenCheck || obj.IsFmipCheck)) && (obj.IsOrderDetailCheck && obj.OrderDetailID != 0) && (!obj.IsDefaultApp) && (IsModelExistInDb))
                 {
-                    Dictionary<string, string> pageindex = new Dictionary<string, string>();
-                    pageindex.Add("EnterpriseID", obj.EnterpriseID.ToString());
-                    pageindex.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList).ToString());
-                    OrderDetails OrderModel = new OrderDetails()
+                    Dictionary<string, string> ClientInfo = new Dictionary<string, string>();
+                    ClientInfo.Add("EnterpriseID", obj.EnterpriseID.ToString());
+                    ClientInfo.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList));
+                    OrderDetails objOrderDetails = new OrderDetails()
                     {
                         OrderDetailID = obj.OrderDetailID,
                         SkipWarehouseInspection = true,
@@ -227,7 +223,7 @@ namespace BussinessLayer.Channels
                         IsDummyIMEI = false,
                         IsWarehouse_xRequest = true,
                         IMEI = string.IsNullOrEmpty(obj.IMEI1) ? string.Empty : obj.IMEI1,
-                        DeviceCategoryID = 1,
+                        DeviceCategoryID = (int)SelsaNor_ModelLayer.Enums.DeviceCategory.MobilePhones,
                         DeviceCategoryType = 0,
                         IsCustomFMIP = false,
                         IsCustomLostStolen = false,
@@ -236,7 +232,7 @@ namespace BussinessLayer.Channels
                     };
                     List<OrderDetails> orderCheckDetail = null;
                     logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To SearchOrderDetailsMiddleCode_Tortevio , To Check FMIP/Loststolen", MessageType.Information);
-                    orderCheckDetail = blceldewarehouse.SearchOrderDetailsMiddleCode_Tortevio(pageindex, OrderModel, null);
+                    orderCheckDetail = blWarehouse.SearchOrderDetailsMiddleCode_Tortevio(ClientInfo, objOrderDetails, null);
                     if (orderCheckDetail != null && orderDetailModel != null)
                     {
                         orderDetailsLostStolen = orderCheckDetail.Where(x => x.OrderDetailID == orderDetailModel.OrderDetailID).FirstOrDefault();
@@ -301,7 +297,7 @@ namespace BussinessLayer.Channels
                     deviceReceiveRequestModel.status = SelsaNor_ModelLayer.Enums.WarehouseStatus.WarehouseReceived.ToString();
                     deviceReceiveRequestModel.UserId = obj.VendorId;
                     logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Warehouse Device Receive API", MessageType.Information);
-                    var resultdata = blceldewarehouse.UpdateOrderDetailStatus(deviceReceiveRequestModel);
+                    var resultdata = blWarehouse.UpdateOrderDetailStatus(deviceReceiveRequestModel);
                     List<Warehouse_xResponseMessage> success = resultdata == null ? null : JsonConvert.DeserializeObject<List<Warehouse_xResponseMessage>>(resultdata);
                     if (success != null && success.Count > 0 && success[0].IsSuccess)
                     {

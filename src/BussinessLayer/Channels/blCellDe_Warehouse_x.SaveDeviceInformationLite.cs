@@ -22,7 +22,7 @@ namespace BussinessLayer.Channels
             obj.SkipWarehouseInspection = true;
             blSelsaNor_Warehouse BL_selsanor_warehouse = new blSelsaNor_Warehouse();
             msMcheck ms_mcheck = new msMcheck();
-            msTransaction_MS ms_transaccion = new msTransaction_MS();
+            msTransaction_MS ms_transaction = new msTransaction_MS();
             OrderDetailModel order_detail_model = new OrderDetailModel();
             #endregion
 
@@ -198,14 +198,12 @@ namespace BussinessLayer.Channels
                    diagnostic_List.Add(new DiagnosticData { DiagnosticID = (int)DiagnosticDataType.Color, DiagnosticResult = obj.DeviceColor });
                 }
 
-                var diagnosticmsg = new DiagnosticDataModel { SubscriberProductID = obj.SubscriberProductID, DiagnosticData = diagnostic_List,UDI = UDIID_Model.UDI};
-
                 obj.DiagnosticData = diagnostic_List;
                 #endregion
 
                 #region Save Device Information in Selsanor
                 logger.LogMessage("API:JalriRa_Gateway, Method : SaveDeviceInformation , Call To Save DeviceInformation In Selsanor",MessageType.Information);
-                var device_info_incellde = ms_transaccion.SaveDeviceInforInSelsanor_X_Lite(obj);
+                var device_info_incellde = ms_transaction.SaveDeviceInforInSelsanor_X_Lite(obj);
                 Warehouse_xResponseMessage device_info_response = device_info_incellde != null ? JsonConvert.DeserializeObject<Warehouse_xResponseMessage>(device_info_incellde) : null;
                 if(device_info_response != null && device_info_response.IsSuccess)
                 {
@@ -234,7 +232,7 @@ namespace BussinessLayer.Channels
 
                             Dictionary<string, string> search_orderdetail = new Dictionary<string, string>();
                             search_orderdetail.Add("EnterpriseID", obj.EnterpriseID.ToString());
-                            search_orderdetail.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList).ToString());
+                            search_orderdetail.Add("EnterprisePartnerList", string.Join(", ", obj.EnterprisePartnerList));
                             var orderdetail_model = new OrderDetails            //For Searching OrderDetails
                             {
                                 OrderDetailID = obj.OrderDetailID,
@@ -276,7 +274,7 @@ namespace BussinessLayer.Channels
                     }
                 }
                 #region Device Has Been Received At Warehouse
-                if (obj.OrderDetailID != 0 && !string.IsNullOrEmpty(obj.IMEI1) && warehouse_device_res.IsModelMatch == true
+                if (obj.OrderDetailID != 0 && !string.IsNullOrEmpty(obj.IMEI1) && warehouse_device_res.IsModelMatch
                     && order_detail_model.IsSuccess && obj.IsWMSReceived && obj.IsOrderDetailCheck && !obj.IsDefaultApp)
                 {
                     var WmsDeviceReceive_Msg = new DeviceReceiveRequestModel()

@@ -29,8 +29,7 @@ namespace BussinessLayer.Channels
         public blCellDe_Warehouse_x(int EnterprisePartnerID, int CacheManagerID)
         {
 
-            int CacheManager = CacheManagerID;
-            cm = new ManageCache(CacheManager, EnterprisePartnerID);
+            cm = new ManageCache(CacheManagerID, EnterprisePartnerID);
 
         }
 
