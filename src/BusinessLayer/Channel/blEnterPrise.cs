@@ -7,12 +7,12 @@ namespace BusinessLayer.Channel
         public object GetEnterpriseDetails(object obj)
         {
             IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
-            return objEnterpriseConfig.GetEnterpriseDetails((dynamic)obj);
+            return objEnterpriseConfig.GetEnterpriseDetails(obj);
         }
         public object GetStoreDetails(object obj)
         {
             IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
-            return objEnterpriseConfig.GetStoreDetails((dynamic)obj);
+            return objEnterpriseConfig.GetStoreDetails(obj);
         }
         public object GetEnterprisePartnerDetails(int EnterPriseID)
         {
@@ -22,12 +22,12 @@ namespace BusinessLayer.Channel
         public object CreateStore(object obj)
         {
             IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
-            return objEnterpriseConfig.CreateStore((dynamic)obj);
+            return objEnterpriseConfig.CreateStore(obj);
         }
         public object IsActiveUpdate(object obj)
         {
             IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
-            return objEnterpriseConfig.IsActiveUpdate((dynamic)obj);
+            return objEnterpriseConfig.IsActiveUpdate(obj);
         }
 
         public object GetStores(int EnterprisePartnerID)
@@ -38,12 +38,12 @@ namespace BusinessLayer.Channel
         public object GetUsers(object obj)
         {
             IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
-            return objEnterpriseConfig.GetUsers((dynamic)obj);
+            return objEnterpriseConfig.GetUsers(obj);
         }
         public object CreateUsers(object obj)
         {
             IntegrationService.MsServices.msEnterprisesConfiguration objEnterpriseConfig = new IntegrationService.MsServices.msEnterprisesConfiguration();
-            return objEnterpriseConfig.CreateUsers((dynamic)obj);
+            return objEnterpriseConfig.CreateUsers(obj);
         }
     }
 }

@@ -35,29 +35,24 @@ namespace BussinessLayer.Channels
             base64LogisticLabel = base64LogisticLabel.TrimEnd('#');
             string[] parts = base64LogisticLabel.Split('#');
             bool IsDone = false;
-            ShipmentResponseModel shipmentResponse = new ShipmentResponseModel();
             string fileTo = string.Empty;
-            string Reference = "";
             String FileType = "pdf";
             fileTo = "SaleAgreement_" + OrderDetailId + "." + FileType;
 
-            using (SftpClient sftpFrom = new SftpClient(ftp, ftpPort, ftpUserName, ftpPassword))
+            using (SftpClient sftp = new SftpClient(ftp, ftpPort, ftpUserName, ftpPassword))
             {
                 try
                 {
-                    sftpFrom.Connect();
+                    sftp.Connect();
                     byte[] data = Convert.FromBase64String(parts[0]);
-                    if (!sftpFrom.Exists(folderName))
+                    if (!sftp.Exists(folderName))
                     {
-                        sftpFrom.CreateDirectory(folderName);
+                        sftp.CreateDirectory(folderName);
                     }
                     using (MemoryStream ms = new MemoryStream(data))
                     {
-                        StreamWriter writer = new StreamWriter(ms);
-                        writer.Flush();
                         ms.Position = 0;
-                        sftpFrom.UploadFile(ms, folderName + "/" + fileTo);
-                        Reference = Reference + fileTo + "/";
+                        sftp.UploadFile(ms, folderName + "/" + fileTo);
                     }
                     IsDone = true;
                     loger.LogMessage("blJalriRa_Online, Method : UploadtoSftp :=============== File Upload ===========", MessageType.Info);
@@ -71,7 +66,7 @@ namespace BussinessLayer.Channels
                 }
                 finally
                 {
-                    sftpFrom.Disconnect();
+                    sftp.Disconnect();
                     loger.LogMessage("blJalriRa_Online, Method : UploadtoSftp :=============== END===========", MessageType.Debug);
                 }
             }
@@ -115,14 +110,14 @@ namespace BussinessLayer.Channels
             try
             {
                 var response = new msTransaction_MS().CapturingConditionImages(objCondition);
-                ResponseMessage1 obj1 = new ResponseMessage1();
+                ResponseMessage1 responseMessage = new ResponseMessage1();
                 if (response != null)
                 {
                     CapturingdeviceconditionModel model = JsonConvert.DeserializeObject<CapturingdeviceconditionModel>(response);
-                    obj1.IsSuccess = true;
-                    obj1.Data = model;
+                    responseMessage.IsSuccess = true;
+                    responseMessage.Data = model;
                 }
-                return obj1;
+                return responseMessage;
             }
             catch (Exception ex)
             {

@@ -36,10 +36,8 @@ namespace BussinessLayer.Channels
                     {
                         obj.Declarations = null;
                     }
-                    var passobject = new OnlineCustomerRequestModal();
-                    passobject = obj;
-                    passobject.CustomerID = Convert.ToInt32(customerQuery[0].CustomerID.Value);
-                    var orderResult = new IntegrationService.MsServices.msTransaction_MS().OnlineOrderCompleteTransaction(passobject);
+                    obj.CustomerID = Convert.ToInt32(customerQuery[0].CustomerID.Value);
+                    var orderResult = new IntegrationService.MsServices.msTransaction_MS().OnlineOrderCompleteTransaction(obj);
                     List<OrderSuccess> resultOrder = JsonConvert.DeserializeObject<List<OrderSuccess>>(orderResult);
                     return resultOrder;
                 }

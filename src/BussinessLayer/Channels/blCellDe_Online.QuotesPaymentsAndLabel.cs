@@ -29,7 +29,7 @@ namespace BussinessLayer.Channels
     {
         public object GetWarehouseDetail(object _Enterprise)
         {
-            return new msEnterprisesConfiguration().GetWarehouseDetail((dynamic)_Enterprise);
+            return new msEnterprisesConfiguration().GetWarehouseDetail(_Enterprise);
         }
         public object AddCustomer(OnlineCustomerRequestModal obj)
         {
@@ -57,24 +57,23 @@ namespace BussinessLayer.Channels
                 devices = devices.Where(x => x.SKUID == obj.SKUID).ToList();
                 obj.DeviceQuoted = blcom.ReturnDeviceInfo(devices[0]);
             }
-            blCellDe_Common blcomm = new blCellDe_Common();
-            WarehouseQuoteConfirmModel cm = new WarehouseQuoteConfirmModel();
+            WarehouseQuoteConfirmModel quoteConfirm = new WarehouseQuoteConfirmModel();
             {
-                cm.EnterprisePartnerID = EnterPrisePartnerID;
-                cm.EmailAddress = deserializecustomer[0].EmailAddress;
-                cm.ClientName = deserializecustomer[0].FirstName;
-                cm.OrderDetailID = obj.OrderDetailID;
-                cm.LanguageID = jsonResponse.LanguageID;
-                cm.Status = obj.StatusType;
-                cm.FailedTest = failedTestNames;
-                cm.CurrencySymbol = obj.CurrencySymbol;
-                cm.DeviceQuoted = obj.DeviceQuoted;
-                cm.QuotedPrice = obj.QuotedPrice;
-                cm.InspectedPrice = obj.InspectedPrice;
-                cm.PaymentWithinDays = channelmapping?.PaymentWithinDays;
-                cm.DeviceCategoryID = obj.DeviceCategoryID;
+                quoteConfirm.EnterprisePartnerID = EnterPrisePartnerID;
+                quoteConfirm.EmailAddress = deserializecustomer[0].EmailAddress;
+                quoteConfirm.ClientName = deserializecustomer[0].FirstName;
+                quoteConfirm.OrderDetailID = obj.OrderDetailID;
+                quoteConfirm.LanguageID = jsonResponse.LanguageID;
+                quoteConfirm.Status = obj.StatusType;
+                quoteConfirm.FailedTest = failedTestNames;
+                quoteConfirm.CurrencySymbol = obj.CurrencySymbol;
+                quoteConfirm.DeviceQuoted = obj.DeviceQuoted;
+                quoteConfirm.QuotedPrice = obj.QuotedPrice;
+                quoteConfirm.InspectedPrice = obj.InspectedPrice;
+                quoteConfirm.PaymentWithinDays = channelmapping?.PaymentWithinDays;
+                quoteConfirm.DeviceCategoryID = obj.DeviceCategoryID;
             };
-            SendQuoteAcceptRejectMail(cm);
+            SendQuoteAcceptRejectMail(quoteConfirm);
             loger.LogMessage(@"********************** API:blCellDe_Online , Call to SendLocationNotification , Method:" +
                              "WarehouseQuoteAcceptReject" + " ********************** ",
                 MessageType.Success);
@@ -154,9 +153,9 @@ namespace BussinessLayer.Channels
             var multipleChoicesLogistic = blc.GetMultipleChoicesLogisitc(obj);
             paymentShipmentTypeModel.LogisticChoiceList = multipleChoicesLogistic;
 
-            AccountTypeModel getModel = new AccountTypeModel();
-            getModel.EnterprisePartnerID = obj.EnterprisePartnerID;
-            var account = blc.GetAccountType(getModel);
+            AccountTypeModel accountTypeModel = new AccountTypeModel();
+            accountTypeModel.EnterprisePartnerID = obj.EnterprisePartnerID;
+            var account = blc.GetAccountType(accountTypeModel);
             paymentShipmentTypeModel.AccountTypeList = account;
             return paymentShipmentTypeModel;
         }
@@ -173,26 +172,26 @@ namespace BussinessLayer.Channels
                 string mailTemplateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
                 int LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
 
-                var deviceCategory = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
-                var filePath = HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID + '/' + LanguageID + deviceCategory + "/WebsiteURL.json");
+                var ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                var filePath = HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID + '/' + LanguageID + ITADFolderName + "/WebsiteURL.json");
                 var jsonTxt = System.IO.File.ReadAllText(filePath, System.Text.Encoding.GetEncoding("iso-8859-1"));
-                WebsiteCommon E_WebsiteURL = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
+                WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
                 EmailQueue modelEmailQueue = new EmailQueue();
                 modelEmailQueue.EmailTo = obj.EmailAddress;
 
-                string Subject = (obj.Status) ? E_WebsiteURL.QuoteConfirmSubject : E_WebsiteURL.QuoteRejectSubject;
+                string Subject = (obj.Status) ? websiteCommon.QuoteConfirmSubject : websiteCommon.QuoteRejectSubject;
 
-                obj.WebsiteURL = E_WebsiteURL.WebsiteURL;
-                obj.ContactEmail = E_WebsiteURL.ContactEmail;
+                obj.WebsiteURL = websiteCommon.WebsiteURL;
+                obj.ContactEmail = websiteCommon.ContactEmail;
                 Subject = Subject.Replace("{XXXX}", obj.OrderDetailID.ToString());
                 modelEmailQueue.EmailSubject = Subject;
 
                 modelEmailQueue.EmailBodyContent = Common.ConvertHTML_QuoteAcceptReject(obj);
                 modelEmailQueue.OrderDetailID = obj.OrderDetailID;
-                var et = (obj.Status) ? Events.QuoteConfirmMail : Events.QuoteRejectMail;
-                modelEmailQueue.EventId = Convert.ToInt32(et);
-                SendEmail se = new SendEmail();
-                se.AddToMailQueue(modelEmailQueue);
+                var eventType = (obj.Status) ? Events.QuoteConfirmMail : Events.QuoteRejectMail;
+                modelEmailQueue.EventId = Convert.ToInt32(eventType);
+                SendEmail objSendEmail = new SendEmail();
+                objSendEmail.AddToMailQueue(modelEmailQueue);
 
                 loger.LogMessage(@"********************** Quote Confirmed Mail Sent END ********************** ",
                 MessageType.Success);
@@ -212,21 +211,21 @@ namespace BussinessLayer.Channels
             try
             {
                 loger.LogMessage(@"API : blCelleDe_Online, Method : SaveLabelPDF , Message - OrderDetailId - " + OrderDetailId, MessageType.Success);
-                string wkhtmltox = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                string htmlToPdfExePath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                 var path = "";
                 string mailTemplateFolder =
                     System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
                 int languageId = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-                var deviceCategory = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                var ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
                 if (obj.EnterprisePartnerID > 0)
                 {
-                    path = mailTemplateFolder + obj.EnterprisePartnerID + "/" + languageId + deviceCategory +
+                    path = mailTemplateFolder + obj.EnterprisePartnerID + "/" + languageId + ITADFolderName +
                            System.Configuration.ConfigurationManager.AppSettings["CompleteLabeltemplatepath"]
                                .ToString();
                     var filePath = HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID +
                         "/" + languageId + "/WebsiteURL.json");
                     var jsonTxt = System.IO.File.ReadAllText(filePath);
-                    WebsiteCommon E_WebsiteURL = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
+                    WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(jsonTxt);
                 }
                 else
                 {
@@ -237,73 +236,72 @@ namespace BussinessLayer.Channels
                 string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
                 appBaseUrl = appBaseUrl + mailTemplateFolder.TrimStart('~', '/') + obj.EnterprisePartnerID + "/" +
                              languageId;
-                var EmailTemplate = Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path)));
+                var labelHtml = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path));
                 blSelsaNor_Shipment blShipment = new blSelsaNor_Shipment(obj.EnterprisePartnerID, obj.CacheManagerID);
                 var orderDetailIdbarCode = Common.BarcodeAsBytes(OrderDetailId.ToString(), BarcodeType.Code128, "100");
                 if (obj.IMEI != "N/A" && !string.IsNullOrEmpty(obj.IMEI))
                 {
                     var IMEIbarCode = Common.BarcodeAsBytes(obj.IMEI, BarcodeType.Code128, "100");
-                    EmailTemplate = EmailTemplate.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIbarCode);
-                    EmailTemplate = EmailTemplate.Replace("{{IMEIDisplay}}", "table-row");
-                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcodeDisplay}}", "none");
-                    EmailTemplate = EmailTemplate.Replace("{{NoIMEISerialNumberDisplay}}", "none");
+                    labelHtml = labelHtml.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIbarCode);
+                    labelHtml = labelHtml.Replace("{{IMEIDisplay}}", "table-row");
+                    labelHtml = labelHtml.Replace("{{SerialNumberBarcodeDisplay}}", "none");
+                    labelHtml = labelHtml.Replace("{{NoIMEISerialNumberDisplay}}", "none");
                 }
                 else if ((obj.SerialNumber != "N/A") && !string.IsNullOrEmpty(obj.SerialNumber))
                 {
                     var serialNumberBarcode = Common.BarcodeAsBytes(obj.SerialNumber, BarcodeType.Code128, "100");
-                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcode}}", "data:image/png;base64," + serialNumberBarcode);
-                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcodeDisplay}}", "table-row");
-                    EmailTemplate = EmailTemplate.Replace("{{IMEIDisplay}}", "none");
-                    EmailTemplate = EmailTemplate.Replace("{{NoIMEISerialNumberDisplay}}", "none");
+                    labelHtml = labelHtml.Replace("{{SerialNumberBarcode}}", "data:image/png;base64," + serialNumberBarcode);
+                    labelHtml = labelHtml.Replace("{{SerialNumberBarcodeDisplay}}", "table-row");
+                    labelHtml = labelHtml.Replace("{{IMEIDisplay}}", "none");
+                    labelHtml = labelHtml.Replace("{{NoIMEISerialNumberDisplay}}", "none");
                 }
                 else
                 {
-                    EmailTemplate = EmailTemplate.Replace("{{NoIMEISerialNumberDisplay}}", "table-row");
-                    EmailTemplate = EmailTemplate.Replace("{{IMEIDisplay}}", "none");
-                    EmailTemplate = EmailTemplate.Replace("{{SerialNumberBarcodeDisplay}}", "none");
+                    labelHtml = labelHtml.Replace("{{NoIMEISerialNumberDisplay}}", "table-row");
+                    labelHtml = labelHtml.Replace("{{IMEIDisplay}}", "none");
+                    labelHtml = labelHtml.Replace("{{SerialNumberBarcodeDisplay}}", "none");
                 }
-                EmailTemplate = EmailTemplate.Replace("{{IMEI}}", HttpUtility.HtmlEncode(obj.IMEI));
-                EmailTemplate = EmailTemplate.Replace("{{SerialNumber}}", HttpUtility.HtmlEncode(obj.SerialNumber));
-                EmailTemplate = EmailTemplate.Replace("{{OrderDetailIdBarcode}}", "data:image/png;base64," + orderDetailIdbarCode);
-                EmailTemplate = EmailTemplate.Replace("{{appBaseUrl}}", HttpUtility.HtmlAttributeEncode(appBaseUrl));
-                EmailTemplate = EmailTemplate.Replace("{{FirstName}}", HttpUtility.HtmlEncode(obj.FirstName));
-                EmailTemplate = EmailTemplate.Replace("{{LastName}}", HttpUtility.HtmlEncode(obj.LastName));
-                EmailTemplate = EmailTemplate.Replace("{{MiddleName}}", HttpUtility.HtmlEncode(obj.MiddleName));
-                EmailTemplate = EmailTemplate.Replace("{{FromAddress1}}", HttpUtility.HtmlEncode(obj.Address1));
+                labelHtml = labelHtml.Replace("{{IMEI}}", HttpUtility.HtmlEncode(obj.IMEI));
+                labelHtml = labelHtml.Replace("{{SerialNumber}}", HttpUtility.HtmlEncode(obj.SerialNumber));
+                labelHtml = labelHtml.Replace("{{OrderDetailIdBarcode}}", "data:image/png;base64," + orderDetailIdbarCode);
+                labelHtml = labelHtml.Replace("{{appBaseUrl}}", HttpUtility.HtmlAttributeEncode(appBaseUrl));
+                labelHtml = labelHtml.Replace("{{FirstName}}", HttpUtility.HtmlEncode(obj.FirstName));
+                labelHtml = labelHtml.Replace("{{LastName}}", HttpUtility.HtmlEncode(obj.LastName));
+                labelHtml = labelHtml.Replace("{{MiddleName}}", HttpUtility.HtmlEncode(obj.MiddleName));
+                labelHtml = labelHtml.Replace("{{FromAddress1}}", HttpUtility.HtmlEncode(obj.Address1));
                 string Address2 = string.IsNullOrEmpty(obj.Address2) ? obj.Address2 : obj.Address2 + ',';
                 string Address3 = string.IsNullOrEmpty(obj.Address3) ? obj.Address3 : obj.Address3 + ',';
-                EmailTemplate = EmailTemplate.Replace("{{FromAddress2}}", HttpUtility.HtmlEncode(Address2));
-                EmailTemplate = EmailTemplate.Replace("{{FromAddress3}}", HttpUtility.HtmlEncode(Address3));
-                EmailTemplate = EmailTemplate.Replace("{{EmailAddress}}", HttpUtility.HtmlEncode(obj.EmailAddress));
-                EmailTemplate = EmailTemplate.Replace("{{FromContactNumber}}", HttpUtility.HtmlEncode(obj.ContactNumber));
-                EmailTemplate = EmailTemplate.Replace("{{FromCity}}", HttpUtility.HtmlEncode(obj.City));
-                EmailTemplate = EmailTemplate.Replace("{{FromState}}", HttpUtility.HtmlEncode(obj.StateCode));
-                EmailTemplate = EmailTemplate.Replace("{{ToState}}", HttpUtility.HtmlEncode(_WarehouseDetail.State));
-                EmailTemplate = EmailTemplate.Replace("{{FromPostCode}}", HttpUtility.HtmlEncode(obj.PostCode));
+                labelHtml = labelHtml.Replace("{{FromAddress2}}", HttpUtility.HtmlEncode(Address2));
+                labelHtml = labelHtml.Replace("{{FromAddress3}}", HttpUtility.HtmlEncode(Address3));
+                labelHtml = labelHtml.Replace("{{EmailAddress}}", HttpUtility.HtmlEncode(obj.EmailAddress));
+                labelHtml = labelHtml.Replace("{{FromContactNumber}}", HttpUtility.HtmlEncode(obj.ContactNumber));
+                labelHtml = labelHtml.Replace("{{FromCity}}", HttpUtility.HtmlEncode(obj.City));
+                labelHtml = labelHtml.Replace("{{FromState}}", HttpUtility.HtmlEncode(obj.StateCode));
+                labelHtml = labelHtml.Replace("{{ToState}}", HttpUtility.HtmlEncode(_WarehouseDetail.State));
+                labelHtml = labelHtml.Replace("{{FromPostCode}}", HttpUtility.HtmlEncode(obj.PostCode));
               
                 if (!string.IsNullOrEmpty(obj.Capacity) && obj.Capacity != "0 GB")
                 {
-                    EmailTemplate = EmailTemplate.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model + " " + (Convert.ToDecimal(System.Text.RegularExpressions.Regex.Replace(obj.Capacity, "[^0-9.]", ""), System.Globalization.CultureInfo.InvariantCulture) > 0 ? obj.Capacity : "")));
+                    labelHtml = labelHtml.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model + " " + (Convert.ToDecimal(System.Text.RegularExpressions.Regex.Replace(obj.Capacity, "[^0-9.]", ""), System.Globalization.CultureInfo.InvariantCulture) > 0 ? obj.Capacity : "")));
                 }
                 else
                 {
-                    EmailTemplate = EmailTemplate.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model));
+                    labelHtml = labelHtml.Replace("{{DeviceModelName}}", HttpUtility.HtmlEncode(obj.Make + " " + obj.Model));
                 }
 
-                EmailTemplate = EmailTemplate.Replace("{{CurrencySymbol}}", HttpUtility.HtmlEncode(obj.CurrencySymbol));
-                EmailTemplate = EmailTemplate.Replace("{{CreatedDate}}", DateTime.UtcNow.ToString("dd/MM/yyyy").Replace('-', '/'));
-                EmailTemplate = EmailTemplate.Replace("{{QuotedPrice}}", HttpUtility.HtmlEncode(obj.QuotedPrice));
-                EmailTemplate = EmailTemplate.Replace("{{OrderDetailID}}", OrderDetailId.ToString());
-                EmailTemplate = EmailTemplate.Replace("{{ToWarehouse}}", HttpUtility.HtmlEncode(_WarehouseDetail.Warehouse));
-                EmailTemplate = EmailTemplate.Replace("{{ToAddress1}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address1));
-                EmailTemplate = EmailTemplate.Replace("{{ToAddress2}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address2));
-                EmailTemplate = EmailTemplate.Replace("{{ToAddress3}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address3));
-                EmailTemplate = EmailTemplate.Replace("{{ToCity}}", HttpUtility.HtmlEncode(_WarehouseDetail.City));
-                EmailTemplate = EmailTemplate.Replace("{{ToPostCode}}", HttpUtility.HtmlEncode(_WarehouseDetail.PostCode));
+                labelHtml = labelHtml.Replace("{{CurrencySymbol}}", HttpUtility.HtmlEncode(obj.CurrencySymbol));
+                labelHtml = labelHtml.Replace("{{CreatedDate}}", DateTime.UtcNow.ToString("dd/MM/yyyy").Replace('-', '/'));
+                labelHtml = labelHtml.Replace("{{QuotedPrice}}", HttpUtility.HtmlEncode(obj.QuotedPrice));
+                labelHtml = labelHtml.Replace("{{OrderDetailID}}", OrderDetailId.ToString());
+                labelHtml = labelHtml.Replace("{{ToWarehouse}}", HttpUtility.HtmlEncode(_WarehouseDetail.Warehouse));
+                labelHtml = labelHtml.Replace("{{ToAddress1}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address1));
+                labelHtml = labelHtml.Replace("{{ToAddress2}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address2));
+                labelHtml = labelHtml.Replace("{{ToAddress3}}", HttpUtility.HtmlEncode(_WarehouseDetail.Address3));
+                labelHtml = labelHtml.Replace("{{ToCity}}", HttpUtility.HtmlEncode(_WarehouseDetail.City));
+                labelHtml = labelHtml.Replace("{{ToPostCode}}", HttpUtility.HtmlEncode(_WarehouseDetail.PostCode));
 
-                var file = string.Empty;
-                file += OrderDetailId + ".pdf";
-                var filebyte = Common.ConvertHtmlStringPDF(EmailTemplate, wkhtmltox, file, "", "", "");
+                var file = OrderDetailId + ".pdf";
+                var filebyte = Common.ConvertHtmlStringPDF(labelHtml, htmlToPdfExePath, file, "", "", "");
 
                 return UploadtoSftp(Convert.ToBase64String(filebyte), OrderDetailId, ftpFolder);
             }

@@ -22,19 +22,19 @@ namespace BussinessLayer.Channels
                 string exePath = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
 
                 string sourceOfTemplate = "";
-                var saveFilePath = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                var mailTemplateFolder = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
                 string contract = "";
                 string websiteBaseURL = "";
                 int languageId = obj.LanguageID == 0 ? 1 : obj.LanguageID;
 
-                string identifier = "";
+                string ITADFolderName = "";
                 if (obj.DeviceCategoryID > 1)
                 {
-                    identifier = "_ITAD";
+                    ITADFolderName = "_ITAD";
                 }
                 else
                 {
-                    identifier = "";
+                    ITADFolderName = "";
 
                 }
 
@@ -43,26 +43,25 @@ namespace BussinessLayer.Channels
                 {
                     try
                     {
-                        jsonPath = saveFilePath + obj.EnterprisePartnerID + "/" + languageId + "/WebsiteURL.json";
-                        sourceOfTemplate = saveFilePath + obj.EnterprisePartnerID + "/" + languageId + identifier + ConfigurationManager.AppSettings["CompleteOrderContract"].ToString();
-                        WebsiteCommon objTem = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(jsonPath)));
-                        websiteBaseURL = objTem.WebsiteURL;
+                        jsonPath = mailTemplateFolder + obj.EnterprisePartnerID + "/" + languageId + "/WebsiteURL.json";
+                        sourceOfTemplate = mailTemplateFolder + obj.EnterprisePartnerID + "/" + languageId + ITADFolderName + ConfigurationManager.AppSettings["CompleteOrderContract"].ToString();
+                        WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(jsonPath)));
+                        websiteBaseURL = websiteCommon.WebsiteURL;
                     }
                     catch (Exception Ex)
                     {
-                        sourceOfTemplate = saveFilePath + "DefaultTemplate" + ConfigurationManager.AppSettings["CompleteOrderContract"].ToString();
+                        sourceOfTemplate = mailTemplateFolder + "DefaultTemplate" + ConfigurationManager.AppSettings["CompleteOrderContract"].ToString();
                         loger.LogMessage("API : blJalriRa_Online, Method : SaveLabelPDF default template used", MessageType.Warning);
                     }
                 }
                 else
                 {
-                    sourceOfTemplate = saveFilePath + "DefaultTemplate" + ConfigurationManager.AppSettings["CompleteOrderContract"].ToString();
+                    sourceOfTemplate = mailTemplateFolder + "DefaultTemplate" + ConfigurationManager.AppSettings["CompleteOrderContract"].ToString();
                 }
                 websiteBaseURL = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                websiteBaseURL = websiteBaseURL + (saveFilePath.TrimStart(new char[] { '~', '/' })) + obj.EnterprisePartnerID + "/" + languageId;
-                contract = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(sourceOfTemplate)));
+                websiteBaseURL = websiteBaseURL + (mailTemplateFolder.TrimStart(new char[] { '~', '/' })) + obj.EnterprisePartnerID + "/" + languageId;
+                contract = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(sourceOfTemplate));
                 #region Barcode generating
-                Common.BarcodeAsBytes(OrderDetailId.ToString(), Enums.BarcodeType.ucc128, "100");
 
 
                 #region ConvertBarCodeToBASE64
@@ -78,8 +77,6 @@ namespace BussinessLayer.Channels
                 contract = contract.Replace("{{WrapperData.FirstName}}", HttpUtility.HtmlEncode(obj.FirstName));
                 contract = contract.Replace("{{WrapperData.LastName}}", HttpUtility.HtmlEncode(obj.LastName));
                 contract = contract.Replace("{{WrapperData.EmailAddress}}", HttpUtility.HtmlEncode(obj.EmailAddress));
-                contract = contract.Replace("{{appBaseUrl}}", websiteBaseURL);
-                contract = contract.Replace("{{appBaseUrl}}", websiteBaseURL);
                 #endregion
 
                 #region capacity
@@ -93,11 +90,11 @@ namespace BussinessLayer.Channels
                 }
                 #endregion
                 contract = contract.Replace("{{WrapperData.IdentityType}}", HttpUtility.HtmlEncode(obj.IdentityValue));
-                contract = contract.Replace("{{WrapperData.ContactNumber}}", HttpUtility.HtmlEncode(Convert.ToString(obj.ContactNumber)));
+                contract = contract.Replace("{{WrapperData.ContactNumber}}", HttpUtility.HtmlEncode(obj.ContactNumber));
 
 
                 contract = contract.Replace("{{WrapperData.OrderDetailID}}", Convert.ToString(orderdetailsObj.OrderDetailID));
-                contract = contract.Replace("{{WrapperData.Make}}", Convert.ToString(obj.Make));
+                contract = contract.Replace("{{WrapperData.Make}}", obj.Make);
                 contract = contract.Replace("{{WrapperData.Model}}", obj.Model);
                 contract = contract.Replace("{{WrapperData.SerialNumber}}", (obj.SerialNumber== null) ? "N/A" : HttpUtility.HtmlEncode(obj.SerialNumber));
                 contract = contract.Replace("{{WrapperData.IMEI}}", (obj.IMEI == null) ? "N/A" : HttpUtility.HtmlEncode(obj.IMEI));
@@ -106,8 +103,6 @@ namespace BussinessLayer.Channels
                 contract = contract.Replace("{{StoreInfo.StoreID}}", Convert.ToString(obj.StoreID));
                 contract = contract.Replace("{{StoreInfo.Store}}", obj.Store);
                 contract = contract.Replace("{{StoreInfo.EnterprisePartner}}", obj.EnterprisePartner);
-                contract = contract.Replace("{{StoreInfo.StoreID}}", Convert.ToString(obj.StoreID));
-                contract = contract.Replace("{{StoreInfo.Store}}", obj.Store);
 
                 string fileName = OrderDetailId + ".pdf";
                 byte[] pdfBuf = Common.ConvertHtmlStringPDF(contract, exePath, fileName, "", "margin", "");

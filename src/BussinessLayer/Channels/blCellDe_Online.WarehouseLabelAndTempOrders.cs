@@ -26,68 +26,65 @@ namespace BussinessLayer.Channels
                 loger.LogMessage(loggerVariables, MessageType.Information);
                 string HtmltoPdfExePath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                 string path = "";
-                string MailLogoFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                string mailTemplateFolder = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
 
                 int language = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-                string ITADSuffix = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
+                string ITADFolderName = obj.DeviceCategoryID > 1 ? "_ITAD" : "";
 
                 if (obj.EnterprisePartnerID > 0)
                 {
                     try
                     {
-                        path = MailLogoFolder + obj.EnterprisePartnerID + "/" + language + ITADSuffix + System.Configuration.ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
-                        string websiteUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(MailLogoFolder + obj.EnterprisePartnerID + "/" + language + "/" + "WebsiteURL.json"))).WebsiteURL;
+                        path = mailTemplateFolder + obj.EnterprisePartnerID + "/" + language + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
+                        string websiteUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID + "/" + language + "/" + "WebsiteURL.json"))).WebsiteURL;
                     }
                     catch (Exception)
                     {
-                        path = MailLogoFolder + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
+                        path = mailTemplateFolder + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
                         loggerVariables = "API : blCelleDe_Online, Method : SaveLabelPDF default template used";
                         loger.LogMessage(loggerVariables, MessageType.Warning);
                     }
                 }
                 else
                 {
-                    path = MailLogoFolder + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
+                    path = mailTemplateFolder + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["WarehouseLabeltemplatepath"].ToString();
                 }
                 string appBaseUrl = System.Web.HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
 
-                appBaseUrl = appBaseUrl + (MailLogoFolder.TrimStart(new Char[] { '~', '/' }) + obj.EnterprisePartnerID + "/" + language + ITADSuffix);
-                string section = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path)));
+                appBaseUrl = appBaseUrl + (mailTemplateFolder.TrimStart(new Char[] { '~', '/' }) + obj.EnterprisePartnerID + "/" + language + ITADFolderName);
+                string labelHtml = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(path));
                 string barcodeBytes = Common.BarcodeAsBytes(Convert.ToString(OrderDetailId), SelsaNor_ModelLayer.Enums.BarcodeType.Code128, "100");
                 string IMEIBarcodeBytes = string.Empty;
                 if (!string.IsNullOrEmpty(obj.IMEI) && obj.IMEI != "N/A")
                 {
                     IMEIBarcodeBytes = Common.BarcodeAsBytes(obj.IMEI, SelsaNor_ModelLayer.Enums.BarcodeType.Code128, "100"); // value in base64 format
-                    section = section.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIBarcodeBytes); // generate image url                
-                    section = section.Replace("{{IMEIDisplay}}", "block");
-                    section = section.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.IMEI));
-                    section = section.Replace("IMEI:", "IMEI:");
+                    labelHtml = labelHtml.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIBarcodeBytes); // generate image url                
+                    labelHtml = labelHtml.Replace("{{IMEIDisplay}}", "block");
+                    labelHtml = labelHtml.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.IMEI));
                 }
                 else if (!string.IsNullOrEmpty(obj.SerialNumber) && obj.SerialNumber != "N/A") {
                     IMEIBarcodeBytes = Common.BarcodeAsBytes(obj.SerialNumber, SelsaNor_ModelLayer.Enums.BarcodeType.Code128, "100"); // value in base64 format
-                    section = section.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.SerialNumber));
-                    section = section.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIBarcodeBytes); // generate image url                 
-                    section = section.Replace("{{IMEIDisplay}}", "block");
-                    section = section.Replace("IMEI:", "Serial Number:");
+                    labelHtml = labelHtml.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.SerialNumber));
+                    labelHtml = labelHtml.Replace("{{IMEIBarcode}}", "data:image/png;base64," + IMEIBarcodeBytes); // generate image url                 
+                    labelHtml = labelHtml.Replace("{{IMEIDisplay}}", "block");
+                    labelHtml = labelHtml.Replace("IMEI:", "Serial Number:");
                 }
                 else
                 {
-                    section = section.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.IMEI));
-                    section = section.Replace("{{IMEIDisplay}}", "none");
-                    section = section.Replace("IMEI:", "IMEI:");
+                    labelHtml = labelHtml.Replace("{{IMEINUMBER}}", HttpUtility.HtmlEncode(obj.IMEI));
+                    labelHtml = labelHtml.Replace("{{IMEIDisplay}}", "none");
                 }
-                section = section.Replace("{{FMIPMessage}}", obj.FMIPMessage);
-                section = section.Replace("{{TRANSACTIONIDBarcode}}", "data:image/png;base64," + barcodeBytes); // generate image url
-                section = section.Replace("{{appBaseUrl}}", appBaseUrl);
-                section = section.Replace("{{MODELNAME}}", HttpUtility.HtmlEncode(obj.DeviceModel));
-                section = section.Replace("{{LOCATIONID}}", string.IsNullOrEmpty(obj.DeviceLocation) ? "N/A" : HttpUtility.HtmlEncode(obj.DeviceLocation));
-                section = section.Replace("{{GRADEID}}", HttpUtility.HtmlEncode(obj.PhoneGrade));
-                section = section.Replace("{{TRANSACTIONID}}", Convert.ToString(obj.OrderDetailID));
-                string fileName = string.Empty;
-                fileName += OrderDetailId + ".pdf";
-                var htmlToSave = Common.ConvertHtmlStringPDF(section, HtmltoPdfExePath, fileName, "", "margin", "");
+                labelHtml = labelHtml.Replace("{{FMIPMessage}}", obj.FMIPMessage);
+                labelHtml = labelHtml.Replace("{{TRANSACTIONIDBarcode}}", "data:image/png;base64," + barcodeBytes); // generate image url
+                labelHtml = labelHtml.Replace("{{appBaseUrl}}", appBaseUrl);
+                labelHtml = labelHtml.Replace("{{MODELNAME}}", HttpUtility.HtmlEncode(obj.DeviceModel));
+                labelHtml = labelHtml.Replace("{{LOCATIONID}}", string.IsNullOrEmpty(obj.DeviceLocation) ? "N/A" : HttpUtility.HtmlEncode(obj.DeviceLocation));
+                labelHtml = labelHtml.Replace("{{GRADEID}}", HttpUtility.HtmlEncode(obj.PhoneGrade));
+                labelHtml = labelHtml.Replace("{{TRANSACTIONID}}", Convert.ToString(obj.OrderDetailID));
+                string fileName = OrderDetailId + ".pdf";
+                var pdfBytes = Common.ConvertHtmlStringPDF(labelHtml, HtmltoPdfExePath, fileName, "", "margin", "");
                 #endregion
-                return UploadWarehouiseLabeltoSftp(Convert.ToBase64String(htmlToSave),OrderDetailId);
+                return UploadWarehouiseLabeltoSftp(Convert.ToBase64String(pdfBytes),OrderDetailId);
             }
             catch (Exception ex)
             {
@@ -103,11 +100,9 @@ namespace BussinessLayer.Channels
             var base64LogisticLabels = base64LogisticLabel.Split('#');
 
             bool isSuccess = false;
-            ShipmentResponseModel responseModel = new ShipmentResponseModel();
-            string fileNames = string.Empty;
-            String billinvid = "";
-            string billfileExt = "pdf";
-            fileNames = OrderDetailId + "." + billfileExt;
+            string fileName = string.Empty;
+            string fileExtension = "pdf";
+            fileName = OrderDetailId + "." + fileExtension;
 
             using (SftpClient sftp = new SftpClient(ftp, ftpPort, ftpUserName, ftpPassword))
             {
@@ -124,11 +119,8 @@ namespace BussinessLayer.Channels
 
                     using (MemoryStream ms = new MemoryStream(data))
                     {
-                        StreamWriter wr = new StreamWriter(ms);
-                        wr.Flush();
                         ms.Position = 0;
-                        sftp.UploadFile(ms, ftpFolder + "/" + fileNames);
-                        billinvid = billinvid + fileNames + "/";
+                        sftp.UploadFile(ms, ftpFolder + "/" + fileName);
                     }
                     isSuccess = true;
                     loger.LogMessage("blCelleDe_Online, Method : UploadtoSftp :=============== File Upload ===========", MessageType.Success);
@@ -157,11 +149,9 @@ namespace BussinessLayer.Channels
             var base64LogisticLabels = base64LogisticLabel.Split('#');
 
             bool isSuccess = false;
-            ShipmentResponseModel responseModel = new ShipmentResponseModel();
-            string fileNames = string.Empty;
-            String billinvid = "";
-            string billfileExt = "pdf";
-            fileNames = OrderDetailId + "." + billfileExt;
+            string fileName = string.Empty;
+            string fileExtension = "pdf";
+            fileName = OrderDetailId + "." + fileExtension;
 
             using (SftpClient sftp = new SftpClient(ftp, ftpPort, ftpUserName, ftpPassword))
             {
@@ -174,17 +164,14 @@ namespace BussinessLayer.Channels
                     {
                         sftp.CreateDirectory(ftpFolder);
                     }
-                    if (sftp.Exists(ftpFolder + "/" + fileNames))
+                    if (sftp.Exists(ftpFolder + "/" + fileName))
                     {
-                        sftp.DeleteFile(ftpFolder + "/" + fileNames);
+                        sftp.DeleteFile(ftpFolder + "/" + fileName);
                     }
                     using (MemoryStream ms = new MemoryStream(data))
                     {
-                        StreamWriter wr = new StreamWriter(ms);
-                        wr.Flush();
                         ms.Position = 0;
-                        sftp.UploadFile(ms, ftpFolder + "/" + fileNames);
-                        billinvid = billinvid + fileNames + "/";
+                        sftp.UploadFile(ms, ftpFolder + "/" + fileName);
                     }
                     isSuccess = true;
                     loger.LogMessage("blCelleDe_Online, Method : UploadtoSftp :=============== File Upload ===========", MessageType.Success);
@@ -206,8 +193,8 @@ namespace BussinessLayer.Channels
         }
         public List<DocumentShipmentModel> UpdateReturnKitInformation(DocumentShipmentModel obj)
         {
-            String UpdateReturnKitInformation = new msTransaction_MS().UpdateReturnKitInformation(obj);
-            return JsonConvert.DeserializeObject<List<DocumentShipmentModel>>(UpdateReturnKitInformation);
+            String strReturnKitInformation = new msTransaction_MS().UpdateReturnKitInformation(obj);
+            return JsonConvert.DeserializeObject<List<DocumentShipmentModel>>(strReturnKitInformation);
 
         }
         public MasterPhoneModelList GetPhoneModels()

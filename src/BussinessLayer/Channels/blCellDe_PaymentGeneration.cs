@@ -13,8 +13,8 @@ namespace BussinessLayer.Channels
         private FileLogger.FileLogger logger = FileLogger.FileLogger.SingleInstance;
         public List<CustomerPaymentTypeModel> GetCustomerPaymentType(CustomerPaymentTypeModel obj)
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.GetCustomerPaymentType(obj) as List<CustomerPaymentTypeModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.GetCustomerPaymentType(obj);
         }
 
         public List<CustomerPaymentTypeModel> AddPAymentFileDetails(CustomerPaymentTypeModel obj)
@@ -23,9 +23,8 @@ namespace BussinessLayer.Channels
             {
                 logger.LogMessage("**********************API:blCellDe_PaymentGeneration , AddPAymentFileDetails Start  ****************** ", MessageType.Informational);
 
-                msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-                blSelsaNor_VATForm blSelsaNor_VATForm = new blSelsaNor_VATForm();
-                List<CustomerPaymentTypeModel> lstObj = lblCellDe_PaymentGeneration.AddPAymentFileDetails(obj) as List<CustomerPaymentTypeModel>;
+                msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+                List<CustomerPaymentTypeModel> lstObj = objPaymentGeneration.AddPAymentFileDetails(obj);
 
                 logger.LogMessage("**********************API:blCellDe_PaymentGeneration , AddPAymentFileDetails End  ****************** ", MessageType.Informational);
                 return lstObj;
@@ -38,33 +37,33 @@ namespace BussinessLayer.Channels
         }
         public List<DownlaodExcelFileModel> GetPaymentDetails(DownlaodExcelFileModel obj)
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.GetPaymentDetails(obj) as List<DownlaodExcelFileModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.GetPaymentDetails(obj);
         }
         public List<GetpaymentFileDetailsModel> GetPaymentFileDetails(GetpaymentFileDetailsModel obj)
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.GetPaymentFileDetails(obj) as List<GetpaymentFileDetailsModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.GetPaymentFileDetails(obj);
         }
         public List<GetpaymentFileDetailsModel> GetPaymentStatus(GetpaymentFileDetailsModel obj)
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.GetPaymentStatus(obj) as List<GetpaymentFileDetailsModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.GetPaymentStatus(obj);
         }
         public List<GetpaymentFileDetailsModel> UpdateFilePaymentStatus(GetpaymentFileDetailsModel obj)
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.UpdateFilePaymentStatus(obj) as List<GetpaymentFileDetailsModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.UpdateFilePaymentStatus(obj);
         }
         public List<CustomerPaymentTypeModel> GetPaymentTypes(CustomerPaymentTypeModel obj)
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.GetPaymentTypes(obj) as List<CustomerPaymentTypeModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.GetPaymentTypes(obj);
         }
         public List<PhoneModel> GetPhoneModel()
         {
-            msPaymentGeneration lblCellDe_PaymentGeneration = new msPaymentGeneration();
-            return lblCellDe_PaymentGeneration.GetPhoneModel() as List<PhoneModel>;
+            msPaymentGeneration objPaymentGeneration = new msPaymentGeneration();
+            return objPaymentGeneration.GetPhoneModel();
         }
     }
 

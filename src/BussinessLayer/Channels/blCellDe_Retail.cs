@@ -43,11 +43,11 @@ namespace BussinessLayer.Channels
 
                     if (Convert.ToBoolean(obj.IsShippingLabelGenerate) == true)
                     {
-                        blSelsaNor_BPostShipment objbpost = new blSelsaNor_BPostShipment(obj.EnterprisePartnerID, obj.CacheManagerID);
+                        blSelsaNor_BPostShipment blBPostShipment = new blSelsaNor_BPostShipment(obj.EnterprisePartnerID, obj.CacheManagerID);
                         try
                         {
 
-                            SelsaNor_ModelLayer.CreateShipmentOrder objBPost = new SelsaNor_ModelLayer.CreateShipmentOrder()
+                            SelsaNor_ModelLayer.CreateShipmentOrder objShipmentOrder = new SelsaNor_ModelLayer.CreateShipmentOrder()
                             {
 
                                 fromName = obj.Name,
@@ -66,13 +66,13 @@ namespace BussinessLayer.Channels
                                 fromCountry = System.Enum.GetName(typeof(Enums.Country), obj.CountryID)
                             };
 
-                            ItemResponseModel objItems = new ItemResponseModel();
-                            List<ItemResponseModel> ObjItems = new List<ItemResponseModel>();
-                            ObjItems.Add(objItems);
-                            objBPost.items = ObjItems;
+                            ItemResponseModel objItem = new ItemResponseModel();
+                            List<ItemResponseModel> lstItems = new List<ItemResponseModel>();
+                            lstItems.Add(objItem);
+                            objShipmentOrder.items = lstItems;
 
-                            objBPost.EnterprisePartnerID = obj.EnterprisePartnerID;
-                            objbpost.CreateShipmentOrderBPost(objBPost);
+                            objShipmentOrder.EnterprisePartnerID = obj.EnterprisePartnerID;
+                            blBPostShipment.CreateShipmentOrderBPost(objShipmentOrder);
                         }
                         catch (Exception ex)
                         {
@@ -159,14 +159,13 @@ namespace BussinessLayer.Channels
 
                 IntegrationService.MsServices.msTransaction_MS objtransaction = new IntegrationService.MsServices.msTransaction_MS();
                 var ds = objtransaction.GetEnterpriseStoreOrderDetails(obj);
-                IntegrationService.MsServices.msDeviceMaster objMSSrvc = new IntegrationService.MsServices.msDeviceMaster();
-                var _PhoneModels = objMSSrvc.GetPhoneModels();
-                MasterPhoneModelList objmcheck = JsonConvert.DeserializeObject<MasterPhoneModelList>(_PhoneModels);
-                blCellDe_Common objcommon = new blCellDe_Common(obj.EnterprisePartnerID, obj.CacheManagerID);
+                IntegrationService.MsServices.msDeviceMaster objDeviceMaster = new IntegrationService.MsServices.msDeviceMaster();
+                var _PhoneModels = objDeviceMaster.GetPhoneModels();
+                MasterPhoneModelList masterPhoneModels = JsonConvert.DeserializeObject<MasterPhoneModelList>(_PhoneModels);
 
-                var _phone = objmcheck.Table;
+                var _phone = masterPhoneModels.Table;
 
-                List<EnterpriseStoreOrderInfoResponseModel> outPut = ((EnterpriseStoreOrderInfoResponseModelList)JsonConvert.DeserializeObject<EnterpriseStoreOrderInfoResponseModelList>(ds)).Table.Join(_phone, e => e.SKUID, phone => phone.SKUID,
+                List<EnterpriseStoreOrderInfoResponseModel> outPut = JsonConvert.DeserializeObject<EnterpriseStoreOrderInfoResponseModelList>(ds).Table.Join(_phone, e => e.SKUID, phone => phone.SKUID,
                             (e, phone) => new EnterpriseStoreOrderInfoResponseModel
                             {
                                 OrderID = e.OrderID,
@@ -184,7 +183,7 @@ namespace BussinessLayer.Channels
                                 StateCode = e.StateCode,
                                 City = e.City,
                                 SKUID = e.SKUID,
-                                IMEI = string.IsNullOrEmpty(e.IMEI) == true ? e.SerialNumber : e.IMEI,
+                                IMEI = string.IsNullOrEmpty(e.IMEI) ? e.SerialNumber : e.IMEI,
                                 DeviceModel = phone.DeviceVendor + " " + phone.DeviceModel + " " + (phone.StorageCapacity != 0 ? phone.StorageCapacity + " " + phone.MeasurementUnitType : ""),
                                 CompleteName = (!string.IsNullOrEmpty(e.FirstName) ?  Crypto.DecryptString(e.FirstName) : e.FirstName) + " " + (!string.IsNullOrEmpty(e.LastName) ?  Crypto.DecryptString(e.LastName) :e.LastName),
                                 Type = !string.IsNullOrEmpty(phone.OSName) ? phone.OSName : "N/A",
@@ -234,10 +233,6 @@ namespace BussinessLayer.Channels
                 {
                     outPut = outPut.Where(x => x.StorageCapacity.Contains(obj.SearchText)).ToList();
                 }
-                if (obj.SearchBy == "Make" && obj.SearchText != "")
-                {
-                    outPut = outPut.Where(x => x.Make.Contains(obj.SearchText)).ToList();
-                }
 
                 return outPut;
             }
@@ -261,34 +256,32 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                var outPut_Detail = new OrderDetailTestGroupingResponseModel();
-
                 IntegrationService.MsServices.msTransaction_MS objtransaction = new IntegrationService.MsServices.msTransaction_MS();
-                var obj_g = objtransaction.GetDeviceOrderDetailTestGrouping(obj);
+                var testGroupingResult = objtransaction.GetDeviceOrderDetailTestGrouping(obj);
 
                 IntegrationService.MsServices.msDeviceMaster objDevice = new IntegrationService.MsServices.msDeviceMaster();
                 var _PhoneModels = objDevice.GetPhoneModels();
-                blSelsaNor_SupportTool objml = new blSelsaNor_SupportTool();
-                var _tg = JsonConvert.DeserializeObject<RootObject>((string)objml.SelsaNorTestGroups(obj.EnterprisePartnerID));
-                var objmcheck = JsonConvert.DeserializeObject<MasterPhoneModelList>(_PhoneModels);
-                var _phone = objmcheck.Table;
-                blSelsaNor_Warehouse objwh = new blSelsaNor_Warehouse();
+                blSelsaNor_SupportTool objSupportTool = new blSelsaNor_SupportTool();
+                var testGroups = JsonConvert.DeserializeObject<RootObject>(objSupportTool.SelsaNorTestGroups(obj.EnterprisePartnerID));
+                var masterPhoneModels = JsonConvert.DeserializeObject<MasterPhoneModelList>(_PhoneModels);
+                var _phone = masterPhoneModels.Table;
+                blSelsaNor_Warehouse objWarehouse = new blSelsaNor_Warehouse();
                 OrderDetails objD = new OrderDetails();
                 objD.CatalogPartnerPricingID = obj.CatalogPartnerPricingID;
                 objD.QuoteExpireStatus = false;
-                var _priceforod = JsonConvert.DeserializeObject<List<CatalogPriceForOrder>>(objwh.GetPriceForWarehouseCatalogPriceID(obj));
+                var catalogPrices = JsonConvert.DeserializeObject<List<CatalogPriceForOrder>>(objWarehouse.GetPriceForWarehouseCatalogPriceID(obj));
 
                 CatalogPriceForOrder _pricedetail = new CatalogPriceForOrder();
-                if (_priceforod.Count > 0)
+                if (catalogPrices.Count > 0)
                 {
-                    _pricedetail.SKUID = _priceforod[0].CatalogPartnerPricingID;
-                    _pricedetail.CatalogPartnerPricingID = _priceforod[0].CatalogPartnerPricingID;
-                    _pricedetail.DeviceFullPrice = _priceforod[0].DeviceFullPrice;
+                    _pricedetail.SKUID = catalogPrices[0].CatalogPartnerPricingID;
+                    _pricedetail.CatalogPartnerPricingID = catalogPrices[0].CatalogPartnerPricingID;
+                    _pricedetail.DeviceFullPrice = catalogPrices[0].DeviceFullPrice;
                 }
 
-                List<EnterpriseStoreOrderInfoResponseModel> _orderdetails = JsonConvert.DeserializeObject<List<EnterpriseStoreOrderInfoResponseModel>>(obj_g);
+                List<EnterpriseStoreOrderInfoResponseModel> _orderdetails = JsonConvert.DeserializeObject<List<EnterpriseStoreOrderInfoResponseModel>>(testGroupingResult);
 
-                var output = _tg.Data.CelldeTestGroup.Table.Join(_orderdetails,
+                var output = testGroups.Data.CelldeTestGroup.Table.Join(_orderdetails,
                                   tg => Convert.ToInt32(tg.TestID),
                                   od => od.TestID,
                                   (tg, od) => new
@@ -326,11 +319,9 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                var outPut_Detail = new OrderDetailTestGroupingResponseModel();
-
-                blSelsaNor_SupportTool objml = new blSelsaNor_SupportTool();
-                var _tg = JsonConvert.DeserializeObject<RootObject>(objml.SelsaNorTestGroups(obj.EnterprisePartnerID));
-                return _tg;
+                blSelsaNor_SupportTool objSupportTool = new blSelsaNor_SupportTool();
+                var testGroups = JsonConvert.DeserializeObject<RootObject>(objSupportTool.SelsaNorTestGroups(obj.EnterprisePartnerID));
+                return testGroups;
             }
             catch (Exception)
             {

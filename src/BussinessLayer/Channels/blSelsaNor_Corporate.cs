@@ -106,9 +106,9 @@ namespace BussinessLayer.Channels
         }
         public object GetPhoneModels()
         {
-            msDeviceMaster _msDevice_MaterMaster = new msDeviceMaster();
+            msDeviceMaster _msDeviceMaster = new msDeviceMaster();
 
-            return _msDevice_MaterMaster.GetPhoneModels();
+            return _msDeviceMaster.GetPhoneModels();
         }
         public object QuoteOrderCompleteTransaction(dynamic obj)
         {
@@ -222,11 +222,11 @@ namespace BussinessLayer.Channels
             List<QuoteHistoryModel> Master = JsonConvert.DeserializeObject<List<QuoteHistoryModel>>(response);
 
 
-            msDeviceMaster _msDevice_MaterMaster = new msDeviceMaster();
+            msDeviceMaster _msDeviceMaster = new msDeviceMaster();
 
-            var Devices = _msDevice_MaterMaster.GetPhoneModels();
+            var Devices = _msDeviceMaster.GetPhoneModels();
 
-            List<PhoneModel> DeviceList = ((MasterPhoneModelList)JsonConvert.DeserializeObject<MasterPhoneModelList>(Devices)).Table;
+            List<PhoneModel> DeviceList = JsonConvert.DeserializeObject<MasterPhoneModelList>(Devices).Table;
 
 
 
@@ -265,11 +265,11 @@ namespace BussinessLayer.Channels
             List<InspectionHistoryModel> Master = JsonConvert.DeserializeObject<List<InspectionHistoryModel>>(response);
 
 
-            msDeviceMaster _msDevice_MaterMaster = new msDeviceMaster();
+            msDeviceMaster _msDeviceMaster = new msDeviceMaster();
 
-            var Devices = _msDevice_MaterMaster.GetPhoneModels();
+            var Devices = _msDeviceMaster.GetPhoneModels();
 
-            List<PhoneModel> DeviceList = ((MasterPhoneModelList)JsonConvert.DeserializeObject<MasterPhoneModelList>(Devices)).Table;
+            List<PhoneModel> DeviceList = JsonConvert.DeserializeObject<MasterPhoneModelList>(Devices).Table;
 
          
 
@@ -319,7 +319,7 @@ namespace BussinessLayer.Channels
             var TestDetails = _msEnterprisesConfiguration.InspectionTestDetails(Convert.ToInt32(obj.EnterpriseID.Value),
                                                             Convert.ToInt32(obj.EnterprisePartnerID.Value),
                                                             0,
-                                                            1,
+                                                            (int)Enums.DeviceCategory.MobilePhones,
                                                             0,
                                                             ""
                                                             );

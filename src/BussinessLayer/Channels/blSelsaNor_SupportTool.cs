@@ -15,7 +15,7 @@ namespace BussinessLayer.Channels
         public object AddEnterprise(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.AddEnterprise((dynamic)obj); 
+            return msSupportTool.AddEnterprise(obj); 
         }
         public  object GetStore()
         {
@@ -25,7 +25,7 @@ namespace BussinessLayer.Channels
         public object AddStore(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.AddStore((dynamic)obj);
+            return msSupportTool.AddStore(obj);
         }
         public object GetPartner()
         {
@@ -40,37 +40,37 @@ namespace BussinessLayer.Channels
         public string SelsaNorTestGroups(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.SelsaNorTestGroups((dynamic)obj);
+            return msSupportTool.SelsaNorTestGroups(obj);
         }
         public object mCheckTests(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.mCheckTests((dynamic)obj);
+            return msSupportTool.mCheckTests(obj);
         }
         public object updateSelsaNorGroups(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.updateSelsaNorGroups((dynamic)obj);
+            return msSupportTool.updateSelsaNorGroups(obj);
         }
         public object GetModelDetailsforPrice(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.GetModelDetailsforPrice((dynamic)obj);
+            return msSupportTool.GetModelDetailsforPrice(obj);
         }
         public object GetDeviceModel(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.GetDeviceModel((dynamic)obj);
+            return msSupportTool.GetDeviceModel(obj);
         }
         public object SaveUpdateModelAlias(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.SaveUpdateModelAlias((dynamic)obj);
+            return msSupportTool.SaveUpdateModelAlias(obj);
         }
         public object InsertPhoneDetails(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.InsertPhoneDetails((dynamic)obj);
+            return msSupportTool.InsertPhoneDetails(obj);
         }
         
         
@@ -82,12 +82,12 @@ namespace BussinessLayer.Channels
         public object WarehouseTestGroups(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.WarehouseTestGroups((dynamic)obj);
+            return msSupportTool.WarehouseTestGroups(obj);
         }
         public object updateWarehouseGroups(object obj)
         {
             msSupportTool msSupportTool = new msSupportTool();
-            return msSupportTool.updateWarehouseGroups((dynamic)obj);
+            return msSupportTool.updateWarehouseGroups(obj);
         }
         public   List<DeviceCategoryModel> GetDeviceCategory()
         {

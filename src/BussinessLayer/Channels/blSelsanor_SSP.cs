@@ -26,13 +26,13 @@ namespace BussinessLayer.Channels
         public List<OrderHistoryModel> GetOrderHistoryDetails(OrderHistoryModel obj)
         {
             msTransaction_MS objms_transaction = new msTransaction_MS();
-            var GetOrderHistoryDetails = objms_transaction.GetOrderHistoryDetails(obj);
+            var orderHistoryDetails = objms_transaction.GetOrderHistoryDetails(obj);
             blCellDe_Common objcomm = new blCellDe_Common();
             PaymentIntegrationModel objPayment = new PaymentIntegrationModel();
             objPayment.EnterprisePartnerID = obj.EnterprisePartnerID;
             var MultipleLogistic = objcomm.GetMultipleChoicesLogisitc(objPayment);
-            var bro = (from f in objcomm.GetDeviceModel(null)
-                       join s in GetOrderHistoryDetails on f.SKUID equals s.SKUID
+            var orderHistory = (from f in objcomm.GetDeviceModel(null)
+                       join s in orderHistoryDetails on f.SKUID equals s.SKUID
                        join g in MultipleLogistic on s.LogisticChoiceID equals g.LogisticChoiceID into gr
                        from x in gr.DefaultIfEmpty()
                        select new OrderHistoryModel
@@ -59,7 +59,7 @@ namespace BussinessLayer.Channels
 
 
                        }).ToList();
-            return bro.OrderByDescending(x => x.OrderDetailID).ToList();
+            return orderHistory.OrderByDescending(x => x.OrderDetailID).ToList();
         }
 
         public List<OrderDetailStatus> GetOrderDetailStatus(OrderDetailStatus obj)
@@ -76,13 +76,13 @@ namespace BussinessLayer.Channels
 
             obj.EncryptEnterprisePartnerID = Common.Base64Decode(obj.EncryptEnterprisePartnerID);
             msTransaction_MS objms_transaction = new msTransaction_MS();
-            List<OrderHistoryModel> GetOrderHistoryDetails = objms_transaction.GetOrderDetailByID(obj);
+            List<OrderHistoryModel> orderHistoryDetails = objms_transaction.GetOrderDetailByID(obj);
 
             blCellDe_Common objcomm = new blCellDe_Common();
 
             dynamic data = objcomm.getPhoneModelList();
             return (from f in (List<PhoneModel>)JsonConvert.DeserializeObject<List<PhoneModel>>(data)
-                    join s in GetOrderHistoryDetails on f.SKUID equals s.SKUID
+                    join s in orderHistoryDetails on f.SKUID equals s.SKUID
                     select new OrderHistoryModel
                     {
                         SKUID = f.SKUID,
@@ -103,12 +103,12 @@ namespace BussinessLayer.Channels
         public dynamic GetInspectionHistory(dynamic obj)
         {
             msTransaction_MS objms_transaction = new msTransaction_MS();
-            dynamic obj_detailid = objms_transaction.GetInspectionHistoryDetails(obj);
-            List<InspectionHistoryModel> data = JsonConvert.DeserializeObject<List<InspectionHistoryModel>>(obj_detailid);
+            dynamic inspectionHistoryDetails = objms_transaction.GetInspectionHistoryDetails(obj);
+            List<InspectionHistoryModel> data = JsonConvert.DeserializeObject<List<InspectionHistoryModel>>(inspectionHistoryDetails);
             var failedTestNames = data.Count > 0 ? data[0].FailedTestNames : null;
             blCellDe_Common obj_common = new blCellDe_Common();
             List<PhoneModel> DeviceModelData = obj_common.GetDeviceModel(null);
-            var bm = (from e in data
+            var inspectionHistory = (from e in data
                       join g in DeviceModelData on e.SKUID equals g.SKUID
 
 
@@ -130,7 +130,7 @@ namespace BussinessLayer.Channels
                           e.QuotedDeviceValue,
                           e.InspectedDeviceValue,
                       }).ToList();
-            return bm;
+            return inspectionHistory;
         }
 
         // Combine failed parent test names with failed child test names
@@ -185,17 +185,17 @@ namespace BussinessLayer.Channels
         public dynamic GetOrderDetailStatusHistory(OrderDetailStatusHistoryRequestModel obj)
         {
             msTransaction_MS objms_transaction = new msTransaction_MS();
-            var GetOrderHistoryDetails = objms_transaction.GetOrderDetailStatusHistory(obj);
+            var orderDetailStatusHistory = objms_transaction.GetOrderDetailStatusHistory(obj);
 
-            return GetOrderHistoryDetails;
+            return orderDetailStatusHistory;
         }
 
 
         public List<AttachmentsFiles> GetWarehouseUploadedImages(FaultedImageRequestModel obj)
         {
-            msEnterprisesConfiguration msnew = new msEnterprisesConfiguration();
+            msEnterprisesConfiguration msEnterpriseFiles = new msEnterprisesConfiguration();
             List<AttachmentsFiles> attachmentsFiles = new List<AttachmentsFiles>();
-            List<FileNameModel> filesnames = msnew.WarehouseGetFileName(obj.OrderDetailID.ToString());
+            List<FileNameModel> filesnames = msEnterpriseFiles.WarehouseGetFileName(obj.OrderDetailID.ToString());
 
             msEnterprisesConfiguration msenterprise = new msEnterprisesConfiguration();
             List<WarehouseGrading> warehouseGrading = new List<WarehouseGrading>();
