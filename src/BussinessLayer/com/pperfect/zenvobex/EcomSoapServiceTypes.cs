@@ -1,4 +1,4 @@
-// Types that the ParcelPerfect EcomSoapService proxy (Reference.cs) references, in its generated style.
+// Types that the ParcelPerfect EcomSoapService proxy (EcomSoapService.cs) references, in its generated style.
 namespace BussinessLayer.com.pperfect.zenvobex {
     using System.Xml.Serialization;
     
