@@ -37,10 +37,9 @@ namespace BussinessLayer.Channels
 
         public blSelsaNor_BPostShipment(int EnterprisePartnerID, int CacheManagerID)
         {
-            int TTL = CacheManagerID;
             this.EnterprisePartnerID = EnterprisePartnerID;
             this.CacheManagerID = CacheManagerID;
-            cm = new ManageCache(TTL, EnterprisePartnerID, 0);
+            cm = new ManageCache(CacheManagerID, EnterprisePartnerID, 0);
         }
 
         /// <summary>
@@ -54,17 +53,14 @@ namespace BussinessLayer.Channels
             try
             {
                 loger.LogMessage("APIController : ShipmentController , Method : CreateShipmentOrderSwissPost", MessageType.Info);
-                BpostDefaultsModel _obj = new BpostDefaultsModel();
                 // GenerateBase64String logistic label response........
                 var base64StringResponse = CreateShipment(obj);
                 var base64StringLogisticLabel = base64StringResponse.labels.label.bytes;
                 // upload base64 string in ftp server...
-                string temp = base64StringLogisticLabel;
-                ShipmentResponseModel lstShipment = new ShipmentResponseModel();
-                blSelsaNor_Shipment csv = new blSelsaNor_Shipment(EnterprisePartnerID, CacheManagerID);
+                blSelsaNor_Shipment objShipment = new blSelsaNor_Shipment(EnterprisePartnerID, CacheManagerID);
                 if (obj.LogisticChoiceKey == ShipmentAppSettings.ReturnShippingKit)
                 {
-                    csv.UpdateShipmentDocument(obj, temp);
+                    objShipment.UpdateShipmentDocument(obj, base64StringLogisticLabel);
                 }
                 else
                 {
@@ -94,24 +90,23 @@ namespace BussinessLayer.Channels
             {
                 loger.LogMessage("APIController : ShipmentController , Method : CreateShipMentInstructionPDF", MessageType.Info);
                 string HtmlExePath = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
-                string tem = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                string cycleTemplate = ConfigurationManager.AppSettings["ShipMentInstructionPDF"].ToString();
+                string mailTemplateFolder = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
+                string shipmentInstructionTemplate = ConfigurationManager.AppSettings["ShipMentInstructionPDF"].ToString();
                 int languageId = Convert.ToInt32(obj.LanguageID == 0 ? 1 : obj.LanguageID);
-                string isITAD = (obj.DeviceCategoryID > 1) ? "_ITAD" : "";
-                string dirPath = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                dirPath = dirPath + tem.TrimStart(new char[] { '~', '/' });
-                dirPath = dirPath + "/" + obj.EnterprisePartnerID + "/" + languageId + isITAD;
+                string ITADFolderName = (obj.DeviceCategoryID > 1) ? "_ITAD" : "";
+                string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
+                appBaseUrl = appBaseUrl + mailTemplateFolder.TrimStart(new char[] { '~', '/' });
+                appBaseUrl = appBaseUrl + "/" + obj.EnterprisePartnerID + "/" + languageId + ITADFolderName;
 
-                string body = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(tem + obj.EnterprisePartnerID + "/" + languageId + isITAD + cycleTemplate))).Replace("{{appBaseUrl}}", dirPath);
+                string body = File.ReadAllText(HttpContext.Current.Server.MapPath(mailTemplateFolder + obj.EnterprisePartnerID + "/" + languageId + ITADFolderName + shipmentInstructionTemplate)).Replace("{{appBaseUrl}}", appBaseUrl);
                 //string to store destination path of pdf
-                string DestinationPDFpath = string.Empty;
-                DestinationPDFpath = HttpContext.Current.Server.MapPath(tem) + "ShipMentInstruction.pdf";
+                string DestinationPDFpath = HttpContext.Current.Server.MapPath(mailTemplateFolder) + "ShipMentInstruction.pdf";
 
-                byte[] companyTAPDF = Common.ConvertHtmlStringPDF(body, HtmlExePath, DestinationPDFpath, "Portrait ", "", "Legal ");
-                if (!string.IsNullOrEmpty(Convert.ToString(companyTAPDF)))
+                byte[] instructionPDF = Common.ConvertHtmlStringPDF(body, HtmlExePath, DestinationPDFpath, "Portrait ", "", "Legal ");
+                if (!string.IsNullOrEmpty(Convert.ToString(instructionPDF)))
                 {
                     // UpLoad Converted converted PDF bytes....
-                    isPdfGenerated = UploadShippingInstructionPDF(companyTAPDF, obj);
+                    isPdfGenerated = UploadShippingInstructionPDF(instructionPDF, obj);
                 }
                 else
                 {
@@ -148,7 +143,6 @@ namespace BussinessLayer.Channels
 
                     using (var memoryFileStream = new MemoryStream(data))
                     {
-                        new StreamWriter(memoryFileStream).Flush();
                         memoryFileStream.Position = 0;
                         sshnetClient.UploadFile(memoryFileStream, fileName);
                     }
@@ -303,11 +297,11 @@ namespace BussinessLayer.Channels
 
             _CreateShipment.shipments.Add(_Shipment);
             // send data to DB
-            var test = ms.AddShipmentDetails(_CreateShipment);
-            DataTable result1 = JsonConvert.DeserializeObject<DataTable>(test);
-            if (result1.Rows[0].ItemArray[1].ToString() == "Shipment Created")
+            var shipmentResult = ms.AddShipmentDetails(_CreateShipment);
+            DataTable dtShipment = JsonConvert.DeserializeObject<DataTable>(shipmentResult);
+            if (dtShipment.Rows[0].ItemArray[1].ToString() == "Shipment Created")
             {
-                result = Convert.ToInt32(result1.Rows[0].ItemArray[0]);
+                result = Convert.ToInt32(dtShipment.Rows[0].ItemArray[0]);
             }
             return result;
 
@@ -494,8 +488,7 @@ namespace BussinessLayer.Channels
 
                         using (var memoryFileStream = new MemoryStream(splitStr))
                         {
-                            new StreamWriter(memoryFileStream).Flush();
-                            memoryFileStream.Position = 0;
+                                memoryFileStream.Position = 0;
                             sshnetClient.UploadFile(memoryFileStream, ShipmentAppSettings.ftpFolder + "/" + fileName);
                             _OrderDetailIdWithImageExt = _OrderDetailIdWithImageExt + fileName + "/";
                         }

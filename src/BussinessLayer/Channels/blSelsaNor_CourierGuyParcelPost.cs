@@ -45,15 +45,13 @@ namespace BussinessLayer.Channels
         /// <param name="CacheManagerID"></param>
         public blSelsaNor_CourierGuyParcelPost(int EnterprisePartnerID, int CacheManagerID)
         {
-            int nCMType = CacheManagerID;
             this.EnterprisePartnerID = EnterprisePartnerID;
-            cm = new ManageCache(nCMType, EnterprisePartnerID, 0);
+            cm = new ManageCache(CacheManagerID, EnterprisePartnerID, 0);
         }
 
         public async Task<object> CreateCourierGuyParcelPost(SelsaNor_ModelLayer.CreateShipmentOrder obj)
         {
             await SaveLogisticRequestResponse(JsonConvert.SerializeObject(obj), "POST", "Request", "Shipment", obj.OrderDetailId).ConfigureAwait(false);
-            blSelsaNor_VATForm blvat = new blSelsaNor_VATForm();
             Collection_quoteToCollection_Response objClientResponse = requestQuote(obj);
             if (objClientResponse != null && objClientResponse.errorcode > 0)
             {
@@ -83,10 +81,9 @@ namespace BussinessLayer.Channels
             try
             {
 
-                com.pperfect.zenvobex.Auth_getSalt_Response objResponse = new com.pperfect.zenvobex.Auth_getSalt_Response();
-                com.pperfect.zenvobex.Auth_getSalt_Request objUnsub = new com.pperfect.zenvobex.Auth_getSalt_Request();
-                objUnsub.email = UserName;
-                string result = this.objClient.Auth_getSalt(objUnsub).results[0].salt;
+                com.pperfect.zenvobex.Auth_getSalt_Request objRequest = new com.pperfect.zenvobex.Auth_getSalt_Request();
+                objRequest.email = UserName;
+                string result = this.objClient.Auth_getSalt(objRequest).results[0].salt;
                 return result;
 
             }
@@ -107,11 +104,10 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                com.pperfect.zenvobex.Auth_getSecureToken_Response objResponse = new com.pperfect.zenvobex.Auth_getSecureToken_Response();
-                com.pperfect.zenvobex.Auth_getSecureToken_Request objUnsub = new com.pperfect.zenvobex.Auth_getSecureToken_Request();
-                objUnsub.email = UserName;
-                objUnsub.password = MD5Hash(UserPassword + getSalt());
-                string result = this.objClient.Auth_getSecureToken(objUnsub).results[0].token_id;
+                com.pperfect.zenvobex.Auth_getSecureToken_Request objRequest = new com.pperfect.zenvobex.Auth_getSecureToken_Request();
+                objRequest.email = UserName;
+                objRequest.password = MD5Hash(UserPassword + getSalt());
+                string result = this.objClient.Auth_getSecureToken(objRequest).results[0].token_id;
                 return result;
 
             }
@@ -133,9 +129,9 @@ namespace BussinessLayer.Channels
         public SelsaNor_ModelLayer.AddressValidationResponse getPlacesByPostcode(SelsaNor_ModelLayer.Address obj, int EnterprisePartnerID)
         {
 
-            SelsaNor_ModelLayer.CourierGuyParcelPostmodel _list = GetCourierGuyParcelPostShipmentDefaults(EnterprisePartnerID);
-            UserName = _list.UserName;
-            UserPassword = _list.Password;
+            SelsaNor_ModelLayer.CourierGuyParcelPostmodel shipmentDefaults = GetCourierGuyParcelPostShipmentDefaults(EnterprisePartnerID);
+            UserName = shipmentDefaults.UserName;
+            UserPassword = shipmentDefaults.Password;
             SelsaNor_ModelLayer.AddressValidationResponse result = new SelsaNor_ModelLayer.AddressValidationResponse();
             try
             {
@@ -206,16 +202,16 @@ namespace BussinessLayer.Channels
 
             try
             {
-                SelsaNor_ModelLayer.CourierGuyParcelPostmodel _list = GetCourierGuyParcelPostShipmentDefaults(obj.EnterprisePartnerID);
-                UserName = _list.UserName;
-                UserPassword = _list.Password;
+                SelsaNor_ModelLayer.CourierGuyParcelPostmodel shipmentDefaults = GetCourierGuyParcelPostShipmentDefaults(obj.EnterprisePartnerID);
+                UserName = shipmentDefaults.UserName;
+                UserPassword = shipmentDefaults.Password;
                 com.pperfect.zenvobex.Quote_requestQuote_Response objQuoteResponse = new com.pperfect.zenvobex.Quote_requestQuote_Response();
                 com.pperfect.zenvobex.Quote_requestQuote_Request Quote_Request = new com.pperfect.zenvobex.Quote_requestQuote_Request();
                 com.pperfect.zenvobex.Quote_requestQuote_Request_Details Quote_Request_details = new com.pperfect.zenvobex.Quote_requestQuote_Request_Details();
                 Quote_Request_details.specinstruction = System.Configuration.ConfigurationManager.AppSettings["CourierGuySpecinstruction"].ToString().Replace("{{TransactionID}}", obj.OrderDetailId.ToString());
                 loger.LogMessage("blSelsaNor_CourierGuyParcelPost, Method : requestQuote CourierGuySpecinstruction:" + Quote_Request_details.specinstruction, MessageType.Debug);
                 Quote_Request_details.reference = obj.OrderDetailId.ToString(); //TransationID
-                Quote_Request_details.accnum = _list.AccountID;  // CPP Account Number
+                Quote_Request_details.accnum = shipmentDefaults.AccountID;  // CPP Account Number
                 Quote_Request_details.origperadd1 = obj.fromAddress1; ;  // Collection Address 1
                 Quote_Request_details.origperadd2 = obj.fromAddress2;
                 Quote_Request_details.origperadd3 = "";
@@ -227,17 +223,17 @@ namespace BussinessLayer.Channels
                 Quote_Request_details.origpercontact = obj.fromName;  // Collection Person Name
                 Quote_Request_details.origperpcode = obj.fromPostcode;
                 Quote_Request_details.origplaceSpecified = true;
-                Quote_Request_details.destperadd1 = _list.Address1;
-                Quote_Request_details.destperadd2 = _list.Address2;
-                Quote_Request_details.destperadd3 = _list.Address3;
+                Quote_Request_details.destperadd1 = shipmentDefaults.Address1;
+                Quote_Request_details.destperadd2 = shipmentDefaults.Address2;
+                Quote_Request_details.destperadd3 = shipmentDefaults.Address3;
                 Quote_Request_details.destperadd4 = "";
-                Quote_Request_details.destperphone = _list.PhoneNumber;
-                Quote_Request_details.destpercell = _list.CellNumber;
-                Quote_Request_details.destplace = _list.PlaceNumber;  // Delivery Place Number
-                Quote_Request_details.desttown = _list.Town;
-                Quote_Request_details.destpers = _list.ToBusinessName;  // Delivery Business Name
-                Quote_Request_details.destpercontact = _list.ToContactPersonName;   // Delivery person Name
-                Quote_Request_details.destperpcode = _list.PostCode; // Delivery Post Code
+                Quote_Request_details.destperphone = shipmentDefaults.PhoneNumber;
+                Quote_Request_details.destpercell = shipmentDefaults.CellNumber;
+                Quote_Request_details.destplace = shipmentDefaults.PlaceNumber;  // Delivery Place Number
+                Quote_Request_details.desttown = shipmentDefaults.Town;
+                Quote_Request_details.destpers = shipmentDefaults.ToBusinessName;  // Delivery Business Name
+                Quote_Request_details.destpercontact = shipmentDefaults.ToContactPersonName;   // Delivery person Name
+                Quote_Request_details.destperpcode = shipmentDefaults.PostCode; // Delivery Post Code
 
                 Quote_Request.details = Quote_Request_details;
 
@@ -316,11 +312,10 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                com.pperfect.zenvobex.Quote_updateService_Request Quote_updateService_Request = new com.pperfect.zenvobex.Quote_updateService_Request();
-                com.pperfect.zenvobex.Quote_updateService_Response objQuoteResponse = new com.pperfect.zenvobex.Quote_updateService_Response();
-                Quote_updateService_Request.quoteno = quoteno;
-                Quote_updateService_Request.service = service;
-                this.objClient.Quote_updateService(_tokenID, Quote_updateService_Request);
+                com.pperfect.zenvobex.Quote_updateService_Request objRequest = new com.pperfect.zenvobex.Quote_updateService_Request();
+                objRequest.quoteno = quoteno;
+                objRequest.service = service;
+                this.objClient.Quote_updateService(_tokenID, objRequest);
             }
             catch (Exception ex)
             {
@@ -340,7 +335,6 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                com.pperfect.zenvobex.Collection_quoteToCollection_Response objCollectionResponse = new com.pperfect.zenvobex.Collection_quoteToCollection_Response();
                 com.pperfect.zenvobex.Collection_quoteToCollection_Request Collection_Request = new com.pperfect.zenvobex.Collection_quoteToCollection_Request();
                 Collection_Request.printLabels = 1;
                 Collection_Request.printLabelsSpecified = true;  //Constatnt for all request
@@ -373,7 +367,6 @@ namespace BussinessLayer.Channels
             string[] files = base64LogisticLabel.Split('#');
             ShipmentResponseModel obj = new ShipmentResponseModel();
             string fileName = string.Empty;
-            string LabelPath = string.Empty;
             int part = 0;
             foreach (var item in files)
             {
@@ -391,11 +384,8 @@ namespace BussinessLayer.Channels
                         }
                         using (MemoryStream ms = new MemoryStream(data))
                         {
-                            StreamWriter writer = new StreamWriter(ms);
-                            writer.Flush();
                             ms.Position = 0;
                             client.UploadFile(ms, ShipmentAppSettings.ftpFolder + "/" + fileName);
-                            LabelPath = LabelPath + fileName + "/";
                         }
                         loger.LogMessage("blSelsaNor_CourierGuyParcelPost, Method : UploadtoSftp :=============== File Upload ===========", MessageType.Normal);
                      }
@@ -431,14 +421,14 @@ namespace BussinessLayer.Channels
         {
             int Shipment_ID = 0;
             msTransaction_MS _ms = new msTransaction_MS();
-            ItemResponse galResponse = null;
+            ItemResponse itemResponse = null;
             List<ItemResponse> itemList = new List<ItemResponse>();
            
-                galResponse = new ItemResponse();
-                galResponse.ItemReference = objmodel.items[0].itemReference;
-                galResponse.ProductId = objmodel.ProductID;
-                galResponse.BarcodeId = obj.results[0].waybillno;
-                itemList.Add(galResponse);
+                itemResponse = new ItemResponse();
+                itemResponse.ItemReference = objmodel.items[0].itemReference;
+                itemResponse.ProductId = objmodel.ProductID;
+                itemResponse.BarcodeId = obj.results[0].waybillno;
+                itemList.Add(itemResponse);
           
             CreateShipmentsModel shipmentDetail = new CreateShipmentsModel();
             shipmentDetail.shipments = new List<Shipment>();
@@ -477,9 +467,9 @@ namespace BussinessLayer.Channels
         public SelsaNor_ModelLayer.AddressValidationResponse getPlacesByName(SelsaNor_ModelLayer.Address obj, int EnterprisePartnerID)
         {
 
-            SelsaNor_ModelLayer.CourierGuyParcelPostmodel _list = GetCourierGuyParcelPostShipmentDefaults(EnterprisePartnerID);
-            UserName = _list.UserName;
-            UserPassword = _list.Password;
+            SelsaNor_ModelLayer.CourierGuyParcelPostmodel shipmentDefaults = GetCourierGuyParcelPostShipmentDefaults(EnterprisePartnerID);
+            UserName = shipmentDefaults.UserName;
+            UserPassword = shipmentDefaults.Password;
             SelsaNor_ModelLayer.AddressValidationResponse result = new SelsaNor_ModelLayer.AddressValidationResponse();
             try
             {

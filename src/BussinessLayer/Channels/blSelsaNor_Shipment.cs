@@ -96,14 +96,14 @@ namespace BussinessLayer.Channels
 
         public string ValidateSuburbAddress(Address obj)
         {
-            AustralianPostDefaultsModel srtModel = GetShipmentDefaultsDetails(EnterprisePartnerID);
-            API_SCHEME = srtModel.API_SCHEME;
-            API_KEY = srtModel.API_KEY;
-            API_PORT = srtModel.API_PORT;
-            API_PWD = srtModel.API_PWD;
-            API_BASE_URL = srtModel.API_BASE_URL;
-            API_HOST = srtModel.API_HOST;
-            ACCOUNT_NO = srtModel.ACCOUNT_NO;
+            AustralianPostDefaultsModel objShipmentDefaultModel = GetShipmentDefaultsDetails(EnterprisePartnerID);
+            API_SCHEME = objShipmentDefaultModel.API_SCHEME;
+            API_KEY = objShipmentDefaultModel.API_KEY;
+            API_PORT = objShipmentDefaultModel.API_PORT;
+            API_PWD = objShipmentDefaultModel.API_PWD;
+            API_BASE_URL = objShipmentDefaultModel.API_BASE_URL;
+            API_HOST = objShipmentDefaultModel.API_HOST;
+            ACCOUNT_NO = objShipmentDefaultModel.ACCOUNT_NO;
             string response_text = string.Empty;
             string WebApiUrl = CreateAPIURL(string.Empty);
             WebApiUrl += ("address?suburb=" + obj.suburb.ToUpper() +
@@ -359,8 +359,6 @@ namespace BussinessLayer.Channels
                         }
                         using (MemoryStream ms = new MemoryStream(bytes))
                         {
-                            StreamWriter writer = new StreamWriter(ms);
-                            writer.Flush();
                             ms.Position = 0;
                             client.UploadFile(ms, ShipmentAppSettings.ftpFolder + "/" + fileName);
                             uploadedSftpFileName += fileName + "/";
@@ -391,7 +389,6 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                string jsonRequest = JsonConvert.SerializeObject(obj);
                 string ftpFolder = ShipmentAppSettings.ftpFolderName + "/" + obj.imageName.ToString();
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
@@ -401,17 +398,11 @@ namespace BussinessLayer.Channels
                         client.Connect();
 
                         MemoryStream ms = new MemoryStream();
-                        StreamWriter writer = new StreamWriter(ms);
-
-                        writer.Flush();
                         ms.Position = 0;
                         client.DownloadFile(ftpFolder, ms);
 
-                        var result = new HttpResponseMessage { StatusCode = HttpStatusCode.OK };
                         byte[] buffer = ms.ToArray();
-                        result.Content = new ByteArrayContent(buffer);
-                        string strModel = Convert.ToBase64String(buffer);
-                        return strModel;
+                        return Convert.ToBase64String(buffer);
                     }
                     catch (Exception ex)
                     {
@@ -435,7 +426,6 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                string jsonRequest = JsonConvert.SerializeObject(obj);
                 string ftpFolder = ShipmentAppSettings.ftpFolder + "/" + obj.OrderDetailId.ToString() + ".pdf";
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
@@ -445,17 +435,11 @@ namespace BussinessLayer.Channels
                         client.Connect();
 
                         MemoryStream ms = new MemoryStream();
-                        StreamWriter writer = new StreamWriter(ms);
-
-                        writer.Flush();
                         ms.Position = 0;
                         client.DownloadFile(ftpFolder, ms);
 
-                        var result = new HttpResponseMessage { StatusCode = HttpStatusCode.OK };
                         byte[] buffer = ms.ToArray();
-                        result.Content = new ByteArrayContent(buffer);
-                        string strModel = Convert.ToBase64String(buffer);
-                        return strModel;
+                        return Convert.ToBase64String(buffer);
                     }
                     catch (Exception ex)
                     {
@@ -480,7 +464,6 @@ namespace BussinessLayer.Channels
             MemoryStream ms = new MemoryStream();
             try
             {
-                string jsonRequest = JsonConvert.SerializeObject(obj);
                 string ftpFolder = ShipmentAppSettings.ftpInspectedLabelFolder + "/" + obj.OrderDetailID.ToString() + ".pdf";
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
@@ -488,17 +471,11 @@ namespace BussinessLayer.Channels
                     try
                     {
                         client.Connect();
-                        StreamWriter writer = new StreamWriter(ms);
-
-                        writer.Flush();
                         ms.Position = 0;
                         client.DownloadFile(ftpFolder, ms);
 
-                        var result = new HttpResponseMessage { StatusCode = HttpStatusCode.OK };
                         byte[] buffer = ms.ToArray();
-                        result.Content = new ByteArrayContent(buffer);
-                        string strModel = Convert.ToBase64String(buffer);
-                        return strModel;
+                        return Convert.ToBase64String(buffer);
                     }
                     catch (Exception ex)
                     {
@@ -522,7 +499,6 @@ namespace BussinessLayer.Channels
         {
             try
             {
-                string jsonRequest = JsonConvert.SerializeObject(obj);
                 string ftpFolder = ShipmentAppSettings.ftpDocumentprintingFolder + "/" + obj.OrderDetailID.ToString() + ".pdf";
                 using (SftpClient client = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                    ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
@@ -533,18 +509,12 @@ namespace BussinessLayer.Channels
 
                         MemoryStream ms = new MemoryStream();
 
-                        StreamWriter writer = new StreamWriter(ms);
-                        writer.Flush();
                         ms.Position = 0;
                         client.DownloadFile(ftpFolder, ms);
 
-                        var result = new HttpResponseMessage { StatusCode = HttpStatusCode.OK };
                         byte[] buffer = ms.ToArray();
                         ms.Flush();
-                        result.Content = new ByteArrayContent(buffer);
-                        string strModel = Convert.ToBase64String(buffer);
-                        Convert.ToBase64String(buffer);
-                        return strModel;
+                        return Convert.ToBase64String(buffer);
                     }
                     catch (Exception ex)
                     {
@@ -588,15 +558,11 @@ namespace BussinessLayer.Channels
 
                                 MemoryStream ms = new MemoryStream();
 
-                                StreamWriter writer = new StreamWriter(ms);
-                                writer.Flush();
                                 ms.Position = 0;
                                 client.DownloadFile(ftpPath, ms);
 
-                                var result = new HttpResponseMessage { StatusCode = HttpStatusCode.OK };
                                 buffer = ms.ToArray();
                                 ms.Flush();
-                                result.Content = new ByteArrayContent(buffer);
 
                             }
                             catch (Exception ex)
@@ -683,8 +649,8 @@ namespace BussinessLayer.Channels
         {
             var result = JsonConvert.DeserializeObject<List<DocumentShipmentModel>>(new IntegrationService.MsServices.msTransaction_MS().GetShipmentDocumentDetails(obj));
             msDeviceMaster _msDeviceMaster = new msDeviceMaster();
-            var result1 = _msDeviceMaster.GetPhoneModels();
-            var itemsModel = ((MasterPhoneModelList)JsonConvert.DeserializeObject<MasterPhoneModelList>(result1)).Table;
+            var phoneModels = _msDeviceMaster.GetPhoneModels();
+            var itemsModel = JsonConvert.DeserializeObject<MasterPhoneModelList>(phoneModels).Table;
             return result.Join(itemsModel, c => c.SKUID, i => i.SKUID,
                            (c, i) => new DocumentShipmentModel
                            {
@@ -731,15 +697,15 @@ namespace BussinessLayer.Channels
             var pagenumberList = new List<int>();
             try
             {
-                string appPath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                string htmlToPdfExePath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                 string templatePath = "";
                 string templateBasePath = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                int langaugeCode = item.LanguageID == 0 ? 1 : item.LanguageID;
-                string ITAD = item.DeviceCategoryID > 1 ? "_ITAD": "";
+                int languageCode = item.LanguageID == 0 ? 1 : item.LanguageID;
+                string ITADFolderName = item.DeviceCategoryID > 1 ? "_ITAD": "";
                 if (item.EnterprisePartnerID > 0)
                 {
-                    templatePath = templateBasePath + item.EnterprisePartnerID + "/" + langaugeCode + ITAD + System.Configuration.ConfigurationManager.AppSettings["ReturnKitFirstPage"].ToString();
-                    string webBaseUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + item.EnterprisePartnerID + "/" + langaugeCode+"/WebsiteURL.json"))).WebsiteURL;
+                    templatePath = templateBasePath + item.EnterprisePartnerID + "/" + languageCode + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["ReturnKitFirstPage"].ToString();
+                    string webBaseUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + item.EnterprisePartnerID + "/" + languageCode+"/WebsiteURL.json"))).WebsiteURL;
                 }
                 else
                 {
@@ -747,15 +713,15 @@ namespace BussinessLayer.Channels
                 }
 
                 string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                appBaseUrl = appBaseUrl + templateBasePath.TrimStart(new char[] { '~', '/' }) + item.EnterprisePartnerID + "/" + langaugeCode;
+                appBaseUrl = appBaseUrl + templateBasePath.TrimStart(new char[] { '~', '/' }) + item.EnterprisePartnerID + "/" + languageCode;
 
-                string firstPageHtmlContent = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                string firstPageHtmlContent = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
 
                 string webBaseUrlSecondPageTemplatePath = string.Empty;
                 if (item.EnterprisePartnerID > 0)
                 {
-                    templatePath = templateBasePath + item.EnterprisePartnerID + "/" + langaugeCode + System.Configuration.ConfigurationManager.AppSettings["ReturnKitSecondPage"].ToString();
-                    WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + item.EnterprisePartnerID + "/" + langaugeCode + "/WebsiteURL.json")));
+                    templatePath = templateBasePath + item.EnterprisePartnerID + "/" + languageCode + System.Configuration.ConfigurationManager.AppSettings["ReturnKitSecondPage"].ToString();
+                    WebsiteCommon websiteCommon = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + item.EnterprisePartnerID + "/" + languageCode + "/WebsiteURL.json")));
                     webBaseUrlSecondPageTemplatePath = websiteCommon.WebsiteURL;
                     webBaseUrlSecondPageTemplatePath = websiteCommon.ContactEmail;
                 }
@@ -764,7 +730,7 @@ namespace BussinessLayer.Channels
                     templatePath = templateBasePath + "DefaultTemplate" + System.Configuration.ConfigurationManager.AppSettings["ReturnKitSecondPage"].ToString();
                 }
 
-                string secondPageHtmlContent = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                string secondPageHtmlContent = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
 
                 string returnTypeBarcode = Common.BarcodeAsBytes(item.OrderDetailId.ToString(), BarcodeType.CODE128, "100");
 
@@ -796,7 +762,7 @@ namespace BussinessLayer.Channels
                 filepath += item.OrderDetailId;
                 filepath += ".pdf";//for the first pdf
 
-                byte[] firstHtmlPageContent = Common.ConvertHtmlStringPDF(firstPageHtmlContent, appPath, filepath, "", "", "");
+                byte[] firstHtmlPageContent = Common.ConvertHtmlStringPDF(firstPageHtmlContent, htmlToPdfExePath, filepath, "", "", "");
                 byte[] secondHtmlPageContent = System.Convert.FromBase64String(base64LogisticLabel);
 
                 using (MemoryStream ms1 = new MemoryStream(firstHtmlPageContent))
@@ -876,8 +842,6 @@ namespace BussinessLayer.Channels
                     }
                     using (MemoryStream ms = new MemoryStream(bytes))
                     {
-                        StreamWriter writer = new StreamWriter(ms);
-                        writer.Flush();
                         ms.Position = 0;
                         client.UploadFile(ms, ShipmentAppSettings.ftpDocumentprintingFolder + "/" + fileName);
                         uploadedSftpFileName += fileName + "/";
@@ -948,16 +912,16 @@ namespace BussinessLayer.Channels
             try
             {
                 loger.LogMessage("API : blSelsaNor_Shipment, Method : CreateCustomLabel , Message - OrderDetailId - " + OrderDetailId, FileLogger.MessageType.Completion);
-                string appPath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                string htmlToPdfExePath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                 string templatePath = "";
                 string webBaseUrl = string.Empty;
                 var articleId = obj.shipments[0].items[0].tracking_details.article_id;
                 string templateBasePath = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                int langaugeCode = 1;
+                int languageCode = 1;
                 if (EnterprisePartnerID > 0)
                 {
-                    templatePath = templateBasePath + EnterprisePartnerID + "/" + langaugeCode + System.Configuration.ConfigurationManager.AppSettings["CustomAuspostLabelTemplatePath"].ToString();
-                    webBaseUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + EnterprisePartnerID + "/" + langaugeCode + "/WebsiteURL.json"))).WebsiteURL;
+                    templatePath = templateBasePath + EnterprisePartnerID + "/" + languageCode + System.Configuration.ConfigurationManager.AppSettings["CustomAuspostLabelTemplatePath"].ToString();
+                    webBaseUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + EnterprisePartnerID + "/" + languageCode + "/WebsiteURL.json"))).WebsiteURL;
                 }
                 else
                 {
@@ -965,9 +929,9 @@ namespace BussinessLayer.Channels
                 }
 
                 string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                appBaseUrl = appBaseUrl + templateBasePath.TrimStart(new char[] { '~', '/' }) + EnterprisePartnerID + "/" + langaugeCode;
+                appBaseUrl = appBaseUrl + templateBasePath.TrimStart(new char[] { '~', '/' }) + EnterprisePartnerID + "/" + languageCode;
 
-                string pdfcontent = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                string pdfcontent = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
 
                 string returnTypeBarcode = Common.BarcodeAsBytes(OrderDetailId.ToString(), BarcodeType.CODE128, "100");
                 string article_id_barcode = Common.BarcodeAsBytes(DefaultPrefixString+ articleId, BarcodeType.CODE128, "100");
@@ -981,7 +945,7 @@ namespace BussinessLayer.Channels
                 string filepath = string.Empty;
                 filepath += OrderDetailId;
                 filepath += ".pdf";
-                byte[] bytes = Common.ConvertHtmlStringPDF(htmlString, appPath, filepath, "", "", "");
+                byte[] bytes = Common.ConvertHtmlStringPDF(htmlString, htmlToPdfExePath, filepath, "", "", "");
 
                 return Convert.ToBase64String(bytes);
             }
@@ -997,15 +961,15 @@ namespace BussinessLayer.Channels
             try
             {
                 loger.LogMessage("API : blSelsaNor_Shipment, Method : CreateCustomLabel , Message - OrderDetailId - " + OrderDetailId, FileLogger.MessageType.Completion);
-                string appPath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
+                string htmlToPdfExePath = System.Configuration.ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                 string templatePath = "";
                 string webBaseUrl = string.Empty;
                 string templateBasePath = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                int langaugeCode = 1;
+                int languageCode = 1;
                 if (obj.EnterprisePartnerID > 0)
                 {
-                    templatePath = templateBasePath + obj.EnterprisePartnerID + "/" + langaugeCode + System.Configuration.ConfigurationManager.AppSettings["CustomAuspostLabelTemplatePath"].ToString();
-                    webBaseUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + obj.EnterprisePartnerID + "/" + langaugeCode + "/WebsiteURL.json"))).WebsiteURL;
+                    templatePath = templateBasePath + obj.EnterprisePartnerID + "/" + languageCode + System.Configuration.ConfigurationManager.AppSettings["CustomAuspostLabelTemplatePath"].ToString();
+                    webBaseUrl = JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templateBasePath + obj.EnterprisePartnerID + "/" + languageCode + "/WebsiteURL.json"))).WebsiteURL;
                 }
                 else
                 {
@@ -1013,9 +977,9 @@ namespace BussinessLayer.Channels
                 }
 
                 string appBaseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
-                appBaseUrl = appBaseUrl + templateBasePath.TrimStart(new char[] { '~', '/' }) + obj.EnterprisePartnerID + "/" + langaugeCode;
+                appBaseUrl = appBaseUrl + templateBasePath.TrimStart(new char[] { '~', '/' }) + obj.EnterprisePartnerID + "/" + languageCode;
 
-                string pdfcontent = System.Convert.ToString(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                string pdfcontent = System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
 
                 string returnTypeBarcode = Common.BarcodeAsBytes(OrderDetailId.ToString(), BarcodeType.CODE128, "100");
                 string article_id_barcode = Common.BarcodeAsBytes(OrderDetailId.ToString(), BarcodeType.CODE128, "100");
@@ -1028,7 +992,7 @@ namespace BussinessLayer.Channels
                 string filepath = string.Empty;
                 filepath += OrderDetailId;
                 filepath += ".pdf";
-                byte[] bytes = Common.ConvertHtmlStringPDF(htmlString, appPath, filepath, "", "", "");
+                byte[] bytes = Common.ConvertHtmlStringPDF(htmlString, htmlToPdfExePath, filepath, "", "", "");
 
                 return Convert.ToBase64String(bytes);
             }
