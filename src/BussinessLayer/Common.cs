@@ -32,9 +32,9 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
-                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy").ToString());
+                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy"));
                 _html = _html.Replace("{{IMEI}}", obj.IMEI);
 
                 _html = _html.Replace("{{Make}}", obj.Make);
@@ -106,11 +106,11 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
                 _html = _html.Replace("{{WebsiteURL}}", obj.WebsiteURL);
                 _html = _html.Replace("{{FirstName}}", obj.FirstName);
-                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy").ToString());
+                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy"));
                 _html = _html.Replace("{{UserName}}", obj.UserName);
                 _html = _html.Replace("{{Password}}", obj.Password);
             }
@@ -126,10 +126,10 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
                 _html = _html.Replace("{{SecretCode}}", obj.SecretCode);
-                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy").ToString());
+                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy"));
                 _html = _html.Replace("{{ContactEmail}}", obj.ContactEmail);
                 _html = _html.Replace("{{CustomerName}}", obj.CustomerName);
             }
@@ -146,9 +146,9 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
-                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy").ToString());
+                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy"));
                 _html = _html.Replace("{{IMEI}}", obj.IMEI);
                 _html = _html.Replace("{{DeviceQuoted}}", obj.Make + " " + obj.Model + " " + obj.Capacity);
                 _html = _html.Replace("{{ActualPrice}}", obj.ActualPrice.ToString());
@@ -202,7 +202,7 @@ namespace BussinessLayer
                     totalinspectioncycle--;
                 }
                 
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{WebsiteAcceptURL}}", obj.WebsiteURL + obj.QuoteAcceptRejectUrl);
@@ -233,7 +233,6 @@ namespace BussinessLayer
 
                 int totalinspectioncycle = _DeviceStatusResponse.Count;
 
-                List<VarianceReportResponse> _varianceresponse = _DeviceStatusResponse;
                 for (int i = _DeviceStatusResponse.Count-1; i >= 0; i--)
                 {
                     
@@ -241,19 +240,19 @@ namespace BussinessLayer
                             "<table style='padding:0;border-collapse: collapse; max-width: 100%;' width='100%'><tr><td colspan='3' height='5' style='font-size: 10px;'>&nbsp;</td></tr><tr><td width='10px'>&nbsp;</td><td>" + obj.InspectionCycle + " " + ((_DeviceStatusResponse.Count)-(i)) + "</td><td width='10px'>&nbsp;</td></tr><tr><td colspan='3' height='5' style='font-size: 10px;'>&nbsp;</td></tr></table>"+
                             "<table style='padding:0;border-collapse: collapse; max-width: 100%;' width='100%'><tbody>" +
                             "<tr><td bgcolor='#f0f0f0' style='border-width: 1px;padding: 8px;border-style: solid;border-color: #f0f0f0;width:25%;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.DeviceInspected + "</td>" +
-                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;width:75%;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + _varianceresponse[i].InspectedDevice + "</td></tr>" +
+                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;width:75%;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + _DeviceStatusResponse[i].InspectedDevice + "</td></tr>" +
                             "<tr><td bgcolor='#f0f0f0' style='border-width: 1px;padding: 8px;border-style: solid;border-color: #f0f0f0;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.QuoteAmount + "</td>" +
-                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.CurrencyCode + " " + _varianceresponse[i].QuotedValue + "</td></tr>" +
+                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.CurrencyCode + " " + _DeviceStatusResponse[i].QuotedValue + "</td></tr>" +
                             "<tr><td bgcolor='#f0f0f0' style='border-width: 1px;padding: 8px;border-style: solid;border-color: #f0f0f0;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.RevisedQuoteAmount + "</td>" +
-                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.CurrencyCode + " " + _varianceresponse[i].InspectedValue + "</td></tr>" +
+                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.CurrencyCode + " " + _DeviceStatusResponse[i].InspectedValue + "</td></tr>" +
                             "<tr><td bgcolor='#f0f0f0' style='border-width: 1px;padding: 8px;border-style: solid;border-color: #f0f0f0;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + obj.Reason + "</td>" +
-                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + _varianceresponse[i].FailedTest + "</td></tr>" +
+                            "<td style='border-width: 1px;padding: 8px;border-style: solid;border-color: #ececec;font-family: Arial, Helvetica, sans-serif;font-size: 12px;'>" + _DeviceStatusResponse[i].FailedTest + "</td></tr>" +
                             "</tbody></table><br/>"
                     );
 
                 }
 
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{WebsiteAcceptURL}}", obj.WebsiteURL + obj.QuoteAcceptRejectUrl);
@@ -283,12 +282,12 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
                 _html = _html.Replace("{{UDI}}", obj.UDI);
                 _html = _html.Replace("{{EmailID}}", obj.EmailID);
                 _html = _html.Replace("{{DeviceModel}}", obj.DeviceModel);
-                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy").ToString());
+                _html = _html.Replace("{{CurrentYear}}", DateTime.Now.ToString("yyyy"));
                 _html = _html.Replace("{{DeviceMarketingName}}", obj.DeviceMarketingName);
                 _html = _html.Replace("{{IMEI}}", obj.IMEI);
                 _html = _html.Replace("{{Comments}}", obj.Comments);
@@ -320,7 +319,7 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{UserName}}", obj.UserName);
                 _html = _html.Replace("{{Password}}", obj.Password);
 
@@ -364,7 +363,7 @@ namespace BussinessLayer
                     _WebsiteURL = _WebsiteURL.Replace("{{UserID}}", HttpContext.Current.Server.UrlEncode(CryptoLib.Crypto.EncryptString(_obj.UserID)));
 
 
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{appBaseUrl}}", baseUrl + (MailTempPath.TrimStart('~', '/')) + _obj.EnterprisePartnerID + "/" + _LanguageID);
                 _html = _html.Replace("{{WebsiteURL}}", _WebsiteURL);
             }
@@ -384,10 +383,10 @@ namespace BussinessLayer
             string WebsiteURL = "";
             string ContactEmail = "";
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             if (obj.EnterprisePartnerID > 0)
             {
-                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["WarehouseInspectedTemplatepath"].ToString();
+                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["WarehouseInspectedTemplatepath"].ToString();
                 WebsiteCommon warehouseEnterpriseData = Newtonsoft.Json.JsonConvert.DeserializeObject<WebsiteCommon>(System.IO.File.ReadAllText(HttpContext.Current.Server.MapPath(MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + "/WebsiteURL.json")));
                 WebsiteURL = warehouseEnterpriseData.WebsiteURL;
                 ContactEmail = warehouseEnterpriseData.ContactEmail;
@@ -401,7 +400,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{appBaseUrl}}", baseUrl + (MailTempPath.TrimStart('~', '/')) + obj.EnterprisePartnerID + "/" + _LanguageID);
@@ -432,17 +431,17 @@ namespace BussinessLayer
             string WebsiteURL = "";
             string ContactEmail = "";
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             if (obj.EnterprisePartnerID > 0)
             {
 
                 if (obj.OrderDetailStatus != "WarehouseFMIPUnLocked")
                 {
-                    templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["FMIPLockedTemplatePath"].ToString();
+                    templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["FMIPLockedTemplatePath"].ToString();
                 }
                 else
                 {
-                    templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["FMIPLockedUnResolvedPath"].ToString();
+                    templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["FMIPLockedUnResolvedPath"].ToString();
                 }
                 WebsiteURL = obj.WebsiteUrl;
                 ContactEmail = obj.ContactEmail;
@@ -455,7 +454,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{DeviceQuoted}}", obj.DeviceQuoted);
@@ -490,17 +489,17 @@ namespace BussinessLayer
             string MismatchURL = System.Configuration.ConfigurationManager.AppSettings["DeviceMismatchUrl"].ToString();
 
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             if (obj.EnterprisePartnerID > 0)
             {
-                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["UnexpectedTemplatePath"].ToString();
+                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["UnexpectedTemplatePath"].ToString();
                 WebsiteURL = obj.WebsiteUrl;
                 ContactEmail = obj.ContactEmail;
 
-                var enterprisePartnerID = Base64Encode(obj.EnterprisePartnerID.ToString());
-                var newOrderDetailID = Base64Encode(obj.NewOrderDetailID.ToString());
-                MismatchURL = MismatchURL.Replace("{{EnterprisePartnerID}}", enterprisePartnerID);
-                MismatchURL = MismatchURL.Replace("{{OrderDetailID}}", newOrderDetailID);
+                var encodedEnterprisePartnerID = Base64Encode(obj.EnterprisePartnerID.ToString());
+                var encodedNewOrderDetailID = Base64Encode(obj.NewOrderDetailID.ToString());
+                MismatchURL = MismatchURL.Replace("{{EnterprisePartnerID}}", encodedEnterprisePartnerID);
+                MismatchURL = MismatchURL.Replace("{{OrderDetailID}}", encodedNewOrderDetailID);
             }
             else
             {
@@ -510,7 +509,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{DeviceQuoted}}", obj.DeviceQuoted);
@@ -551,7 +550,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{clientName}}", Convert.ToString(obj._WarehouseLite_VolumeConsume.EnterPriseClientName));
                 _html = _html.Replace("{{CrediteLimit}}", Convert.ToString(obj._WarehouseLite_VolumeConsume.EnterPriseClientLicenceVolume));
                 _html = _html.Replace("{{CrediteUsed}}", Convert.ToString(obj._WarehouseLite_VolumeConsume.VolumeConsumed));
@@ -577,7 +576,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/" + (MailTempPath.TrimStart('~', '/')) + "DefaultTemplate";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{CustomerName}}", Convert.ToString(obj.ClientName));
                 _html = _html.Replace("{{SecretCode}}", Convert.ToString(password));
                 _html = _html.Replace("{{ContactEmail}}", ContactEmail);
@@ -606,7 +605,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{clientName}}", Convert.ToString(obj._WarehouseLite_VolumeConsume.EnterPriseClientName));
                 _html = _html.Replace(" {{CrediteLimit}}", Convert.ToString(obj._WarehouseLite_VolumeConsume.EnterPriseClientLicenceVolume));
                 _html = _html.Replace("{{CrediteUsed}}", Convert.ToString(obj._WarehouseLite_VolumeConsume.VolumeConsumed));
@@ -634,7 +633,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{clientName}}", Convert.ToString(obj.EnterPriseClientName));
                 _html = _html.Replace("{{Client_UserName}}", Convert.ToString(obj.Username));
                 _html = _html.Replace("{{Client_UserPassword}}", Convert.ToString(obj.Password));
@@ -655,10 +654,10 @@ namespace BussinessLayer
             string WebsiteURL = "";
             string ContactEmail = "";
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             if (obj.EnterprisePartnerID > 0)
             {
-                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["LostStolenTemplatePath"].ToString();
+                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["LostStolenTemplatePath"].ToString();
                 WebsiteURL = obj.WebsiteUrl;
                 ContactEmail = obj.ContactEmail;
             }
@@ -669,7 +668,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{Devicequoted}}", obj.DeviceQuoted);
@@ -696,11 +695,11 @@ namespace BussinessLayer
             string templatePath = "";
             string MailTempPath = System.Configuration.ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             string templateName = obj.Status ? System.Configuration.ConfigurationManager.AppSettings["QuoteConfirmtemplatepath"].ToString() : System.Configuration.ConfigurationManager.AppSettings["QuoteRejecttemplatepath"].ToString();
             if (obj.EnterprisePartnerID > 0)
             {
-                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + templateName;
+                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + templateName;
             }
             else
             {
@@ -710,7 +709,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 _html = _html.Replace("{{clientName}}", obj.ClientName);
                 _html = _html.Replace("{{appBaseUrl}}", baseUrl + (MailTempPath.TrimStart('~', '/')) + obj.EnterprisePartnerID + "/" + _LanguageID);
@@ -845,9 +844,7 @@ namespace BussinessLayer
 
             startInfo.Arguments = _args;
 
-            var process = new Process { StartInfo = startInfo };
-
-            process = Process.Start(startInfo);
+            var process = Process.Start(startInfo);
             process.BeginErrorReadLine();
 
             //write and close input
@@ -893,10 +890,9 @@ namespace BussinessLayer
             // so return the file
             if (returnCode == 0 || returnCode == 1)
             {
-                string base64 = Convert.ToBase64String(file);
                 try
                 {
-                    File.WriteAllBytes(FullFilePath, Convert.FromBase64String(base64));
+                    File.WriteAllBytes(FullFilePath, file);
                 }
                 catch (Exception)
                 {
@@ -925,7 +921,7 @@ namespace BussinessLayer
             string _html = string.Empty;
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(obj.TemplatePath));
                 _html = _html.Replace("{{appBaseUrl}}", obj.appBaseUrl);
                 _html = _html.Replace("{{QuotedPrice}}", obj.QuotedPrice);
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID);
@@ -985,10 +981,10 @@ namespace BussinessLayer
             string WebsiteURL = "";
             string ContactEmail = "";
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             if (obj.EnterprisePartnerID > 0)
             {
-                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["LocationNotificationTemplatePath"].ToString();
+                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["LocationNotificationTemplatePath"].ToString();
                 WebsiteURL = obj.WebsiteUrl;
                 ContactEmail = obj.ContactEmail;
             }
@@ -999,7 +995,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailID.ToString());
                 if (!string.IsNullOrEmpty(obj.IMEI))
                 {
@@ -1032,10 +1028,10 @@ namespace BussinessLayer
             string WebsiteURL = "";
             string ContactEmail = "";
             var _LanguageID = obj.LanguageID == 0 ? 1 : obj.LanguageID;
-            string deviceType = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
+            string ITADFolderName = obj.DeviceCategoryID > (int)DeviceCategory.MobilePhones ? "_ITAD" : "";
             if (obj.EnterprisePartnerID > 0)
             {
-                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + deviceType + System.Configuration.ConfigurationManager.AppSettings["LocationNotificationPaymentTemplatePath"].ToString();
+                templatePath = MailTempPath + obj.EnterprisePartnerID + "/" + _LanguageID + ITADFolderName + System.Configuration.ConfigurationManager.AppSettings["LocationNotificationPaymentTemplatePath"].ToString();
                 WebsiteURL = obj.WebsiteUrl;
                 ContactEmail = obj.ContactEmail;
             }
@@ -1046,7 +1042,7 @@ namespace BussinessLayer
             var baseUrl = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
             try
             {
-                _html = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath)));
+                _html = File.ReadAllText(HttpContext.Current.Server.MapPath(templatePath));
                 _html = _html.Replace("{{OrderDetailID}}", obj.OrderDetailIDs.ToString());
                 _html = _html.Replace("{{appBaseUrl}}", baseUrl + (MailTempPath.TrimStart('~', '/')) + obj.EnterprisePartnerID + "/" + _LanguageID);
                 _html = _html.Replace("{{warehouseWebsiteURL}}", obj.warehouseWebsiteURL);

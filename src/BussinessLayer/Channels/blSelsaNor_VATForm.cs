@@ -29,11 +29,11 @@ namespace BussinessLayer.Channels
             try
             {
                 string FolderPath = ConfigurationManager.AppSettings["MailTemplateFolder"].ToString();
-                string FinalTemplate = ConfigurationManager.AppSettings["VATFormHTML"].ToString();
+                string vatFormTemplate = ConfigurationManager.AppSettings["VATFormHTML"].ToString();
                 string ExePath = ConfigurationManager.AppSettings["HtmltoPdfExePath"];
                 string basePath = HttpContext.Current.Server.MapPath(FolderPath);
-                string MailText = Convert.ToString(File.ReadAllText(HttpContext.Current.Server.MapPath(FolderPath + FinalTemplate)));
-                MailText = MailText.Replace("{{appBaseUrl}}", basePath.Replace("\\", "/"));
+                string formHtml = File.ReadAllText(HttpContext.Current.Server.MapPath(FolderPath + vatFormTemplate));
+                formHtml = formHtml.Replace("{{appBaseUrl}}", basePath.Replace("\\", "/"));
 
                 string sCustomerName = model.FirstName + " " + model.LastName;
                 string fnamevalue = sCustomerName.Length > 34 ? sCustomerName.Substring(34, sCustomerName.Length - 34) : "";
@@ -47,9 +47,9 @@ namespace BussinessLayer.Channels
                 var PlaceNumber = new System.Text.StringBuilder();
                 var addressValues = new System.Text.StringBuilder();
                 var SuburbValues = new System.Text.StringBuilder();
-                var CityVlaues = new System.Text.StringBuilder();
+                var CityValues = new System.Text.StringBuilder();
                 var PostalCode = new System.Text.StringBuilder();
-                var ModelModel = new System.Text.StringBuilder();
+                var makeAndModel = new System.Text.StringBuilder();
                 var QuotedPrices = new System.Text.StringBuilder();
                 var OrderId = new System.Text.StringBuilder();
                 var currentDateval = new System.Text.StringBuilder();
@@ -123,9 +123,9 @@ namespace BussinessLayer.Channels
                         SuburbValues.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' />");
 
                     if (textValueGenerationCounter < model.City.Length)
-                        CityVlaues.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' value='" + HtmlChar(model.City[textValueGenerationCounter]) + "'/>");
+                        CityValues.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' value='" + HtmlChar(model.City[textValueGenerationCounter]) + "'/>");
                     else if (textValueGenerationCounter < 27)
-                        CityVlaues.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' />");
+                        CityValues.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' />");
 
                     if (textValueGenerationCounter < model.PostalCode.Length)
                         PostalCode.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' value='" + HtmlChar(model.PostalCode[textValueGenerationCounter]) + "'/>");
@@ -133,34 +133,33 @@ namespace BussinessLayer.Channels
                         PostalCode.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' />");
 
                     if (textValueGenerationCounter < model.DeviceFUllName?.Length)
-                        ModelModel.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' value='" + HtmlChar(model.DeviceFUllName[textValueGenerationCounter]) + "'/>");
+                        makeAndModel.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' value='" + HtmlChar(model.DeviceFUllName[textValueGenerationCounter]) + "'/>");
                     else if (textValueGenerationCounter < 35)
-                        ModelModel.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' />");
+                        makeAndModel.Append("<input type='text' style='border: 1px solid #010202; width:17px; height:17px;' />");
                 }
-                MailText = MailText.Replace("{{FNametxtBox}}", fnamevalue1.ToString().Replace("'", "\""));
-                MailText = MailText.Replace("{{FNametxtBox1}}", fnamevalue11.ToString().Replace("'", "\""));
-                MailText = MailText.Replace("{{LNametxtBox}}", lnamevalue.ToString().Replace("'", "\""));
-                MailText = MailText.Replace("{{LNametxtBox1}}", lnamevalue1.ToString().Replace("'", "\""));
-                MailText = MailText.Replace("{{LastName}}", HttpUtility.HtmlEncode(fnamevalue));
-                MailText = MailText.Replace("{{FirstName1}}", HttpUtility.HtmlEncode(firstnameVal));
-                MailText = MailText.Replace("{{LastName1}}", HttpUtility.HtmlEncode(lastnamevalue));
-                MailText = MailText.Replace("{{IDnumber}}", IDnumber.ToString());
-                MailText = MailText.Replace("{{PlaceNumber}}", PlaceNumber.ToString());
-                MailText = MailText.Replace("{{Address1}}", addressValues.ToString());
-                MailText = MailText.Replace("{{Suburb}}", SuburbValues.ToString());
-                MailText = MailText.Replace("{{City}}", CityVlaues.ToString());
-                MailText = MailText.Replace("{{PostalCode}}", PostalCode.ToString());
-                MailText = MailText.Replace("{{MakeNModel}}", ModelModel?.ToString().Replace("\"", "”"));
-                MailText = MailText.Replace("{{QuotedPrice}}", QuotedPrices.ToString());
-                MailText = MailText.Replace("{{OrderDetailID}}", OrderId.ToString());
-                MailText = MailText.Replace("{{Currency}}", HttpUtility.HtmlEncode(model.Currency));
-                MailText = MailText.Replace("{{CurrentDate}}", currentDateval.ToString());
-                MailText = MailText.Replace("{{PaymentGeneratedDate}}", generateDateVal.ToString());
-                MailText = MailText.Replace("{{CustomerName}}", HttpUtility.HtmlEncode(sCustomerName));
-                string FileName = string.Empty;
+                formHtml = formHtml.Replace("{{FNametxtBox}}", fnamevalue1.ToString().Replace("'", "\""));
+                formHtml = formHtml.Replace("{{FNametxtBox1}}", fnamevalue11.ToString().Replace("'", "\""));
+                formHtml = formHtml.Replace("{{LNametxtBox}}", lnamevalue.ToString().Replace("'", "\""));
+                formHtml = formHtml.Replace("{{LNametxtBox1}}", lnamevalue1.ToString().Replace("'", "\""));
+                formHtml = formHtml.Replace("{{LastName}}", HttpUtility.HtmlEncode(fnamevalue));
+                formHtml = formHtml.Replace("{{FirstName1}}", HttpUtility.HtmlEncode(firstnameVal));
+                formHtml = formHtml.Replace("{{LastName1}}", HttpUtility.HtmlEncode(lastnamevalue));
+                formHtml = formHtml.Replace("{{IDnumber}}", IDnumber.ToString());
+                formHtml = formHtml.Replace("{{PlaceNumber}}", PlaceNumber.ToString());
+                formHtml = formHtml.Replace("{{Address1}}", addressValues.ToString());
+                formHtml = formHtml.Replace("{{Suburb}}", SuburbValues.ToString());
+                formHtml = formHtml.Replace("{{City}}", CityValues.ToString());
+                formHtml = formHtml.Replace("{{PostalCode}}", PostalCode.ToString());
+                formHtml = formHtml.Replace("{{MakeNModel}}", makeAndModel?.ToString().Replace("\"", "”"));
+                formHtml = formHtml.Replace("{{QuotedPrice}}", QuotedPrices.ToString());
+                formHtml = formHtml.Replace("{{OrderDetailID}}", OrderId.ToString());
+                formHtml = formHtml.Replace("{{Currency}}", HttpUtility.HtmlEncode(model.Currency));
+                formHtml = formHtml.Replace("{{CurrentDate}}", currentDateval.ToString());
+                formHtml = formHtml.Replace("{{PaymentGeneratedDate}}", generateDateVal.ToString());
+                formHtml = formHtml.Replace("{{CustomerName}}", HttpUtility.HtmlEncode(sCustomerName));
                 Random random = new Random();
-                FileName = FileName + random.Next(5) + ".pdf";
-                return Common.ConvertHtmlStringPDF(MailText, ExePath, FileName, "Portrait ", "2mm", "Legal ");
+                string FileName = random.Next(5) + ".pdf";
+                return Common.ConvertHtmlStringPDF(formHtml, ExePath, FileName, "Portrait ", "2mm", "Legal ");
             }
             catch (Exception ex)
             {
@@ -171,23 +170,21 @@ namespace BussinessLayer.Channels
         public bool uploadVATFormPDF(VATFormModel obj)
         {
             var vatPdfInfo = GetVATFormPDF(obj);
-            using (var diag = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
+            using (var sftp = new SftpClient(ShipmentAppSettings.ftp, ShipmentAppSettings.ftpPort,
                 ShipmentAppSettings.ftpUserName, ShipmentAppSettings.ftpPassword))
             {                
                 try
                 {
                     var invoicefile = ShipmentAppSettings.ftpVATFormFolder + "/" + obj.OrderDetailID + ".pdf";
-                    diag.Connect();
-                    if (!diag.Exists(ShipmentAppSettings.ftpVATFormFolder))
+                    sftp.Connect();
+                    if (!sftp.Exists(ShipmentAppSettings.ftpVATFormFolder))
                     {
-                        diag.CreateDirectory(ShipmentAppSettings.ftpVATFormFolder);
+                        sftp.CreateDirectory(ShipmentAppSettings.ftpVATFormFolder);
                     }
                     using (var ms = new MemoryStream(vatPdfInfo))
                     {
-                        var sw = new StreamWriter(ms);
-                        sw.Flush();
                         ms.Position = 0;
-                        diag.UploadFile(ms, invoicefile);
+                        sftp.UploadFile(ms, invoicefile);
                     }
                     loger.LogMessage("blSelsaNor_VATForm, Method : uploadVATFormPDF :=============== File Upload ===========", FileLogger.MessageType.Normal);
                     return true;
@@ -199,7 +196,7 @@ namespace BussinessLayer.Channels
                 }
                 finally
                 {
-                    diag.Disconnect();
+                    sftp.Disconnect();
                     loger.LogMessage("blSelsaNor_VATForm, Method : uploadVATFormPDF :=============== END===========", FileLogger.MessageType.Entry);
                 }
             }
